@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class UMinimapDoor : MonoBehaviour {
+
+    public int DoorIndex;
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+
+    void OnSelectMinimapDoor()
+    {
+        GameStageManager.Get.OnMiniMapSelectMoveRoom(DoorIndex);
+    }
+}

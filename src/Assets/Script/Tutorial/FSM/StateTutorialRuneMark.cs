@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class StateTutorialRuneMark : FSMTutorialState
+{
+	public override void Enter(int arg = 0)
+	{
+		Time.timeScale = 0f;
+		GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_RuneMark);
+	}
+	
+	public override void Update(){}
+	public override void Exit(){}
+	public override void UpdateState(){}
+}

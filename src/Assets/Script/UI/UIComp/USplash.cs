@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class USplash : MonoBehaviour
+{
+    void Start()
+    {
+    }
+}

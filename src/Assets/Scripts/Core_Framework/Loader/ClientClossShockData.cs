@@ -1,0 +1,64 @@
+using System;
+
+public class ClientClossShockData
+{
+    public ClientClossShockData()
+    {
+
+    }
+
+    public eImageDownloadState eImgDownState = eImageDownloadState.Start;
+
+    public int Index
+    {
+        get;
+        set;
+    }
+
+    public string AppName
+    {
+        get;
+        set;
+    }
+
+    public string AppKey
+    {
+        get;
+        set;
+    }
+    public string ProfileImageUrl
+    {
+        get;
+        set;
+    }
+
+    public string AppDesc
+    {
+        get;
+        set;
+    }
+
+    public UnityEngine.Texture2D IconImage
+    {
+        get;
+        set;
+    }
+
+    public bool IsImageDownloadComplete()
+    {
+        if (eImageDownloadState.End == eImgDownState)
+        {
+            return true;
+        }
+        else if (eImageDownloadState.Download == eImgDownState)
+        {
+            return false;
+        }
+        else if (eImageDownloadState.Start == eImgDownState)
+        {
+            return false;
+        }
+
+        return false;
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class UPraiseDlg : MonoBehaviour {
+
+	void Start () {
+	
+	}
+
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UNoticePopup : MonoBehaviour
+{
+	public virtual bool IsShowNotice()
+	{
+		return false;
+	}
+}

@@ -1,0 +1,83 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class UObjectPool
+{
+	private GameObject ParentObject = null;
+	private GameObject PrefebObject = null;
+
+	private List<GameObject> ListUnused = new List<GameObject>();
+
+	public UObjectPool()
+	{
+
+	}
+
+	public void Init(GameObject parent, GameObject prefeb, int poolCount)
+	{
+		ParentObject = parent;
+		PrefebObject = prefeb;
+
+		for (int index = 0; index < poolCount; index++)
+		{
+			FreeItem(AllocItem());
+		}
+	}
+
+	private GameObject CreateItem()
+	{
+		GameObject createdItem = NGUITools.AddChild(ParentObject, PrefebObject);
+		NGUITools.SetActive(createdItem, true);
+
+		return createdItem;
+	}
+	
+	public GameObject AllocItem()
+	{
+		GameObject allocItem = null;
+
+		if (ListUnused.Count == 0)
+		{
+			allocItem = CreateItem();
+		}
+		else
+		{
+			allocItem = ListUnused[0];
+			ListUnused.RemoveAt(0);
+
+			NGUITools.SetActive(allocItem, true);
+		}
+
+		return allocItem;
+	}
+
+	public void FreeItem(GameObject itemObj)
+	{
+		if (null == itemObj)
+			return;
+
+		NGUITools.SetActive(itemObj, false);
+		ListUnused.Add(itemObj);
+	}
+
+	public void DeactiveAll()
+	{
+		foreach (GameObject item in ListUnused)
+		{
+			NGUITools.SetActive(item, false);
+		}
+	}
+
+	public void ReallocItem(GameObject itemObj)
+	{
+		for (int index = 0; index < ListUnused.Count; ++index)
+		{
+			if (itemObj == ListUnused[index])
+			{
+				NGUITools.SetActive(itemObj, true);
+				ListUnused.RemoveAt(index);
+				break;
+			}
+		}
+	}
+}

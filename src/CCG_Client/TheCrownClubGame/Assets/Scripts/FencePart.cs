@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FencePart : MonoBehaviour
+{
+	public bool bUpPart;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace Protocol
+{
+	public class REQ_NewSymbulEnchant : RequestBase
+	{
+		public ulong BaseWeaponUID { get; set; }		
+		public List<ulong> ElementWeaponUID { get; set; }
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+namespace Protocol {
+	[Serializable]
+	[Command("store_list")]
+	public class REQ_StoreList : RequestBase
+	{
+		public REQ_StoreList()
+		{
+		}
+	}
+}

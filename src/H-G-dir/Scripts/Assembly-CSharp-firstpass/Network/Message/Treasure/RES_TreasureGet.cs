@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+namespace Protocol {
+	[Serializable]
+	public class RES_TreasureGet {
+		public RES_TreasureGet() {
+		}
+		public bool success { get; set; }
+		
+		/// <summary>
+		/// KeyValue 아이템 ID 아이템 Count
+		/// </summary>
+		public Dictionary<int, string> Items { get; set; }
+	}
+}
