@@ -104,7 +104,7 @@ public class BossBombActor : GameActor
 		if( Appear_Time == 0 )
 			return;
 		
-		if( GetCurrentState() == (int)eState.DISAPPEAR )
+		if( GetCurrentState() == eState.DISAPPEAR )
 			return;
 		
 		float Sec = Time.time - Appear_Time;
@@ -140,7 +140,7 @@ public class BossBombActor : GameActor
 	
 	public override void OnDamage (float Dmg, Vector3 dmgPos, bool bHead=false)
 	{
-		if( GetCurrentState() == (int)eState.DIE )
+		if( GetCurrentState() == eState.DIE )
 			return;
 		
 		if( Is_Shield == true )

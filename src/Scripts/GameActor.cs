@@ -1016,7 +1016,7 @@ public class GameActor : MonoBehaviour
 			CancelInvoke("EndHit");
 		}
 		
-		ChangeState(GameActor.eState.STUN, stun_time);
+		ChangeState(eState.STUN, stun_time);
 	}
 
 	public bool IsSlow()
@@ -1084,7 +1084,7 @@ public class GameActor : MonoBehaviour
 		int extend_time = 0;
 		switch (GetCurrentState())
 		{
-		case GameActor.eState.SPAWN:
+		case eState.SPAWN:
 		{
 			if (SpawnData != null)
 			{
@@ -1092,7 +1092,7 @@ public class GameActor : MonoBehaviour
 			}
 		}
 		break;
-		case GameActor.eState.KNOCK:
+		case eState.KNOCK:
 		{
 			if (SpawnData != null)
 			{

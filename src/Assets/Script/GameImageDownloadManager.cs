@@ -58,7 +58,7 @@ public class GameImageDownloadManager : MonoBehaviour
 
     public void FriendDownloadPhoto(ClientFriendData data)
     {
-        data.eImgDownState = eImageDownloadState.Download;
+        data.eImgDownState = PlayerInfo.eImageDownloadState.Download;
         StartCoroutine(FriendDownloadImage(data));
     }
 
@@ -66,7 +66,7 @@ public class GameImageDownloadManager : MonoBehaviour
     public IEnumerator PlayerDownloadImage()
     {
 
-        Global.PlayerInfo.eImgDownState = eImageDownloadState.Download;
+        Global.PlayerInfo.eImgDownState = PlayerInfo.eImageDownloadState.Download;
 
         if (string.IsNullOrEmpty(Global.PlayerInfo.ProfileImageUrl) == false)
         {
@@ -76,7 +76,7 @@ public class GameImageDownloadManager : MonoBehaviour
             if (string.IsNullOrEmpty(wwwPhoto.error) == true)
             {
                 Global.PlayerInfo.KakaoImage = wwwPhoto.texture;
-                Global.PlayerInfo.eImgDownState = eImageDownloadState.End;
+                Global.PlayerInfo.eImgDownState = PlayerInfo.eImageDownloadState.End;
             }
         }
     }
@@ -92,14 +92,14 @@ public class GameImageDownloadManager : MonoBehaviour
             if (string.IsNullOrEmpty(wwwPhoto.error) == true)
             {
                 data.KakaoImage = wwwPhoto.texture;
-                data.eImgDownState = eImageDownloadState.End;
+                data.eImgDownState = PlayerInfo.eImageDownloadState.End;
             }
         }
     }
 
     public void ClossShockDownloadPhoto(ClientClossShockData data)
     {
-        data.eImgDownState = eImageDownloadState.Download;
+        data.eImgDownState = PlayerInfo.eImageDownloadState.Download;
         StartCoroutine(ClossShockDownloadImage(data));
     }
 
@@ -113,7 +113,7 @@ public class GameImageDownloadManager : MonoBehaviour
             if (string.IsNullOrEmpty(wwwPhoto.error) == true)
             {
                 data.IconImage = wwwPhoto.texture;
-                data.eImgDownState = eImageDownloadState.End;
+                data.eImgDownState = PlayerInfo.eImageDownloadState.End;
             }
         }
     }

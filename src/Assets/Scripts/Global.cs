@@ -582,7 +582,7 @@ public class Global
     }
 
     // arg.float 갯수
-    public static void UISetProgress(UISlider slider, float value, int steps)
+    public static void UISetProgress(UISlider slider, float value, int steps = 0)
     {
         if (null != slider)
         {
@@ -707,21 +707,21 @@ public class Global
         }
     }
 
-    public static string GetUITableString(DesignTable.Loader.UIText.Type_UIText type)
+    public static string GetUITableString(Type_UIText type)
     {
-        DesignTable.DBC_Type_UIText DBC_type_UIText = DesignTable.DBC_Type_UIText.GetById((int)type);
+        DBC_Type_UIText DBC_type_UIText = DBC_Type_UIText.GetById((int)type);
 
         if (DBC_type_UIText != null)
         {
-			if(type == DesignTable.Loader.UIText.Type_UIText.UI_TEXT_324)
+			if(type == Type_UIText.UI_TEXT_324)
 			{
 				return "进入游戏";
 			}
-			else if(type == DesignTable.Loader.UIText.Type_UIText.UI_TEXT_164)
+			else if(type == Type_UIText.UI_TEXT_164)
 			{
 				return "游客登陆";
 			}
-			else if(type == DesignTable.Loader.UIText.Type_UIText.UI_TEXT_323)
+			else if(type == Type_UIText.UI_TEXT_323)
 			{
 				return "提示";
 			}
@@ -782,15 +782,15 @@ public class Global
             return false;
         }
 
-        switch ((DesignTable.Loader.Item.Type_Item)item.Item_Type) 
+        switch ((Type_Item)item.Item_Type) 
         {
-            case DesignTable.Loader.Item.Type_Item.Gold: if (Global.PlayerInfo.UserInfoData.Gold >= price) { return true; } break;
-            case DesignTable.Loader.Item.Type_Item.Crystal: if (Global.PlayerInfo.UserInfoData.Crystal >= price) { return true; } break;
-            case DesignTable.Loader.Item.Type_Item.Heart: if (Global.PlayerInfo.UserInfoData.Heart >= price) { return true; } break;
-            case DesignTable.Loader.Item.Type_Item.Normal_Artifact_Summon: if (Global.PlayerInfo.UserInfoData.NormalArtifactTicket >= price) { return true; } break;
-            case DesignTable.Loader.Item.Type_Item.Rare_Artifact_Summon: if (Global.PlayerInfo.UserInfoData.RareArtifactTicket >= price) { return true; } break;
-            case DesignTable.Loader.Item.Type_Item.Normal_Weapon_Summon: if (Global.PlayerInfo.UserInfoData.NormalWeaponTicket >= price) { return true; } break;
-            case DesignTable.Loader.Item.Type_Item.Rare_Weapon_Summon: if (Global.PlayerInfo.UserInfoData.RareWeaponTicket >= price) { return true; } break;
+            case Type_Item.Gold: if (Global.PlayerInfo.UserInfoData.Gold >= price) { return true; } break;
+            case Type_Item.Crystal: if (Global.PlayerInfo.UserInfoData.Crystal >= price) { return true; } break;
+            case Type_Item.Heart: if (Global.PlayerInfo.UserInfoData.Heart >= price) { return true; } break;
+            case Type_Item.Normal_Artifact_Summon: if (Global.PlayerInfo.UserInfoData.NormalArtifactTicket >= price) { return true; } break;
+            case Type_Item.Rare_Artifact_Summon: if (Global.PlayerInfo.UserInfoData.RareArtifactTicket >= price) { return true; } break;
+            case Type_Item.Normal_Weapon_Summon: if (Global.PlayerInfo.UserInfoData.NormalWeaponTicket >= price) { return true; } break;
+            case Type_Item.Rare_Weapon_Summon: if (Global.PlayerInfo.UserInfoData.RareWeaponTicket >= price) { return true; } break;
         }
 
         return false;
@@ -805,47 +805,47 @@ public class Global
             return false;
         }
 
-        switch ((DesignTable.Loader.Item.Type_Item)item.Item_Type)
+        switch ((Type_Item)item.Item_Type)
         {
-            case DesignTable.Loader.Item.Type_Item.Gold:
+            case Type_Item.Gold:
                 {
-                    UCommonMessageBoxTypeA.Get.SendMsg(  Global.GetUITableString(DesignTable.Loader.UIText.Type_UIText.UI_TEXT_18),
+                    UCommonMessageBoxTypeA.Get.SendMsg(  Global.GetUITableString(Type_UIText.UI_TEXT_18),
                                                          UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, 
                                                          OnResultGoldStore); 
                 } break;
-            case DesignTable.Loader.Item.Type_Item.Crystal:
+            case Type_Item.Crystal:
                 {
-                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(DesignTable.Loader.UIText.Type_UIText.UI_TEXT_47),
+                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(Type_UIText.UI_TEXT_47),
                                                         UCommonMessageBoxTypeA.eMessageType.Message_OK_NO,
                                                         OnResultCrystalStore); 
                 } break;
-            case DesignTable.Loader.Item.Type_Item.Heart:
+            case Type_Item.Heart:
                 {
-                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(DesignTable.Loader.UIText.Type_UIText.UI_TEXT_228),
+                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(Type_UIText.UI_TEXT_228),
                                                         UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, 
                                                         OnResultHeartStore); 
                 } break;
-            case DesignTable.Loader.Item.Type_Item.Normal_Artifact_Summon:
+            case Type_Item.Normal_Artifact_Summon:
                 {
-                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(DesignTable.Loader.UIText.Type_UIText.UI_TEXT_272),
+                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(Type_UIText.UI_TEXT_272),
                                                         UCommonMessageBoxTypeA.eMessageType.Message_OK, 
                                                         null); 
                 } break;
-            case DesignTable.Loader.Item.Type_Item.Rare_Artifact_Summon:
+            case Type_Item.Rare_Artifact_Summon:
                 {
-                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(DesignTable.Loader.UIText.Type_UIText.UI_TEXT_271),
+                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(Type_UIText.UI_TEXT_271),
                                                         UCommonMessageBoxTypeA.eMessageType.Message_OK,
                                                         null);
                 } break;
-            case DesignTable.Loader.Item.Type_Item.Normal_Weapon_Summon:
+            case Type_Item.Normal_Weapon_Summon:
                 {
-                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(DesignTable.Loader.UIText.Type_UIText.UI_TEXT_274),
+                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(Type_UIText.UI_TEXT_274),
                                                         UCommonMessageBoxTypeA.eMessageType.Message_OK,
                                                         null);
                 } break;
-            case DesignTable.Loader.Item.Type_Item.Rare_Weapon_Summon:
+            case Type_Item.Rare_Weapon_Summon:
                 {
-                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(DesignTable.Loader.UIText.Type_UIText.UI_TEXT_272),
+                    UCommonMessageBoxTypeA.Get.SendMsg( Global.GetUITableString(Type_UIText.UI_TEXT_272),
                                                         UCommonMessageBoxTypeA.eMessageType.Message_OK,
                                                         null);
                 } break;

@@ -9,6 +9,8 @@ using DesignTable.Loader;
 [Table("Item")]
 public class DBC_Item
 {
+    public enum ItemTypes { Char = Type_Item.Character, Pet = Type_Item.Pet }
+
     static Dictionary<int, DBC_Item> DBCTable = new Dictionary<int, DBC_Item>();
 
     [PrimaryKey]

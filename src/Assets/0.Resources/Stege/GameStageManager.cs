@@ -7,6 +7,8 @@ using System.Linq.Expressions;
 
 public class GameStageManager : MonoBehaviour
 {
+    public enum StageType { NORMAL, ENDLESS, STORY }
+
     public List<NPCSpawnData> Approch_Time_List = new List<NPCSpawnData>();
     DBC_Attribute_Stage Stage_Data = null;
     bool m_over = false;

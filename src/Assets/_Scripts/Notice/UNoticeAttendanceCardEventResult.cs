@@ -154,9 +154,9 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
 		Global.UISetLabelText(ItemDescLabel01, Global.GetUITableString(Type_UIText.ATTENDANCE_TEXT_05));
 		Global.UISetLabelText(ItemDescLabel02, Global.GetUITableString(Type_UIText.ATTENDANCE_TEXT_06));
 
-		DBC_Daily_Present DailyData = DBC_Daily_Present.First((DBC_Daily_Present recode) => {
-			return recode.Daily_Count == checkInKeep && recode.CardType == 2;
-		} );
+		DBC_Daily_Present DailyData = DBC_Daily_Present.First((DBC_Daily_Present recode) =>
+			recode.Daily_Count == checkInKeep && recode.CardType == 2
+		);
 			
 		if (DailyData != null)
 		{
@@ -203,9 +203,9 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
 		Global.UISetLabelText(ItemDescLabel01, Global.GetUITableString(Type_UIText.ATTENDANCE_TEXT_05));
 		Global.UISetLabelText(ItemDescLabel02, Global.GetUITableString(Type_UIText.ATTENDANCE_TEXT_07));
 
-		DBC_Daily_Present DailyData = DBC_Daily_Present.First((DBC_Daily_Present recode) => {
-			return recode.Daily_Count == checkInKeep && recode.CardType == 1;
-		} );
+		DBC_Daily_Present DailyData = DBC_Daily_Present.First((DBC_Daily_Present recode) =>
+			recode.Daily_Count == checkInKeep && recode.CardType == 1
+		);
 
 		if (DailyData != null)
 		{

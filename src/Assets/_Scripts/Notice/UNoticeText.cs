@@ -10,7 +10,7 @@ public class UNoticeText : UNoticePopup
 	void Start() { }
 	void Update() {	}
 
-	public void ShowPopup( NoticeInfo info, bool saveInfo  )
+	public void ShowPopup( NoticeInfo info, bool saveInfo = true )
 	{
 		if( info.Type == Type_Notice.Event)
 		{

@@ -283,7 +283,7 @@ public class GameActorManager : MonoBehaviour
             }
         }
 
-        if(info.Tutorial_Type != (int)Type_Tutorial.Tuto_None)
+        if(info.Tutorial_Type != (int)Type_Tutorial.None)
         {
             GameTutorialManager.Get.ChangeState((Type_Tutorial)info.Tutorial_Type);
         }

@@ -28,7 +28,7 @@ public class UPause : MonoBehaviour {
 
     public void OnPause()
     {
-        if(GameTutorialManager.Get.GetCurrentState() != Type_Tutorial.Tuto_Null)
+        if(GameTutorialManager.Get.GetCurrentState() != Type_Tutorial.None)
             return;
 
         SceneGame game = Global.GetSceneGame();
@@ -86,7 +86,7 @@ public class UPause : MonoBehaviour {
     {
         Time.timeScale = 1f;
         NewTask.changeRoleByNewTask();
-        GameFrameManager.Get.ChangeFrame(Enums.eFrame.FRAME_LOBBY, Enums.eScene.SCENE_LOAD);        
+        GameFrameManager.Get.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);        
     }
 
     void GiveupCancel()

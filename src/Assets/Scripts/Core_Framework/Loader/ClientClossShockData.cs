@@ -7,7 +7,7 @@ public class ClientClossShockData
 
     }
 
-    public eImageDownloadState eImgDownState = eImageDownloadState.Start;
+    public PlayerInfo.eImageDownloadState eImgDownState = PlayerInfo.eImageDownloadState.Start;
 
     public int Index
     {
@@ -46,15 +46,15 @@ public class ClientClossShockData
 
     public bool IsImageDownloadComplete()
     {
-        if (eImageDownloadState.End == eImgDownState)
+        if (PlayerInfo.eImageDownloadState.End == eImgDownState)
         {
             return true;
         }
-        else if (eImageDownloadState.Download == eImgDownState)
+        else if (PlayerInfo.eImageDownloadState.Download == eImgDownState)
         {
             return false;
         }
-        else if (eImageDownloadState.Start == eImgDownState)
+        else if (PlayerInfo.eImageDownloadState.Start == eImgDownState)
         {
             return false;
         }

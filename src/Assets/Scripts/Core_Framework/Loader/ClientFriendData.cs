@@ -3,7 +3,7 @@ using DesignTable.Attribute;
 
 public class ClientFriendData
 {
-    public eImageDownloadState eImgDownState = eImageDownloadState.Start;
+    public PlayerInfo.eImageDownloadState eImgDownState = PlayerInfo.eImageDownloadState.Start;
 
     public ClientFriendData()
     {
@@ -157,15 +157,15 @@ public class ClientFriendData
     public bool IsImageDownloadComplete()
     {
         KakaoImageCleanDelteTime = 0;
-        if (eImageDownloadState.End == eImgDownState)
+        if (PlayerInfo.eImageDownloadState.End == eImgDownState)
         {
             return true;
         }
-        else if (eImageDownloadState.Download == eImgDownState)
+        else if (PlayerInfo.eImageDownloadState.Download == eImgDownState)
         {
             return false;
         }
-        else if (eImageDownloadState.Start == eImgDownState)
+        else if (PlayerInfo.eImageDownloadState.Start == eImgDownState)
         {
             return false;
         }
@@ -175,14 +175,14 @@ public class ClientFriendData
 
     public void Update()
     {
-        if (bUnLoad == true && eImageDownloadState.End == eImgDownState)
+        if (bUnLoad == true && PlayerInfo.eImageDownloadState.End == eImgDownState)
         {
             KakaoImageCleanDelteTime += UnityEngine.Time.deltaTime;
             if (KakaoImageCleanDelteTime > KakaoImageCleanIgnoreTime)
             {
                 UnityEngine.Object.Destroy(KakaoImage);
                 KakaoImage = null;
-                eImgDownState = eImageDownloadState.Start;
+                eImgDownState = PlayerInfo.eImageDownloadState.Start;
                 KakaoImageCleanDelteTime = 0;
                 UnityEngine.Debug.Log("KakaoImage UnLoad");
             }

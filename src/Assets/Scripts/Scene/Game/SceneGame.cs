@@ -173,7 +173,7 @@ public class SceneGame : BaseScene
 			active_actor.ClearTouch();
 		}
 
-		if (GameTutorialManager.Get.GetCurrentState() != GameTutorialManager.TutorialState.END)
+		if (GameTutorialManager.Get.GetCurrentState() != Type_Tutorial.None)
 			return;
 
 
@@ -1967,7 +1967,7 @@ public class SceneGame : BaseScene
 		script.SetEnableDoor(num);
 	}
 
-	public void OnMessageBox(int table, Button_OK o, Button_Cancel c, Button_Extra e)
+	public void OnMessageBox(int table, Button_OK o, Button_Cancel c, Button_Extra e = null)
 	{
 
 		DBC_Message_UI ui_Message_data = DBC_Message_UI.GetById(table);

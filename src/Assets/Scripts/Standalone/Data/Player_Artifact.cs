@@ -17,7 +17,7 @@ public class PlayerArtifact
         }
     }
 
-    public static float GetValue(Type_Entity entity, Type_Artifact_SkillFactor e, float base_value)
+    public static float GetValue(Type_Entity entity, Type_Artifact_SkillFactor e, float base_value = 0f)
     {
         int factor = (int)e;
         List<DBC_Attribute_Artifact> list = PlayerArtifact.Equip_Artifact.FindAll((DBC_Attribute_Artifact d) => d.Artifact_SkillFactor01 == factor || d.Artifact_SkillFactor02 == factor);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace Protocol
 {
+	[Command("symbol_enchant")]
 	public class REQ_NewSymbulEnchant : RequestBase
 	{
 		public ulong BaseWeaponUID { get; set; }		

@@ -111,7 +111,7 @@ public enum Type_MoveType
 
 public enum Type_Notice
 {
-	Normal, Line, Event, WebUrl, Max
+	Normal, Line, Event, WebUrl, Maintenance, Max
 }
 
 public enum Type_NoticeShow

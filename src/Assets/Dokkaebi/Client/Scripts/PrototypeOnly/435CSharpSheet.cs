@@ -9,6 +9,8 @@ public class Acount_AfterFight
 }
 public class ActivityDaily
 {
+	public const int Story_PVE = 1, Infinity_DungeonCount = 2, Challenge_DungeonCount = 3, Upgrade_CharCount = 4, Upgrade_WeaponCount = 5,
+		Upgrade_PetCount = 6, Gold_Buy_Count = 7, Summon_WeaponCount = 8, summon_CharCount = 9, upgrade_SymbolCount = 10;
 	public int ID;
 	public int ActivityPoint;
 	public int FinishCount;
@@ -631,6 +633,8 @@ public class Invitation_Reward
 }
 public class Item
 {
+	public enum ItemType { ARTIFACT = Type_Item.Artifact, GOLD = Type_Item.Gold, RUNE_RED = Type_Item.Rune_Red, RUNE_GREEN = Type_Item.Rune_Green, RUNE_BLUE = Type_Item.Rune_Blue,
+		RUNE_GREY = Type_Item.Rune_Grey, RUNE_PURPLE = Type_Item.Rune_Purple, RUNE_GOLD = Type_Item.Rune_Gold, WEAPON = Type_Item.Weapon }
 	public int ID;
 	public int Item_Type;
 	public string Item_Name;

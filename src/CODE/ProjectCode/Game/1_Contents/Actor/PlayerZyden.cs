@@ -397,7 +397,7 @@ public class PlayerZyden : PlayerActor
 					return ;
 				
 
-				Vector3 screenPos = gesture.GetTouchToWordlPoint ( GameStageManager.Get.RoomMng.GetSpawnPosition (1).transform.position.z, true);
+				Vector3 touchPos = gesture.GetTouchToWordlPoint ( GameStageManager.Get.RoomMng.GetSpawnPosition (1).transform.position.z, true);
 				
 				if ( Charge_Gauge <= 0.0f)
 				{
@@ -412,7 +412,7 @@ public class PlayerZyden : PlayerActor
 						dragonAttackScript.SetTarget (obj);
 					}
 					
-					Vector3 lookAtPos = screenPos - this.transform.position;
+					Vector3 lookAtPos = touchPos - this.transform.position;
 					this.transform.rotation = Quaternion.LookRotation (lookAtPos);
 
 					if (! bCharge_Use ) 

@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+
+// The start: does Unity's part (GameHost), loads the login scene, runs frames printing the log, then takes commands:
+//   frames N | call <object> <Component> <method> [args...] | click <object> | log | quit
+public static class Program
+{
+    static int printed;
+    static TextWriter output;
+
+    public static int Main(string[] args)
+    {
+        string dataDir = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "GameHost_" + Guid.NewGuid().ToString("N"));
+        string sqlPath = args.Length > 1 ? args[1] : FindSql();
+        output = Console.Out;
+        Console.SetOut(TextWriter.Null);
+        GameHost.Setup(dataDir, sqlPath);
+        output.WriteLine("data folder: " + dataDir);
+        GameHost.StartLogin();
+        Frames(600);
+        string line;
+        while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
+        {
+            string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) continue;
+            try
+            {
+                switch (w[0])
+                {
+                    case "frames": Frames(w.Length > 1 ? int.Parse(w[1]) : 1); break;
+                    case "call": Call(w); break;
+                    case "click": UICamera.Notify(Target(w[1]), "OnClick", null); break;
+                    case "log": break;
+                    default: output.WriteLine("commands: frames N | call <object> <Component> <method> [args] | click <object> | log | quit"); break;
+                }
+            }
+            catch (Exception e) { output.WriteLine("! " + string.Join("\n", (e.InnerException ?? e).ToString().Split('\n').Take(4))); }
+            PrintLog();
+        }
+        return 0;
+    }
+
+    // Frames run a little slower than the loop could, so replies of the game server arrive between them.
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n && !EngineHost.QuitRequested; i++)
+        {
+            EngineHost.RunFrames(1);
+            PrintLog();
+            Thread.Sleep(5);
+        }
+    }
+
+    static void PrintLog()
+    {
+        lock (EngineHost.Log)
+            for (; printed < EngineHost.Log.Count; printed++) output.WriteLine(EngineHost.Log[printed]);
+    }
+
+    static GameObject Target(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        if (go == null) throw new ArgumentException("no active object '" + path + "'");
+        return go;
+    }
+
+    static void Call(string[] w)
+    {
+        Component c = Target(w[1]).GetComponent(w[2]);
+        if (c == null) throw new ArgumentException("no component " + w[2] + " on " + w[1]);
+        string[] a = w.Skip(4).ToArray();
+        MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+            .FirstOrDefault(x => x.Name == w[3] && x.GetParameters().Length == a.Length);
+        if (m == null) throw new ArgumentException("no public " + w[2] + "." + w[3] + " taking " + a.Length + " arguments");
+        object r = m.Invoke(c, m.GetParameters().Select((p, i) => GameHost.Arg(a[i], p.ParameterType)).ToArray());
+        if (r is System.Collections.IEnumerator routine) ((MonoBehaviour)c).StartCoroutine(routine);
+        else if (r != null) output.WriteLine("= " + r);
+    }
+
+    static string FindSql()
+    {
+        foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
+            for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+            {
+                string p = Path.Combine(d.FullName, "src", "Resources", "DesignData.sql");
+                if (File.Exists(p)) return p;
+            }
+        throw new FileNotFoundException("src/Resources/DesignData.sql not found; give its path as the second argument");
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DesignData : MonoBehaviour
+{
+    public TextAsset DatabaseFile;
+    public string Password;
+}

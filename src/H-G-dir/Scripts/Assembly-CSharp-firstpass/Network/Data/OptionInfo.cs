@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class OptionInfo {
+	public bool ReceiveHeart { get; set; }
+	public bool PushAlarm { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Protocol {
+	public enum eSymbolPanel {
+		SYMBOLPANEL_NONE, SYMBOLPANEL_EQUIP, SYMBOLPANEL_INVEN
+	}
+}

@@ -1,0 +1,5 @@
+namespace Protocol {
+	public enum eSymbolSlot {
+		SYMBOLSLOT_NONE, SYMBOLSLOT_ONE, SYMBOLSLOT_TWO
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class HelloGhostError {
+	public int ErrorCode { get; set; }
+	public string ErrorMsg { get; set; }
+}

@@ -1,0 +1,7 @@
+using System;
+using System.Collections.Generic;
+namespace Protocol {
+	[Serializable]
+	public class RES_Option {
+	}
+}

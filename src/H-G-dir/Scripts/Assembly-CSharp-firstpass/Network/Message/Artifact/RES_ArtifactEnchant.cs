@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+namespace Protocol {
+	[Serializable]
+	public class RES_ArtifactEnchant {
+		public bool IsSuccess { get; set; }
+		public bool IsSendTicket { get; set; }
+		public int RewardArtifactID { get; set; }
+		public int OopsPoint { get; set; }
+		public int Gold { get; set; }
+		public int Crystal { get; set; }
+		public int NormalArtifactTicket { get; set; }
+		public int RareArtifactTicket { get; set; }
+		public List<ArtifactData> ArtifactDataList { get; set; }
+	}
+}

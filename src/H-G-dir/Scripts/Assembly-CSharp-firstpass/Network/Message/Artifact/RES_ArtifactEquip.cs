@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+namespace Protocol {
+	[Serializable]
+	public class RES_ArtifactEquip {
+		public List<ArtifactSlotData> SlotList { get; set; }
+		public List<ArtifactData> ArtifactDataList { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+namespace Protocol {
+	[Serializable]
+	public class RES_Check {
+		public List<RewardData> RewardList { get; set; }
+	}
+}

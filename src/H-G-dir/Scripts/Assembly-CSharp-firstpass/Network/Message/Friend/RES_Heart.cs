@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+namespace Protocol {
+	[Serializable]
+	public class RES_Heart {
+		public string FriendID { get; set; }
+		public int ItemCount_CallFriend { get; set; }
+		public int FriendCallStack { get; set; }
+	}
+}

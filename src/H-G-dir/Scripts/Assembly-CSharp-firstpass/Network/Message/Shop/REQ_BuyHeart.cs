@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+namespace Protocol {
+	[Serializable]
+	[Command("buy_heart")]
+	public class REQ_BuyHeart : RequestBase {
+		public int StoreID { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+namespace Protocol {
+	[Serializable]
+	[Command("cash_buy")]
+	public class REQ_CashBuy : RequestBase {
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class RequestBase {
+	[Hash]
+	public string HHSD { get; set; }
+}

@@ -1,0 +1,92 @@
+// Stand-in for Unity's UnityEngine.Animator: keeps parameters and the last played state; state time runs with Time (nothing is animated).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct AnimatorStateInfo
+    {
+        internal int hash;
+        internal float time;
+        internal float len;
+        public int nameHash { get { return hash; } }
+        public float normalizedTime { get { return time; } }
+        public float length { get { return len; } }
+        public bool IsName(string name) { return Animator.HashOf(name) == hash; }
+    }
+
+    public class Animator : Behaviour
+    {
+        // every state is taken to last this long (seconds) at speed 1
+        const float StateLength = 1f;
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        float speedValue = 1f;
+        int stateHash;
+        float stateTime;
+        float lastSample = -1f;
+
+        internal static int HashOf(string name)
+        {
+            unchecked
+            {
+                uint h = 2166136261;
+                foreach (char c in name ?? "") { h ^= c; h *= 16777619; }
+                return (int)h;
+            }
+        }
+
+        void Advance(float dt)
+        {
+            if (enabled) stateTime += dt * speedValue / StateLength;
+        }
+
+        void Sample()
+        {
+            float now = Time.time;
+            if (lastSample >= 0 && now > lastSample) Advance(now - lastSample);
+            lastSample = now;
+        }
+
+        public float speed
+        {
+            get { return speedValue; }
+            set { Sample(); speedValue = value; }
+        }
+
+        public void Play(string stateName)
+        {
+            Sample();
+            stateHash = HashOf(stateName);
+            stateTime = 0f;
+        }
+
+        public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
+
+        public void Update(float deltaTime)
+        {
+            Sample();
+            Advance(deltaTime);
+        }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            Sample();
+            AnimatorStateInfo info = new AnimatorStateInfo();
+            info.hash = stateHash;
+            info.time = stateTime;
+            info.len = StateLength;
+            return info;
+        }
+
+        T Get<T>(string name)
+        {
+            object v;
+            return parameters.TryGetValue(name, out v) && v is T ? (T)v : default(T);
+        }
+
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public bool GetBool(string name) { return Get<bool>(name); }
+        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public int GetInteger(string name) { return Get<int>(name); }
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The tests' own start, as example/ does it: a clean engine, a fresh data folder, the design asset and scenes,
+// and the game-server stand-in on a free loopback port.
+public static class Harness
+{
+    static GameServerHost server;
+
+    public static string Sql
+    {
+        get
+        {
+            for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+            {
+                string p = Path.Combine(d.FullName, "src", "Resources", "DesignData.sql");
+                if (File.Exists(p)) return p;
+            }
+            throw new FileNotFoundException("DesignData.sql");
+        }
+    }
+
+    public static GameServerHost Server
+    {
+        get
+        {
+            if (server == null)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                server = new GameServerHost(port, Sql);
+                server.Start();
+            }
+            NetConnetUrl.QueryUrl = "http://127.0.0.1:" + server.Port;
+            return server;
+        }
+    }
+
+    // A new start: engine objects, PlayerPrefs and the player file gone, as on a fresh install.
+    public static void Fresh()
+    {
+        EngineHost.Reset();
+        Server.Accounts.Clear();
+        string dir = Path.Combine(Path.GetTempPath(), "gametest_" + Guid.NewGuid().ToString("N"));
+        GameHost.Setup(dir, Sql);
+    }
+
+    public static bool Run(Func<bool> done, int maxFrames = 3000)
+    {
+        return EngineHost.RunUntil(done, maxFrames);
+    }
+
+    // From the login scene to the lobby, as the program starts (tutorial already over).
+    public static SceneLobby ToLobby()
+    {
+        Fresh();
+        PlayerPrefs.SetInt("tutorialOver", 1);
+        GameHost.StartLogin();
+        Assert.True(Run(() => Global.GetLobbyScene() != null && GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY), Last());
+        EngineHost.RunFrames(5);
+        return Global.GetLobbyScene();
+    }
+
+    public static string Last(int n = 40)
+    {
+        lock (EngineHost.Log)
+        {
+            int from = Math.Max(0, EngineHost.Log.Count - n);
+            return string.Join("\n", EngineHost.Log.GetRange(from, EngineHost.Log.Count - from));
+        }
+    }
+}
