@@ -294,9 +294,9 @@ namespace UnityEngine
                 if (!op.additive)
                 {
                     foreach (GameObject g in Objects.Where(o => o.transform.parent == null && !o.dontDestroyOnLoad).ToArray()) DestroyNow(g);
-                    Application.loadedLevelName = op.sceneName;
                     Time.LevelLoaded();
                 }
+                Application.loadedLevelName = op.sceneName;
                 try { build(); } catch (Exception e) { Debug.LogException(e); }
                 op.Finish();
             }
