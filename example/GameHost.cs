@@ -8,9 +8,10 @@ using SQLite;
 using UnityEngine;
 
 // Unity's part of the start: the data folder, the "DesignData" asset, blank prefabs, and each scene's root objects.
-// Scene specs are lines "path:Comp,Comp{field=value}": '!' after a name = created inactive, '#Tag' = tag,
-// "./x" = under the last full path. A public field (GameObject, component, List<GameObject>) of a component is
-// assigned the direct child named like the field, as the editor's serialized reference would be.
+// A spec is a list of entries "path:Comp,Comp{field=value}" separated by spaces ('~' is a space inside a name):
+// '!' after a name = created inactive, '#Tag' = tag, "./x" = under the last full path. A public field (GameObject,
+// component, List<GameObject>, GameObject[] or List<component>: its children) is given the direct child named like the field, as the editor's
+// serialized reference would be. Roots wake in spec order, so the objects others look up by name come first.
 public static class GameHost
 {
     static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -29,90 +30,111 @@ public static class GameHost
             maps = c.QueryScalars<string>("SELECT Map_Resource || ':' || MAX(Door_Count) FROM Attribute_Stage WHERE Map_Resource <> '' GROUP BY Map_Resource");
             chars = c.QueryScalars<string>("SELECT DISTINCT Prefab_Name || ':' || Class FROM Attribute_Char WHERE Prefab_Name <> ''");
             pets = c.QueryScalars<string>("SELECT DISTINCT Prefab_Name FROM Attribute_Pet WHERE Prefab_Name <> ''");
-            actors = c.QueryScalars<string>("SELECT DISTINCT prefab_Name || ':GameActor' FROM Attribute_NPCAbility WHERE prefab_Name <> '' " +
-                "UNION SELECT DISTINCT prefab_Name || ':BossActor' FROM Attribute_Boss WHERE prefab_Name <> ''");
+            actors = c.QueryScalars<string>("SELECT DISTINCT prefab_Name || ':MonsterActor,Animator ./Body:ActorPart,SkinnedMeshRenderer' FROM Attribute_NPCAbility WHERE prefab_Name <> '' " +
+                "UNION SELECT DISTINCT prefab_Name || ':BossActor,Animator' FROM Attribute_Boss WHERE prefab_Name <> ''");
         }
         File.Delete(tmp);
 
-        GameObject design = Prefab("DesignData", "DesignData:DesignData");
-        DesignData data = design.GetComponent<DesignData>();
+        DesignData data = Prefab("DesignData", "DesignData:DesignData").GetComponent<DesignData>();
         data.DatabaseFile = new TextAsset("DesignData", db);
         data.Password = "";
-
         string[] playerScripts = { "PlayerActor", "PlayerActor", "PlayerActor", "PlayerVictoria", "PlayerZaha", "PlayerEri", "PlayerZyden" };
-        foreach (string ch in chars)
-        {
-            string[] p = ch.Split(':');
-            int cls = int.Parse(p[1]);
-            Prefab("Prefabs/Player/" + p[0], p[0] + ":" + playerScripts[cls < playerScripts.Length ? cls : 0]);
-        }
-        foreach (string pet in pets) Prefab("Prefabs/Pet/" + pet, pet + ":PetActor");
-        foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor")) Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor);
+        foreach (string[] ch in chars.Select(x => x.Split(':')))
+            Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator");
+        foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator"); }
+        foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
+            Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
         foreach (string item in "ElementText:ElementText MonsterGauge:UISlider BossGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
-        Prefab("Pool/GameItemPool/Mark", "Mark", "./Sprite:UISprite");
-        Prefab("Pool/GameItemPool/PetSpeech", "PetSpeech", "./Label:UILabel");
+        Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
+        Prefab("Pool/GameItemPool/PetSpeech", "PetSpeech ./Label:UILabel");
         Prefab("Prefabs/Player/AI_Player", "AI_Player:PlayerAI");
         Prefab("Pool/GameParticlePool", "GameParticlePool:SpawnPool");
         Prefab("Pool/PreviewActorPool", "PreviewActorPool:SpawnPool");
         Prefab("Prefabs/NewTask/NewtaskPanel", "NewtaskPanel:NewTask");
-        Prefab("Prefabs/taskItem/taskItem", "taskItem:UTaskItem");
-        Prefab("UI/Lobby/RewardItem", "RewardItem", "./num:UILabel", "./name:UILabel", "./icon:UISprite", "./bg:UISprite");
-        Prefab("UI/Lobby/RankDungeonRewardItem", "RankDungeonRewardItem", "./ItemSprite:UISprite", "./ItemCountLabel:UILabel", "./ItemNameLabel:UILabel");
+        Prefab("Prefabs/taskItem/taskItem", "taskItem:UTaskItem ./iconSprite:UISprite ./numLabel:UILabel ./srcLabel:UILabel ./srchuoyueLabel:UILabel" +
+            " ./jinduLabel:UILabel ./jinduSprite:UISprite ./lingqu ./qianwang ./ook");
+        Prefab("UI/Lobby/RewardItem", "RewardItem ./num:UILabel ./name:UILabel ./icon:UISprite ./bg:UISprite");
+        Prefab("UI/Lobby/RankDungeonRewardItem", "RankDungeonRewardItem ./ItemSprite:UISprite ./ItemCountLabel:UILabel ./ItemNameLabel:UILabel");
 
-        string[] msgBox = { "UICommonAnchor/CommonMsgBoxTypeA:UCommonMessageBoxTypeA", "./BackPanel", "./MBMessageBox/Message:UILabel",
-            "./EmptyMessageBox/Message:UILabel", "./MBOkButton:UCommonMessageBoxBtn{IsOk=true}", "./MBCancelButton:UCommonMessageBoxBtn",
-            "./OkButton:UCommonMessageBoxBtn{IsOk=true}", "./OKLabel:UILabel", "./MBOKLabel:UILabel" };
+        string msgBox = "UICommonAnchor/CommonMsgBoxTypeA:UCommonMessageBoxTypeA ./BackPanel ./MBMessageBox/Message:UILabel " +
+            "./EmptyMessageBox/Message:UILabel ./MBOkButton:UCommonMessageBoxBtn{IsOk=true} ./MBCancelButton:UCommonMessageBoxBtn " +
+            "./OkButton:UCommonMessageBoxBtn{IsOk=true} ./OKLabel:UILabel ./MBOKLabel:UILabel ";
+        Scene(SceneData.Scenes[eScene.SCENE_LOGIN], msgBox + "ResolutionMng:ResolutionManager SceneLogin:SceneLogin ./TermsPanel!:UTerms " +
+            "./NickPanel!:UNickName ./NickPanel/InputLabel:UILabel ./RecommendationNamePanel!:URecommendationName ./LoginPCPanel!:ULoginPC ./LoginAndroidPanel!:ULoginAndroid " +
+            "./LoginIOSPanel!:ULoginIOS ./TouchPanel! ./InitStateObject/InitStateLabel:UILabel ./LogoPanel");
+        Scene(SceneData.Scenes[eScene.SCENE_LOAD], "SceneLoad:SceneLoad LoadPanel:ULoad ./LoadTypeList/LoadType01! ./MissionSuccessLoadType! " +
+            "./TipObject! ./TipObject/Label_TipTitle:UILabel ./TipObject/Label_TipScript:UILabel");
+        Scene(SceneData.Scenes[eScene.SCENE_CG], "CG:UCG ./btnPass:UIButton");
 
-        Scene(SceneData.Scenes[eScene.SCENE_LOGIN], msgBox.Concat(new[] { "ResolutionMng:ResolutionManager", "SceneLogin:SceneLogin",
-            "./TermsPanel!:UTerms", "./NickPanel!:UNickName", "./RecommendationNamePanel!:URecommendationName",
-            "./LoginPCPanel!:ULoginPC", "./LoginAndroidPanel!:ULoginAndroid", "./LoginIOSPanel!:ULoginIOS",
-            "./TouchPanel!", "./InitStateObject/InitStateLabel:UILabel", "./LogoPanel" }).ToArray());
-        Scene(SceneData.Scenes[eScene.SCENE_LOAD], "SceneLoad:SceneLoad", "LoadPanel:ULoad", "./LoadTypeList/LoadType01!",
-            "./MissionSuccessLoadType!", "./TipObject!", "./TipObject/Label_TipTitle:UILabel", "./TipObject/Label_TipScript:UILabel");
-        Scene(SceneData.Scenes[eScene.SCENE_CG], "CG:UCG", "./btnPass:UIButton");
+        string stageItems = string.Concat(Enumerable.Range(1, 5).Select(i => string.Format(" ./StoryActStageListPanel/StageItemList/Stage{0}:UStageMapItem " +
+            "./StoryActStageListPanel/StageItemList/Stage{0}/FocusSprite! ./StoryActStageListPanel/StageItemList/Stage{0}/nhSprite! " +
+            "./StoryActStageListPanel/StageItemList/Stage{0}/TutorialObject! ./StoryActStageListPanel/StageItemList/Stage{0}/LevelLabel:UILabel", i)));
+        string lobbyPanels = "CharacterListPanel:UCharacterList CharacterStatePanel:UCharacterState ConditionUpgradePanel:UConditionUpgrade " +
+            "FriendInviteListPanel:UFriendInviteList MailListPanel:UMailListNew NoticeAttendanceCardEventResult:UNoticeAttendanceCardEventResult " +
+            "RankDungeonPanel:URankDungeonList ReadyStorePanel:UReadyStore RuneHoldPanel:UMapJLManager,URuneHold RuneSummonResultDlg:URuneSummonResultDlg " +
+            "StoreListPanel:UStoreList StoryActStageListPanel:UStoryActStageList,TweenPosition SymbolChangeDlg:USymbolChangeDlg " +
+            "SymbolMolderDlg:USymbolMolderDlg SymbolMolderSelectListPanel:USymbolMolderSelectList SymbolRecallResultDlg:USymbolRecallResultDlg " +
+            "SymbolSlotOpenDlg:USymbolSlotOpen TaskViewPanel:UTaskViewManager WeaponEnchantDlg:UWeaponEnchantDlg " +
+            "WeaponEnchantSelectListPanel:UWeaponEnchantSelectList WeaponInfoDlg:UWeaponInfoDlg WeaponRecallResultDlg:UWeaponRecallResultDlg " +
+            "WeaponRecallTypeSelectDlg:UWeaponRecallTypeSelect BeginerSetStorePanel:UBeginerSetStore BroadcastMessageListPanel:UBroadcastMessageList " +
+            "HelpFriendListPanel:UHelpFriendList HeartGiftFriendListPanel:UHeartGiftFriendList RankDungeonItemInfoPanel:URankDungeonItemInfo " +
+            "RankDungeonRewardPanel:URankDungeonReward DayofWeekStagePanel:UDayofWeekStage SymbolMolderResultDlg:USymbolMolderResultDlg " +
+            "WeaponEnchantResultDlg:UWeaponEnchantResultDlg CharBuyDlg:UCharBuyDlg CharacterUpgradeDlg:UCharacterUpgradeDlg PetUpgradeDlg:UPetUpgradeDlg " +
+            "CharacterBuyResult:UCharacterBuyResult CharacterLevelUpResult:UCharacterLevelUpResult RubyGiftFriendListPanel:URubyGiftFriendList " +
+            "EventStorePanel:UEventStore EventStore1Panel:UEventStore1 DailyEventPanel:UDailyEvent FriendInfoPanel:UFriendInfo " +
+            "EveryDayLoginPanel:UEveryDayLogin RewardPanel:URewardLobby,UIGrid SymbolChangeSlotDlg:Transform";
+        // The widgets the top bar, user info/setup and coupon panels look up by name.
+        string setup = string.Concat("BGM_obj Effect_Sound_obj Push_obj Screen_obj Vibration_Obj".Split(' ')
+            .SelectMany(o => new[] { " ./UserInfoPanel/SetupPanel/" + o + "/OnToggle:UIToggle", " ./UserInfoPanel/SetupPanel/" + o + "/OffToggle:UIToggle" }));
+        string lobbyWidgets = " ./TopInfoPanel/GoldLabel:UILabel ./TopInfoPanel/RubiLabel:UILabel ./TopInfoPanel/HeartCountLabel:UILabel" +
+            " ./TopInfoPanel/HeartCountTimeLabel:UILabel ./TopInfoPanel/MailCountObject!/MailCountLabel:UILabel ./CouponEventPanel/CouponInputLabel:UILabel" +
+            " ./BroadcastMessage:UBroadcastMessage,TweenPosition ./BroadcastMessage/MessageLabel:UILabel ./NoticeAttendanceCardEvent/DayLabel:UILabel ./NoticeAttendanceCardEvent/ResultDescLabel:UILabel ./NoticeAttendanceCardEvent/StampObject!" +
+            " ./UserInfoPanel!:UUserInfo ./UserInfoPanel/NicknameValue:UILabel ./UserInfoPanel/myIdValue:UILabel ./UserInfoPanel/SetupPanel!:USetup" + setup +
+            " SceneLobby/DailyEventPanel ./ItemSprite:UISprite ./MentLabel:UILabel ./MarkSprite:UISprite" +
+            " SceneLobby/RankDungeonRewardPanel ./grid:UIGrid SceneLobby/TaskViewPanel ./uiGrid:UIGrid ./huoyuelabel:UILabel ./huoyueSprite:UISprite ./sprite1:UISprite ./label1:UILabel ./sprite2:UISprite" +
+            " ./label2:UILabel ./sprite3:UISprite ./label3:UILabel ./TaskLingquok!:UTaskLingquOK ./TaskLingquok/titilebg" +
+            string.Concat(Enumerable.Range(0, 3).Select(i => " ./TaskLingquok/itemobj/" + i + " ./TaskLingquok/icon/" + i + ":UISprite ./TaskLingquok/num/" + i + ":UILabel"));
+        Scene(SceneData.Scenes[eScene.SCENE_LOBBY], msgBox + "UILobbyRoot/Camera:Camera RewardChracterCamera/Pos " +
+            "GameConditionUpgradeManager:GameConditionUpgradeManager GamePetConditionBuyManager:GamePetConditionBuyManager " +
+            "GameStartTutorial:GameStartTutorial GameWeaponTutorial:GameWeaponTutorial GameImageDownloadManager:GameImageDownloadManager " +
+            "AssetBundleResourceList:AssetBundleResourceList SceneLobby:SceneLobby " + string.Join(" ", lobbyPanels.Split(' ').Select(p => "./" + p.Replace(":", "!:"))) +
+            string.Concat(Enumerable.Range(1, 6).Select(i => " ./ReadyStorePanel/ItemBuyCheckbox_" + i + ":UBuySlotItem{SlotIndex=" + i + "},UIToggle ./ReadyStorePanel/ItemBuyCheckbox_" + i + "/mianfei:UISprite ./ReadyStorePanel/ItemBuyCheckbox_" + i + "/mianfeiBuy:UILabel")) +
+            " ./ReadyStorePanel/MissionDescLabel:UILabel ./ReadyStorePanel/floorNumberLabel:UILabel ./ReadyStorePanel/word1Label:UILabel" +
+            " ./ReadyStorePanel/word2Label:UILabel" + stageItems + string.Concat(chars.Select(ch => " ./StoryActStageListPanel/OwnedCharacterList/" +
+            ch.Split(':')[0] + ":UOwnedCharacterButton")) + " ./StoryActStageListPanel/baoxiang1:UILabel ./StoryActStageListPanel/baoxiang2:UILabel" +
+            " ./StoryActStageListPanel/baoxiang1img:UISprite ./StoryActStageListPanel/baoxiang2img:UISprite SceneLobbyCommon:SceneLobbyCommon" +
+            " ./TopInfoPanel:UTopInfo ./NoticeTextPanel!:UNoticeText ./NoticeTextPanel/NoticeLabel:UILabel ./NoticeAttendanceCardEvent!:UNoticeAttendanceCardEvent" +
+            " ./NoticeEventInvitePanel!:UNoticeEventInvite ./NoticeEventPanel!:UNoticeEvent ./CouponEventPanel!:UCouponEvent" + lobbyWidgets +
+            string.Concat("Ruby Gold Heart RubyGift".Split(' ').Select(t => " SceneLobby/StoreListPanel/" + t + "Toggle ./bg ./check")) +
+            string.Concat("Character Pet Symbol Weapon".Split(' ').Select(t => " SceneLobby/CharacterListPanel/" + t + "Toggle ./bg ./check")) +
+            " SceneLobby/CharacterListPanel/WeaponPanel!:UWeapon ./WeaponInvenPanel:UWeaponInven SceneLobby/CharacterListPanel/SymbolPanel!:USymbol SceneLobby/WeaponRecallResultDlg ./ResultDelayObject" +
+            " ./ResultSuccesObject ./ResultSuccesObject/ResultItemSprite:UISprite,TweenAlpha ./ResultSuccesObject/BoxSprite:TweenAlpha" +
+            " ./ResultSuccesObject/RatingLabel:UILabel ./ResultSuccesObject/ItemNameLabel:UILabel ./UIEffectObject! ./UIEffectObject01! SceneLobby/StoryActStageListPanel/MapBoxJL:UMapBoxJL ./guan:UILabel ./startnum:UILabel" +
+            string.Concat(Enumerable.Range(1, 9).Select(i => " ./Item/" + i + ":UISprite ./LabelNum/" + i + ":UILabel")) +
+            string.Concat(Enumerable.Range(1, 3).Select(i => " ./okItem/" + i + " ./buttonItem/" + i + "/lingqu:UISprite")) + " SceneLobby/DayofWeekStagePanel:TweenPosition ./StageList/Stage1:UDayofWeekStageItem" +
+            " SceneLobby/CharacterUpgradeDlg ./SpecialSprite:UISprite ./AttackLabel:UILabel ./RightRuneLabel:UILabel ./LeftRuneUseUpgradeBTN:UIButton ./RightRuneUseUpgradeBTN:UIButton" +
+            " SceneLobby/SymbolRecallResultDlg ./ResultDelayObject ./ResultDelayObject/DelayMessageLabel:UILabel ./ResultSuccesObject ./ResultSuccesObject/ResultItemSprite:UISprite,TweenAlpha" +
+            " ./ResultSuccesObject/BoxSprite:TweenAlpha ./ResultSuccesObject/ItemNameLabel:UILabel ./ResultSuccesObject/RatingLabel:UILabel ./UIEffectObject! SceneLobby/PetUpgradeDlg ./RightRuneLabel:UILabel");
 
-        var lobby = new List<string> { "SceneLobby:SceneLobby" };
-        foreach (string pair in ("CharacterListPanel=UCharacterList CharacterStatePanel=UCharacterState ConditionUpgradePanel=UConditionUpgrade " +
-            "FriendInviteListPanel=UFriendInviteList MailListPanel=UMailListNew NoticeAttendanceCardEventResult=UNoticeAttendanceCardEventResult " +
-            "RankDungeonPanel=URankDungeonList ReadyStorePanel=UReadyStore RuneHoldPanel=UMapJLManager RuneSummonResultDlg=URuneSummonResultDlg " +
-            "StoreListPanel=UStoreList StoryActStageListPanel=UStoryActStageList SymbolChangeDlg=USymbolChangeDlg SymbolMolderDlg=USymbolMolderDlg " +
-            "SymbolMolderSelectListPanel=USymbolMolderSelectList SymbolRecallResultDlg=USymbolRecallResultDlg SymbolSlotOpenDlg=USymbolSlotOpen " +
-            "TaskViewPanel=UTaskViewManager WeaponEnchantDlg=UWeaponEnchantDlg WeaponEnchantSelectListPanel=UWeaponEnchantSelectList " +
-            "WeaponInfoDlg=UWeaponInfoDlg WeaponRecallResultDlg=UWeaponRecallResultDlg WeaponRecallTypeSelectDlg=UWeaponRecallTypeSelect " +
-            "BeginerSetStorePanel=UBeginerSetStore BroadcastMessageListPanel=UBroadcastMessageList HelpFriendListPanel=UHelpFriendList " +
-            "HeartGiftFriendListPanel=UHeartGiftFriendList RankDungeonItemInfoPanel=URankDungeonItemInfo RankDungeonRewardPanel=URankDungeonReward " +
-            "DayofWeekStagePanel=UDayofWeekStage SymbolMolderResultDlg=USymbolMolderResultDlg WeaponEnchantResultDlg=UWeaponEnchantResultDlg " +
-            "CharBuyDlg=UCharBuyDlg CharacterUpgradeDlg=UCharacterUpgradeDlg PetUpgradeDlg=UPetUpgradeDlg CharacterBuyResult=UCharacterBuyResult " +
-            "CharacterLevelUpResult=UCharacterLevelUpResult RubyGiftFriendListPanel=URubyGiftFriendList EventStorePanel=UEventStore " +
-            "EventStore1Panel=UEventStore1 DailyEventPanel=UDailyEvent FriendInfoPanel=UFriendInfo EveryDayLoginPanel=UEveryDayLogin " +
-            "RewardPanel=URewardLobby,UIGrid SymbolChangeSlotDlg").Split(' '))
-            lobby.Add("./" + (pair.Contains('=') ? pair.Replace("=", "!:") : pair + "!"));
-        lobby.AddRange(new[] { "SceneLobbyCommon:SceneLobbyCommon", "./TopInfoPanel:UTopInfo", "./NoticeTextPanel!:UNoticeText",
-            "./NoticeAttendanceCardEvent!:UNoticeAttendanceCardEvent", "./NoticeEventInvitePanel!:UNoticeEventInvite",
-            "./NoticeEventPanel!:UNoticeEvent", "./CouponEventPanel!:UCouponEvent", "UILobbyRoot", "RewardChracterCamera/Pos",
-            "GameConditionUpgradeManager:GameConditionUpgradeManager", "GamePetConditionBuyManager:GamePetConditionBuyManager",
-            "GameStartTutorial:GameStartTutorial", "GameWeaponTutorial:GameWeaponTutorial",
-            "GameImageDownloadManager:GameImageDownloadManager", "AssetBundleResourceList:AssetBundleResourceList" });
-        Scene(SceneData.Scenes[eScene.SCENE_LOBBY], msgBox.Concat(lobby).ToArray());
-
-        string[] stage = { "Main Camera#MainCamera:Camera,MoveCamera", "MapObject" };
-        foreach (string map in maps.Append("GameGoldCastleScene:" + maps.Max(m => int.Parse(m.Split(':')[1]))))
-            Scene(map.Split(':')[0], stage.Concat(Enumerable.Range(1, int.Parse(map.Split(':')[1])).Select(i => "./Door" + i)).ToArray());
-        Scene("UIScene", msgBox.Concat(new[] { "GameSpawnManager:GameStageManager,GameClearManager", "./Wave_Gauge",
-            "GameTutorialManager:GameTutorialManager", "./MoveTutorial_UI!:MoveTutorial", "./Talk_Imgae_UI!", "./MinimapHighlight_UI!",
-            "./Indicate_UI!", "./HandUI!", "./GameActorIndicate_UI!", "./PlayerMoveIndicate_UI!", "./Indicate_Hand_UI!",
-            "./Gauage_Indicate_UI!", "./Move_Indicate_UI!", "SceneGame:SceneGame", "./BoastDlgPanel!:UBoastBtnEvent", "./MsgDlgOneBtnPanel!",
-            "./MsgDlgTwoBtnPanel!", "./MsgDlgThreeBtnPanel!", "./MsgImgBtnPanel!", "./MsgDlgWeaponPanel!", "./FriendSelectPanel!:UFriendSelect",
-            "./ReSelectFriendPanel!", "./ResultPanel!:TweenScale", "./ResultPanel/Icon:UISprite", "./CharacterStatePanel:UCharacterPoint", "./CharacterStatePanel/Portrait_List/P1:UISprite",
-            "./CharacterStatePanel/Portrait_List/P2:UISprite", "./CharacterStatePanel/Portrait_List/P3:UISprite",
-            "./EndPanel!:UGameOver", "./StartPanel!", "./TalkPanel!:UTalk", "./CountUI!:UCountUI", "./BossName!", "./SummonCardPanel!:UGamebleMng",
-            "./FenceEnable_Sprite!", "./Special_RelayPanel!:UCharacterSelect", "./SpecialResultPanel!", "./SpecialOrderPanel!/Orders:USpecialOrders",
-            "./DailyEvent_Panel!:UDailyEvent", "./EasyMoveButton!", "./RankSelfPanel!:URankSelfPanel", "./VisibleUI:UActorVisibleUI",
-            "./Reload:UISprite", "./Reload_bg:UISprite", "UIGameRoot/Camera:Camera", "./Pause:UPause", "./FlareButton:UFlareButton",
-            "./Symbols:UGameSymbolEquip", "./SpecialGauge:USpecialGauge", "./SpecialGauge/Special_Button:UIButton",
-            "./SpecialGauge/Gauges", "./SpecialGauge/TimeStamp", "./SpecialGauge/spriteStar:UISprite", "./SpecialGauge/spriteJindu:UISprite",
-            "./SpecialGauge/spritebg", "./SpecialGauge/BuyBishaPanel!", "./CallFriend:UCallFriend", "./MiniMap:UMiniMap" }).ToArray());
+        int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
+        foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
+            Scene(map[0], "Main~Camera#MainCamera:Camera,MoveCamera ./PlayerStartPosition ./PlayerEndPostion MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i)));
+        Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Pause:UPause ./FlareButton:UFlareButton ./FlareButton/CoolTime_Sprite:UISprite " +
+            "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
+            "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
+            "./SpecialGauge/spriteJindu:UISprite ./SpecialGauge/spritebg ./SpecialGauge/BuyBishaPanel! ./CallFriend:UCallFriend ./MiniMap:UMiniMap " +
+            "./MiniMap/Indicate ./MiniMap/Start ./MiniMap/CrossRoad" + string.Concat(Enumerable.Range(3, Math.Max(doors - 2, 1))
+            .SelectMany(n => Enumerable.Range(1, n).Select(i => " ./MiniMap/MiniMaps/Map" + n + "/Door" + i))) +
+            " SceneGame:SceneGame ./BoastDlgPanel!:UBoastBtnEvent ./MsgDlgOneBtnPanel! ./MsgDlgTwoBtnPanel! ./MsgDlgThreeBtnPanel! ./MsgImgBtnPanel! " +
+            "./MsgDlgWeaponPanel! ./FriendSelectPanel!:UFriendSelect ./ReSelectFriendPanel! ./ResultPanel!:TweenScale ./ResultPanel/Icon:UISprite " +
+            "./CharacterStatePanel:UCharacterPoint ./CharacterStatePanel/Portrait_List/P1:UISprite ./CharacterStatePanel/Portrait_List/P2:UISprite " +
+            "./CharacterStatePanel/Portrait_List/P3:UISprite ./EndPanel!:UGameOver ./EndPanel/GameOver_Obj/Label:UILabel ./EndPanel/StageClear_Obj ./EndPanel/MissionFail_Obj/Label:UILabel ./StartPanel! ./TalkPanel!:UTalk ./TalkPanel/back_sprite:UISprite ./TalkPanel/Rescue_talk/Label:UILabel ./TalkPanel/Normal_talk/Label:UILabel ./CountUI!:UCountUI ./BossName! " +
+            "./SummonCardPanel!:UGamebleMng ./FenceEnable_Sprite! ./Special_RelayPanel!:UCharacterSelect ./SpecialResultPanel! " +
+            "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
+            "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
+            "./Talk_Imgae_UI! ./MinimapHighlight_UI! ./Indicate_UI! ./HandUI! ./GameActorIndicate_UI! ./PlayerMoveIndicate_UI! ./Indicate_Hand_UI! " +
+            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge");
     }
 
     public static void StartLogin()
@@ -127,7 +149,7 @@ public static class GameHost
         return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }
 
-    static void Scene(string name, params string[] spec)
+    static void Scene(string name, string spec)
     {
         EngineHost.RegisterScene(name, () =>
         {
@@ -136,7 +158,7 @@ public static class GameHost
         });
     }
 
-    static GameObject Prefab(string path, params string[] spec)
+    static GameObject Prefab(string path, string spec)
     {
         GameObject root = Build(spec, new HashSet<GameObject>())[0];
         EngineHost.RegisterResource(path, root);
@@ -144,25 +166,24 @@ public static class GameHost
         return root;
     }
 
-    // Builds the objects with their roots inactive (no Awake yet), assigns fields, and returns the roots.
-    static List<GameObject> Build(string[] spec, HashSet<GameObject> inactiveRoots)
+    // Builds the objects with their roots inactive (no Awake yet), assigns the fields, and returns the roots.
+    static List<GameObject> Build(string spec, HashSet<GameObject> inactiveRoots)
     {
         List<GameObject> roots = new List<GameObject>(), all = new List<GameObject>();
         string last = "";
-        foreach (string line in spec)
+        foreach (string entry in spec.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
-            string[] parts = line.Split(':');
+            string[] parts = entry.Replace('~', ' ').Split(':');
             string path = parts[0].StartsWith("./") ? last + parts[0].Substring(1) : (last = parts[0]);
             GameObject go = null;
             foreach (string seg in path.Split('/'))
             {
-                string name = seg.TrimEnd('!'), tag = null;
-                if (name.Contains('#')) { tag = name.Split('#')[1]; name = name.Split('#')[0]; }
-                Transform found = go == null ? roots.FirstOrDefault(r => r.name == name)?.transform : go.transform.Find(name);
+                string[] nameTag = seg.TrimEnd('!').Split('#');
+                Transform found = go == null ? roots.FirstOrDefault(r => r.name == nameTag[0])?.transform : go.transform.Find(nameTag[0]);
                 if (found == null)
                 {
-                    GameObject n = new GameObject(name);
-                    if (tag != null) n.tag = tag;
+                    GameObject n = new GameObject(nameTag[0]);
+                    if (nameTag.Length > 1) n.tag = nameTag[1];
                     if (go == null) { n.SetActive(false); roots.Add(n); if (seg.EndsWith("!")) inactiveRoots.Add(n); }
                     else { n.transform.parent = go.transform; n.SetActive(!seg.EndsWith("!")); }
                     all.Add(n);
@@ -170,24 +191,26 @@ public static class GameHost
                 }
                 go = found.gameObject;
             }
-            if (parts.Length > 1)
-                foreach (string tok in parts[1].Split(','))
+            foreach (string tok in parts.Length > 1 ? parts[1].Split(',') : new string[0])
+            {
+                int b = tok.IndexOf('{');
+                Type t = Find(b < 0 ? tok : tok.Substring(0, b));
+                Component c = go.GetComponent(t) ?? go.AddComponent(t);
+                foreach (string kv in b < 0 ? new string[0] : tok.Substring(b + 1).TrimEnd('}').Split(';'))
                 {
-                    int b = tok.IndexOf('{');
-                    Type t = Find(b < 0 ? tok : tok.Substring(0, b));
-                    Component c = go.GetComponent(t) ?? go.AddComponent(t);
-                    if (b >= 0)
-                        foreach (string kv in tok.Substring(b + 1).TrimEnd('}').Split(';'))
-                        {
-                            FieldInfo f = t.GetField(kv.Split('=')[0]);
-                            f.SetValue(c, Arg(kv.Split('=')[1], f.FieldType));
-                        }
+                    FieldInfo f = t.GetField(kv.Split('=')[0]);
+                    f.SetValue(c, Arg(kv.Split('=')[1], f.FieldType));
                 }
+            }
         }
         foreach (GameObject go in all)
             foreach (Component c in go.GetComponents<Component>())
                 foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                 {
+                    // the editor's serializer makes every public [Serializable] plain-class field (list-box infos ...)
+                    if (f.GetValue(c) == null && f.FieldType.IsClass && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && f.FieldType.IsSerializable
+                        && !f.FieldType.IsArray && f.FieldType != typeof(string) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+                        f.SetValue(c, Activator.CreateInstance(f.FieldType));
                     Transform child = go.transform.Find(f.Name);
                     if (child == null) continue;
                     object v = f.GetValue(c);
@@ -195,8 +218,17 @@ public static class GameHost
                     else if (typeof(Component).IsAssignableFrom(f.FieldType) && v as Component == null) f.SetValue(c, child.GetComponent(f.FieldType));
                     else if (v is IEnumerable<GameObject> seq && (v is List<GameObject> || v is GameObject[]) && !seq.Any(x => x != null))
                     {
-                        List<GameObject> kids = child.Cast<Transform>().Select(t => t.gameObject).ToList();
+                        List<GameObject> kids = child.Cast<Transform>().Select(x => x.gameObject).ToList();
                         f.SetValue(c, v is GameObject[] ? kids.ToArray() : (object)kids);
+                    }
+                    else if (v is System.Collections.IList list && list.Count == 0 && f.FieldType.IsGenericType && typeof(Component).IsAssignableFrom(f.FieldType.GetGenericArguments()[0]))
+                        foreach (Transform kid in child) list.Add(kid.GetComponent(f.FieldType.GetGenericArguments()[0]));
+                    else if (v == null && f.FieldType.IsArray)
+                    {
+                        Type e = f.FieldType.GetElementType();
+                        Array arr = Array.CreateInstance(e, child.childCount);
+                        for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(GameObject) ? child.GetChild(i).gameObject : (object)child.GetChild(i).GetComponent(e), i);
+                        f.SetValue(c, arr);
                     }
                 }
         return roots;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -45,10 +46,14 @@ public static class Harness
         }
     }
 
-    // A new start: engine objects, PlayerPrefs and the player file gone, as on a fresh install.
+    // A new start of the program on a fresh install: engine objects, PlayerPrefs and the player file gone, and the
+    // once-per-process flags of the login (NetRevcFailManager's join, LocalStaticData's first auth) back as a new process has them.
     public static void Fresh()
     {
         EngineHost.Reset();
+        BindingFlags st = BindingFlags.NonPublic | BindingFlags.Static;
+        typeof(NetRevcFailManager).GetField("_instance", st).SetValue(null, null);
+        typeof(LocalStaticData).GetField("flay", st).SetValue(null, 0);
         Server.Accounts.Clear();
         string dir = Path.Combine(Path.GetTempPath(), "gametest_" + Guid.NewGuid().ToString("N"));
         GameHost.Setup(dir, Sql);

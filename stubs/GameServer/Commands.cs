@@ -14,12 +14,23 @@ namespace GameServer
         const int GoldItem = 3001, CrystalItem = 3002, HeartItem = 3003;
         const int ChargePowerPrice = 10; // the crystals USpecialGauge asks for a full special gauge
         const int NextHeartSec = 600;
+        const int RankGroup = 1; // every player ranks in the first Ranking_Reward group
         string token;
+
+        // What the operator sets: the current client version (null: any client is current), the notices, a maintenance message and its end.
+        public string ClientVersion;
+        public List<NoticeInfo> Notices = new List<NoticeInfo>();
+        public string Maintenance;
+        public DateTime MaintenanceEnd = DateTime.Now;
 
         void Register()
         {
             // account
-            On<REQ_Ver>((a, r) => new RES_Ver { ClientVersion = r.ClientVersion, DataVersion = r.DataVersion, ServerVersion = "1.0", PatchUrl = string.Empty, Notices = new List<NoticeInfo>() }, false);
+            On<REQ_Ver>((a, r) =>
+            {
+                if (Maintenance != null) throw new Refusal(ErrMaintenance, "Maintenance");
+                return new RES_Ver { ClientVersion = ClientVersion ?? r.ClientVersion, DataVersion = r.DataVersion, ServerVersion = "1.0", PatchUrl = string.Empty, Notices = Notices };
+            }, false);
             On<REQ_Join>((a, r) => { Account acc = GetAccount(r.KakaoID); sessions[token] = acc; return new RES_Join { KakaoID = acc.KakaoID, Token = token }; }, false);
             On<REQ_Auth>((a, r) =>
             {
@@ -47,8 +58,8 @@ namespace GameServer
                 if (r.HelloGhostID == null || !Accounts.TryGetValue(r.HelloGhostID, out o)) throw new Refusal(ErrUnknownAccount, "Unknown account");
                 return new RES_UserDetail { HelloGhostID = o.KakaoID, HighScore = o.HighScore, CharacterCount = o.Chars.CharDataList.Count };
             });
-            On<REQ_Tick>((a, r) => new RES_Tick { Heart = a.User.Heart, NextHeartSec = NextHeartSec });
-            On<REQ_Maintenance>((a, r) => new RES_Maintenance { MaintenanceTime = DateTime.Now, Message = string.Empty }, false);
+            On<REQ_Tick>((a, r) => new RES_Tick { Heart = a.User.Heart, NextHeartSec = NextHeartSec, DailyEvent = DailyEvent });
+            On<REQ_Maintenance>((a, r) => new RES_Maintenance { MaintenanceTime = MaintenanceEnd, Message = Maintenance ?? string.Empty }, false);
 
             // friends and mail
             On<REQ_Friend>((a, r) =>
@@ -75,14 +86,41 @@ namespace GameServer
             On<REQ_Proud>((a, r) => new RES_Proud { Gold = a.User.Gold });
             On<REQ_MCount>((a, r) => new RES_MCount { MCount = a.Mail.Count });
             On<REQ_Message>((a, r) => new RES_Message { MessageList = a.Mail });
+            // an empty MessageID accepts every mail (UMailListNew.OnClickRecieveAll)
             On<REQ_Accept>((a, r) =>
             {
-                MessageData mail = a.Mail.Find(m => m.Id == r.MessageID);
-                if (mail == null) return new RES_Accept { ErrorCode = ErrInvalid, MessageID = r.MessageID, MessageList = a.Mail };
-                a.Mail.Remove(mail);
-                Dictionary<int, string> items = new Dictionary<int, string>();
-                foreach (Annex annex in mail.Items ?? new List<Annex>()) items[annex.ItemID] = Grant(a, annex.ItemID, annex.ItemCount);
-                return new RES_Accept { MessageID = r.MessageID, MessageList = a.Mail, Items = new Dictionary<string, Dictionary<int, string>> { { r.MessageID, items } } };
+                List<MessageData> mails = string.IsNullOrEmpty(r.MessageID) ? a.Mail.ToList() : a.Mail.FindAll(m => m.Id == r.MessageID);
+                if (mails.Count == 0) return new RES_Accept { ErrorCode = ErrInvalid, MessageID = r.MessageID, MessageList = a.Mail };
+                Dictionary<string, Dictionary<int, string>> accepted = new Dictionary<string, Dictionary<int, string>>();
+                foreach (MessageData mail in mails)
+                {
+                    a.Mail.Remove(mail);
+                    Dictionary<int, string> items = accepted[mail.Id] = new Dictionary<int, string>();
+                    foreach (Annex annex in mail.Items ?? new List<Annex>()) items[annex.ItemID] = Grant(a, annex.ItemID, annex.ItemCount);
+                }
+                return new RES_Accept { MessageID = r.MessageID, MessageList = a.Mail, Items = accepted };
+            });
+            // one check-in a day: consecutive days count up to 7; the drawn card (0 cat, 1 cupid) picks the Daily_Present row, sent as mail
+            On<REQ_CheckIn>((a, r) =>
+            {
+                if (a.LastCheckIn.Date == DateTime.Now.Date) throw new Refusal(ErrInvalid, "Already checked in");
+                a.CheckInKeep = a.LastCheckIn.Date == DateTime.Now.Date.AddDays(-1) ? a.CheckInKeep % 7 + 1 : 1;
+                a.LastCheckIn = DateTime.Now;
+                int result = random.Next(2), card = result + 1, keep = a.CheckInKeep;
+                DBC_Daily_Present row = db.Table<DBC_Daily_Present>().Where(d => d.CardType == card && d.Daily_Count == keep).FirstOrDefault();
+                if (row != null)
+                    a.Mail.Add(new MessageData { Id = NewUID().ToString(), MsgType = (int)global::Type_Message.CheckIn, SendTime = DateTime.Now,
+                        Items = new[] { new Annex { ItemID = row.ItemID01, ItemCount = row.Count01 }, new Annex { ItemID = row.ItemID02, ItemCount = row.Count02 },
+                            new Annex { ItemID = row.ItemID03, ItemCount = row.Count03 } }.Where(x => x.ItemID != 0).ToList() });
+                return new RES_CheckIn { CheckInResult = result, CheckInKeep = keep };
+            });
+            // a coupon code of Coupons, once per account: its reward comes as mail
+            On<REQ_Coupon>((a, r) =>
+            {
+                Annex reward;
+                if (r.CouponNum == null || !Coupons.TryGetValue(r.CouponNum, out reward) || !a.Coupons.Add(r.CouponNum)) throw new Refusal(ErrInvalid, "Invalid coupon");
+                a.Mail.Add(new MessageData { Id = NewUID().ToString(), MsgType = (int)global::Type_Message.Coupon, SendTime = DateTime.Now, Items = new List<Annex> { reward } });
+                return new RES_Coupon();
             });
 
             // play
@@ -178,6 +216,7 @@ namespace GameServer
             });
 
             // shops
+            On<REQ_StoreList>((a, r) => new RES_StoreList { StoreList = Rows<DBC_Store_List>().Where(s => s.Enable).Select(s => s.ID).ToList() });
             On<REQ_BuyStoreItem>((a, r) =>
             {
                 DBC_Attribute_StoreItem row = db.Table<DBC_Attribute_StoreItem>().Where(s => s.ItemID == r.ItemID).FirstOrDefault();
@@ -359,12 +398,31 @@ namespace GameServer
 
             // events
             On<REQ_ActivityPage>((a, r) => new RES_ActivityPage { Activities = a.Activities, ActivitiesSum = a.ActivitySums });
+            // Type 1: a finished daily task (DBC_ActivityDaily), 0: an activity-point box (DBC_ActivitySum); award "itemType,itemID,count;..."
             On<REQ_ActivityAwardGet>((a, r) =>
             {
-                ActivitySumData sum = a.ActivitySums.Find(s => s.ActivityId == r.ActivityId);
-                if (sum == null || sum.HasGet) throw new Refusal(ErrInvalid, "Nothing to collect");
-                sum.HasGet = true;
-                return new RES_ActivityAwardGet { success = true, Items = new Dictionary<int, string>() };
+                string award;
+                if (r.Type == 1)
+                {
+                    ActivityData task = a.Activities.Find(d => d.ActivityID == r.ActivityId);
+                    DBC_ActivityDaily row = Row<DBC_ActivityDaily>(r.ActivityId);
+                    if (task == null || row == null || task.HasGet || task.FinishCount < row.FinishCount) throw new Refusal(ErrInvalid, "Nothing to collect");
+                    task.HasGet = true;
+                    award = row.award;
+                }
+                else
+                {
+                    ActivitySumData sum = a.ActivitySums.Find(s => s.ActivityId == r.ActivityId);
+                    DBC_ActivitySum row = Row<DBC_ActivitySum>(r.ActivityId);
+                    if (row == null || (sum != null && sum.HasGet) || a.Activities.Sum(d => d.FinishCount * (Row<DBC_ActivityDaily>(d.ActivityID)?.ActivityPoint ?? 0)) < row.Need_Activity)
+                        throw new Refusal(ErrInvalid, "Nothing to collect");
+                    if (sum == null) a.ActivitySums.Add(sum = new ActivitySumData { ActivityId = r.ActivityId, ActivityPoint = row.Need_Activity });
+                    sum.HasGet = true;
+                    award = row.award;
+                }
+                Dictionary<int, string> items = new Dictionary<int, string>();
+                foreach (string[] f in award.Split(';').Select(x => x.Split(','))) items[int.Parse(f[1])] = Grant(a, int.Parse(f[1]), int.Parse(f[2]));
+                return new RES_ActivityAwardGet { success = true, Items = items };
             });
             On<REQ_DailySign>((a, r) =>
             {
@@ -385,9 +443,31 @@ namespace GameServer
                 foreach (DBC_DailyCheck row in db.Table<DBC_DailyCheck>().Where(d => d.Day_time == r.dayCount).ToList()) items[row.Item_ID] = Grant(a, row.Item_ID, row.Item_Num);
                 return new RES_DailySign { dayRewards = a.DayRewards, conRewards = con, signCount = a.SignCount, day = r.dayCount, Items = items };
             });
-            On<REQ_Check>((a, r) => new RES_Check { RewardList = new List<RewardData>() });
+            // the event rewards waiting for the player are handed out once
+            On<REQ_Check>((a, r) =>
+            {
+                List<RewardData> list = a.EventRewards;
+                a.EventRewards = new List<RewardData>();
+                foreach (RewardData d in list) Grant(a, d.ItemID, d.ItemCount);
+                return new RES_Check { RewardList = list };
+            });
             On<REQ_Review>((a, r) => { a.User.IsRewardReview = true; return new RES_Review { Crystal = a.User.Crystal }; });
-            On<REQ_RankReward>((a, r) => new RES_RankReward { reward = new List<SignRewardItem>() });
+            // the rank-dungeon reward, once: the place among all players by high score picks the Ranking_Reward row of the group
+            On<REQ_RankReward>((a, r) =>
+            {
+                if (a.RankRewardTaken) throw new Refusal(ErrInvalid, "Reward already taken");
+                a.RankRewardTaken = true;
+                int pos = Accounts.Values.Count(o => o.HighScore > a.HighScore) + 1;
+                List<SignRewardItem> reward = new List<SignRewardItem>();
+                foreach (DBC_Ranking_Reward row in Rows<DBC_Ranking_Reward>().Where(w => w.RankingGroup == RankGroup && w.Rank_Min <= pos && pos <= w.Rank_Max))
+                {
+                    DBC_Item item = Row<DBC_Item>(row.Rank_Reward);
+                    if (item == null) continue;
+                    Grant(a, item.ID, row.RewardCount);
+                    reward.Add(new SignRewardItem { RewardItemId = item.ID, RewardItemCount = row.RewardCount, RewardType = (Type_Item)item.Item_Type });
+                }
+                return new RES_RankReward { RankPos = pos, GroupGrade = RankGroup, reward = reward };
+            });
         }
 
         // Store_List rows: the price in the currency Price_Type names (cash rows cost nothing here), then ItemID0x x Count0x.
@@ -422,7 +502,7 @@ namespace GameServer
             return item;
         }
 
-        // Gives an item and returns the value GameNetRecvWrapperManager reads for it (count, or the JSON of the new weapon/artifact).
+        // Gives an item and returns the value GameNetRecvWrapperManager reads for it (PlayerInfo.Accept* take the new total, or the JSON of the new weapon/artifact).
         string Grant(Account a, int itemID, int count)
         {
             DBC_Item item = Row<DBC_Item>(itemID);
@@ -433,13 +513,16 @@ namespace GameServer
                 case Type_Item.Artifact: return JsonConvert.SerializeObject(AddArtifact(a, item.RefID));
                 case Type_Item.Pet: PetData p = new PetData { ID = item.RefID }; a.Pets.PetDataList[p.ID] = p; return JsonConvert.SerializeObject(p);
                 case Type_Item.StoreItem:
-                    if (item.RefID > 0 && item.RefID < StoreItemCounters.Length)
+                    // the counter is the ready-store slot (Attribute_StoreItem row) that sells this item
+                    DBC_Attribute_StoreItem slot = db.Table<DBC_Attribute_StoreItem>().Where(s => s.ItemID == itemID).FirstOrDefault();
+                    if (slot != null && slot.ID < StoreItemCounters.Length)
                     {
-                        System.Reflection.PropertyInfo counter = typeof(UserInfo).GetProperty(StoreItemCounters[item.RefID]);
+                        System.Reflection.PropertyInfo counter = typeof(UserInfo).GetProperty(StoreItemCounters[slot.ID]);
                         counter.SetValue(a.User, (int)counter.GetValue(a.User) + count);
+                        return counter.GetValue(a.User).ToString();
                     }
                     return count.ToString();
-                default: Give(a, item, count); return count.ToString();
+                default: int total = Give(a, item, count); return (total < 0 ? count : total).ToString();
             }
         }
 

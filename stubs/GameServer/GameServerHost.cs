@@ -45,13 +45,20 @@ namespace GameServer
         public DateTime LastSign;
         public int HighScore;
         public int ThanksGiving;
+        public HashSet<string> Coupons = new HashSet<string>();
+        public List<RewardData> EventRewards = new List<RewardData>();
+        public int CheckInKeep;
+        public DateTime LastCheckIn;
+        public bool RankRewardTaken;
     }
 
     public partial class GameServerHost
     {
-        public const int ErrUnknownAccount = 601, ErrNoSession = 501, ErrShort = 603, ErrInvalid = 611, ErrUnknownCommand = 404;
+        public const int ErrUnknownAccount = 601, ErrNoSession = 501, ErrShort = 603, ErrInvalid = 611, ErrUnknownCommand = 404, ErrMaintenance = 10002;
 
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
+        public readonly Dictionary<string, Annex> Coupons = new Dictionary<string, Annex>();
+        public DailyEvent.Type_DailyEvent DailyEvent; // today's weekday event
         readonly Dictionary<string, Account> sessions = new Dictionary<string, Account>();
         readonly Dictionary<string, Func<Account, string, object>> commands = new Dictionary<string, Func<Account, string, object>>();
         readonly HashSet<string> noSession = new HashSet<string>();
@@ -110,25 +117,26 @@ namespace GameServer
         void Serve(HttpListenerContext ctx)
         {
             int status = 200;
-            object answer;
+            string answer;
             string command = ctx.Request.Url.AbsolutePath.Trim('/');
             try
             {
                 string body = ReadBody(ctx.Request);
-                lock (Accounts) answer = Handle(command, ctx.Request.QueryString["token"] ?? string.Empty, body);
+                // answered inside the lock: the answer may hold an account's lists that the next request changes
+                lock (Accounts) answer = JsonConvert.SerializeObject(Handle(command, ctx.Request.QueryString["token"] ?? string.Empty, body));
             }
             catch (Refusal r)
             {
                 status = r.Code == ErrUnknownCommand ? 404 : 400;
-                answer = new HelloGhostError { ErrorCode = r.Code, ErrorMsg = r.Message };
+                answer = JsonConvert.SerializeObject(new HelloGhostError { ErrorCode = r.Code, ErrorMsg = r.Message });
             }
             catch (Exception e)
             {
                 status = 500;
-                answer = new HelloGhostError { ErrorCode = 500, ErrorMsg = e.Message };
+                answer = JsonConvert.SerializeObject(new HelloGhostError { ErrorCode = 500, ErrorMsg = e.Message });
             }
             Console.WriteLine("[GameServer] {0} -> {1}", command, status);
-            byte[] bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
+            byte[] bytes = Encoding.UTF8.GetBytes(answer);
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = "application/json";
             ctx.Response.ContentLength64 = bytes.Length;
@@ -226,30 +234,29 @@ namespace GameServer
             }
         }
 
-        // Adds count of a currency-like DBC_Item to the account; false for kinds it does not hold as counters.
-        bool Give(Account a, DBC_Item item, int count)
+        // Adds count of a currency-like DBC_Item to the account and returns the new total; -1 for kinds it does not hold as counters.
+        int Give(Account a, DBC_Item item, int count)
         {
             UserInfo u = a.User;
             switch ((Type_Item)item.Item_Type)
             {
-                case Type_Item.Gold: u.Gold += count; break;
-                case Type_Item.Crystal: u.Crystal += count; break;
-                case Type_Item.Heart: u.Heart += count; break;
-                case Type_Item.OopsPoint: u.OopsPoint += count; break;
-                case Type_Item.Rune_Lottery: u.RuneTicket += count; break;
-                case Type_Item.Normal_Artifact_Summon: u.NormalArtifactTicket += count; break;
-                case Type_Item.Rare_Artifact_Summon: u.RareArtifactTicket += count; break;
-                case Type_Item.Normal_Weapon_Summon: u.NormalWeaponTicket += count; break;
-                case Type_Item.Rare_Weapon_Summon: u.RareWeaponTicket += count; break;
-                case Type_Item.Rune_Red: u.RedRune += count; break;
-                case Type_Item.Rune_Green: u.GreenRune += count; break;
-                case Type_Item.Rune_Blue: u.BlueRune += count; break;
-                case Type_Item.Rune_Grey: u.GreyRune += count; break;
-                case Type_Item.Rune_Purple: u.PurpleRune += count; break;
-                case Type_Item.Rune_Gold: u.GoldRune += count; break;
-                default: return false;
+                case Type_Item.Gold: return u.Gold += count;
+                case Type_Item.Crystal: return u.Crystal += count;
+                case Type_Item.Heart: return u.Heart += count;
+                case Type_Item.OopsPoint: return u.OopsPoint += count;
+                case Type_Item.Rune_Lottery: return u.RuneTicket += count;
+                case Type_Item.Normal_Artifact_Summon: return u.NormalArtifactTicket += count;
+                case Type_Item.Rare_Artifact_Summon: return u.RareArtifactTicket += count;
+                case Type_Item.Normal_Weapon_Summon: return u.NormalWeaponTicket += count;
+                case Type_Item.Rare_Weapon_Summon: return u.RareWeaponTicket += count;
+                case Type_Item.Rune_Red: return u.RedRune += count;
+                case Type_Item.Rune_Green: return u.GreenRune += count;
+                case Type_Item.Rune_Blue: return u.BlueRune += count;
+                case Type_Item.Rune_Grey: return u.GreyRune += count;
+                case Type_Item.Rune_Purple: return u.PurpleRune += count;
+                case Type_Item.Rune_Gold: return u.GoldRune += count;
+                default: return -1;
             }
-            return true;
         }
 
         WeaponDetail AddWeapon(Account a, int weaponID)

@@ -51,6 +51,7 @@ namespace UnityEngine
             {
                 if (done()) return true;
                 RunFrames(1);
+                System.Threading.Thread.Sleep(1); // a frame takes real time, so background work (HTTP) can answer within maxFrames
             }
             return done();
         }

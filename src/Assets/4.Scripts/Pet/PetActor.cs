@@ -80,6 +80,7 @@ public class PetActor : MonoBehaviour
 		FSM.Configure( new StatePetAttack(),	eState.ATTACK );
 		FSM.Configure( new StatePetMove(),		eState.MOVE );
 		FSM.Configure( new StatePetStand(),		eState.STAND );
+		FSM.Configure( new StatePetTired(),		eState.PET_TIRED );
 		FSM.Configure( new StatePetSkill(),		eState.PET_SKILL );
 		FSM.Configure( new StatePetVictory(),		eState.PET_VICTORY );
 	}

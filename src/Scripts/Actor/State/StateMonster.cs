@@ -304,3 +304,95 @@ public class StateExplosion : FSMState<GameActor>
 		entity.SetEnd(true);
 	}
 }
+
+// 길 위치까지 다가옴, 시간이 되거나 도착하면 공격
+public class StateMove : FSMState<GameActor>
+{
+	public override void Enter(GameActor entity, int arg)
+	{
+		NextStateTime = arg / 1000f;
+		NextStateDeltaTime = 0f;
+
+		entity.ChangeAni(eMecanimState.Move);
+	}
+
+	public override void Update(GameActor entity)
+	{
+		float end_z = GameStageManager.Get.RoomMng.GetRoadPosition(1).z;
+
+		Vector3 pos = entity.transform.position;
+		pos.z = Mathf.Max(end_z, pos.z - entity.Move_Speed * Time.deltaTime);
+		entity.transform.position = pos;
+
+		if (IsNextState() || pos.z <= end_z)
+			UpdateState(entity);
+	}
+
+	public override void Exit(GameActor entity)
+	{
+	}
+
+	public override void UpdateState(GameActor entity)
+	{
+		entity.ChangeState(eState.ATTACK, 0);
+	}
+}
+
+// 기절, 끝나면 이전 상태로
+public class StateStun : FSMState<GameActor>
+{
+	public override void Enter(GameActor entity, int arg)
+	{
+		NextStateTime = arg / 1000f;
+		NextStateDeltaTime = 0f;
+
+		entity.ChangeAni(eMecanimState.Stun);
+	}
+
+	public override void Update(GameActor entity)
+	{
+		if (IsNextState())
+			UpdateState(entity);
+	}
+
+	public override void Exit(GameActor entity)
+	{
+	}
+
+	public override void UpdateState(GameActor entity)
+	{
+		entity.RevertPreState();
+	}
+}
+
+// 죽음: 드롭하고 사라짐
+public class StateDie : FSMState<GameActor>
+{
+	public override void Enter(GameActor entity, int arg)
+	{
+		NextStateTime = 0 != arg ? arg / 1000f : 1f;
+		NextStateDeltaTime = 0f;
+
+		entity.ChangeAni(eMecanimState.Death);
+		entity.SetGaugeEnable(false);
+		GameParticleManager.Get.Spawner(entity.GetAttributeNpc().Death_Effect, entity.transform.position);
+		entity.OnDrop();
+	}
+
+	public override void Update(GameActor entity)
+	{
+		if (IsNextState())
+			UpdateState(entity);
+	}
+
+	public override void Exit(GameActor entity)
+	{
+	}
+
+	public override void UpdateState(GameActor entity)
+	{
+		entity.SetMeshRenderEnable(false);
+		entity.SetEnd(true);
+		entity.ChangeState(eState.NONE, 0);
+	}
+}

@@ -9,8 +9,8 @@ public class Acount_AfterFight
 }
 public class ActivityDaily
 {
-	public const int Story_PVE = 1, Infinity_DungeonCount = 2, Challenge_DungeonCount = 3, Upgrade_CharCount = 4, Upgrade_WeaponCount = 5,
-		Upgrade_PetCount = 6, Gold_Buy_Count = 7, Summon_WeaponCount = 8, summon_CharCount = 9, upgrade_SymbolCount = 10;
+	public const int Story_PVE = 0, Infinity_DungeonCount = 1, Challenge_DungeonCount = 2, Upgrade_CharCount = 3, Upgrade_WeaponCount = 4,
+		Upgrade_PetCount = 5, Gold_Buy_Count = 6, Summon_WeaponCount = 7, summon_CharCount = 8, upgrade_SymbolCount = 9;
 	public int ID;
 	public int ActivityPoint;
 	public int FinishCount;

@@ -1,0 +1,318 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Jobs 31-44, 63-68: a stage from the ready store to the result, and the rules it rests on.
+public class BattleTests
+{
+    // Harness.Run with a real-time pause per frame, so that a loopback HTTP answer arrives within the frame budget.
+    static bool Run(System.Func<bool> done, int maxFrames = 3000)
+    {
+        return Harness.Run(() => { System.Threading.Thread.Sleep(1); return done(); }, maxFrames);
+    }
+
+    // As Harness.ToLobby, then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
+    static GameStageManager ToStage(int stageID, int act, System.Action<GameServer.Account> beforeStart = null, bool tutorial = false)
+    {
+        Harness.Fresh();
+        PlayerPrefs.SetInt("tutorialOver", 1);
+        GameHost.StartLogin();
+        Assert.True(Run(() => Global.GetLobbyScene() != null && GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY), Harness.Last());
+        EngineHost.RunFrames(5);
+        SceneLobby lobby = Global.GetLobbyScene();
+        Global.PlayerInfo.CurrentAct = act;
+        Global.PlayerInfo.CurrentStageID = stageID;
+        beforeStart?.Invoke(Harness.Server.Accounts["AOS12344234343"]);
+        lobby.OnReadyOpen();
+        Object.FindObjectOfType<UReadyStore>().OnGameStart();
+        if (tutorial)
+        {
+            EngineHost.RunFrames(1);
+            UICamera.Notify(UCommonMessageBoxTypeA.Get.OkButton, "OnClick", null);   // the tutorial notice
+        }
+        Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME && Global.GetSceneGame() != null
+            && Global.GetSceneGame().StartPanel.activeSelf), Harness.Last());
+        Global.GetSceneGame().OnFirendSelect();   // the start panel's tween end (editor-wired) calls it
+        Assert.NotNull(GameStageManager.Get.WaveMng.actorMng);
+        if (!tutorial) Assert.True(Run(() => !Global.PlayerActor().ShotSkip, 300));   // the player's greeting turn, then the wave
+        return GameStageManager.Get;
+    }
+
+    // What a landed shot does: the player's damage on the monster's part.
+    static void Shoot(GameActor monster)
+    {
+        ActorPart part = monster.GetComponentInChildren<ActorPart>();
+        Global.PlayerActor().SendDamage(part.gameObject, monster.transform.position);
+    }
+
+    static string Dump()
+    {
+        var m = GameStageManager.Get?.WaveMng?.actorMng;
+        return "actors: " + (m == null ? "null" : string.Join(",", m.GetAllActors().Select(a => a.name + ":" + a.GetCurrentState() + ":" + a.CurrentHP + ":" + a.IsEnd() + ":" + a.transform.position))) + "\n" + Harness.Last(20);
+    }
+
+    // Jobs 31, 32, 37, 39 (kill score), 43, 67: stage 10001's spawn rows bring their monsters through the doors
+    // (hidden while knocking, shown from the appearance on), touch and shots kill them, and the clear is reported and
+    // lands in PlayerInfo and on the server; the result's OK goes back to the lobby.
+    [Fact]
+    public void AStoryStageSpawnsItsWavesAndItsKillsEndInTheResult()
+    {
+        GameStageManager stage = ToStage(10001, 1);
+        GameActorManager actors = stage.WaveMng.actorMng;
+        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.KNOCK), 600), Harness.Last());
+        GameActor first = actors.GetAllActors().First(a => a.GetCurrentState() == eState.KNOCK);
+        Assert.False(first.IsRender());
+        Assert.True(Run(() => first.GetCurrentState() == eState.MOVE, 300), Dump());
+        Assert.True(first.IsRender());
+
+        // job 32: a touch on the monster starts the player's shot
+        EasyTouch.RaiseTouchStart(new Gesture { fingerIndex = 0, pickObject = first.GetComponentInChildren<ActorPart>().gameObject });
+        Assert.Equal((int)PlayerActor.State.ATTACK, Global.PlayerActor().GetComponent<Animator>().GetInteger("State"));
+        EasyTouch.RaiseTouchUp(new Gesture { fingerIndex = 0 });
+
+        int hp = first.CurrentHP;
+        Shoot(first);
+        Assert.True(first.CurrentHP < hp);
+        Assert.True(Run(() =>
+        {
+            if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
+                foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+            return Global.GetSceneGame().ResultPanel.activeSelf;
+        }, 3000), Dump());
+        Assert.True(GameClearManager.Get.bGameSuccess);
+        Assert.Equal(100 + 200 + 300, Global.Result.GetCurrentScore());
+        Assert.Equal(1600, Harness.Server.Accounts["AOS12344234343"].HighScore);
+        Assert.Contains(Global.PlayerInfo.StageList, d => d.StageID == 10001);
+
+        GameClearManager.Get.OnGameResultOK();
+        Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
+    }
+
+    // Jobs 38, 40: the boss row of stage 10003 brings the boss; monster kills leave the BossKill condition unmet,
+    // a stun holds the boss and gives it back its state, and the boss kill meets the condition.
+    [Fact]
+    public void ABossStageIsClearedByTheBossKillAlone()
+    {
+        GameStageManager stage = ToStage(10003, 1);
+        GameActorManager actors = stage.WaveMng.actorMng;
+        Assert.True(Run(() =>
+        {
+            foreach (GameActor a in actors.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+            return actors.Boss_Actors.Count > 0 && actors.Boss_Actors[0].GetCurrentState() == eState.MOVE
+                && actors.GetAllActors().Count == 0;
+        }, 1500), Dump());
+        Assert.False(GameClearManager.Get.bGameEnd);
+        Assert.False(GameClearManager.Get.GetCondition(Type_ClearCondition.BossKill).IsSuccess);
+
+        BossActor boss = actors.Boss_Actors[0];
+        boss.OnStun(500);
+        Assert.Equal(eState.STUN, boss.GetCurrentState());
+        Assert.True(Run(() => boss.GetCurrentState() != eState.STUN, 60));
+        Assert.Equal(eState.MOVE, boss.GetCurrentState());
+
+        boss.OnDamage(boss.CurrentHP, boss.transform.position);
+        Assert.True(Run(() => Global.GetSceneGame().ResultPanel.activeSelf, 900), Dump());
+        Assert.True(GameClearManager.Get.bGameSuccess);
+    }
+
+    class Recorder : FSMState<GameActor>
+    {
+        public string Name;
+        public System.Collections.Generic.List<string> Log;
+        public override void Enter(GameActor e, int arg) { NextStateTime = arg / 1000f; Log.Add("Enter " + Name + " " + arg); }
+        public override void Update(GameActor e) { if (IsNextState()) UpdateState(e); }
+        public override void Exit(GameActor e) { Log.Add("Exit " + Name); }
+        public override void UpdateState(GameActor e) { Log.Add("Due " + Name); }
+    }
+
+    // Jobs 64, 67: a state change exits the old state before entering the new, a revert resumes the old state's
+    // remaining time; a protected score changed behind GameResult's back is caught.
+    [Fact]
+    public void StateChangesRunExitBeforeEnterAndAChangedScoreIsCaught()
+    {
+        Harness.Fresh();
+        var log = new System.Collections.Generic.List<string>();
+        var fsm = new FiniteStateMachine<GameActor>();
+        fsm.Configure(new Recorder { Name = "Move", Log = log }, eState.MOVE);
+        fsm.Configure(new Recorder { Name = "Stun", Log = log }, eState.STUN);
+        fsm.ChangeState(eState.MOVE, 1000);
+        EngineHost.RunFrames(1);
+        fsm.Update();                          // one 1/30 s frame of the move's 1000 ms
+        fsm.ChangeState(eState.STUN, 500);
+        fsm.ChangeState(eState.NONE, 0);       // not configured: ignored
+        Assert.Equal(eState.STUN, fsm.GetState());
+        fsm.RevertToPreviousState();
+        Assert.Equal(new[] { "Enter Move 1000", "Exit Move", "Enter Stun 500", "Exit Stun", "Enter Move 966" }, log);
+
+        Global.InitLocalDesignTable();
+        Global.Result.Init();
+        Global.Result.ScoreNPCKill(1001);
+        Assert.Equal(100, Global.Result.GetCurrentScore());
+        object score = typeof(GameResult).GetField("BaseScore", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Global.Result);
+        object heap = score.GetType().GetField("value").GetValue(score);
+        heap.GetType().GetProperty("Value").SetValue(heap, 999999L);
+        Global.Result.GetCurrentScore();
+        Assert.Contains("Hacked", Harness.Last(3));
+        Assert.Equal(0L, score.GetType().GetMethod("GetSafty").Invoke(score, null));
+    }
+
+    static bool Logged(string s)
+    {
+        lock (EngineHost.Log) return EngineHost.Log.Any(l => l.Contains(s));
+    }
+
+    static string Box()
+    {
+        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
+        return box != null && box.gameObject.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
+    }
+
+    // Job 33: the special gauge bought for 10 crystals (refused without them), then fired; job 41: pause, give up, lobby.
+    [Fact]
+    public void TheSpecialGaugeIsBoughtForTenCrystalsAndGivingUpGoesBackToTheLobby()
+    {
+        GameStageManager stage = ToStage(10001, 1);
+        USpecialGauge gauge = Object.FindObjectOfType<USpecialGauge>();
+        gauge.onClickBuySkill();
+        gauge.onClickBuySkillSure();
+        Assert.Equal("钻石数量不足，请前往商店购买！", Box());
+        Assert.Null(gauge.GetEmpty() == null ? "full" : null);
+
+        Harness.Server.Accounts["AOS12344234343"].User.Crystal = 12;
+        Global.PlayerInfo.UserInfoData.Crystal = 12;
+        gauge.onClickBuySkill();
+        gauge.onClickBuySkillSure();
+        Assert.Null(gauge.GetEmpty());
+        Assert.True(Run(() => Global.PlayerInfo.UserInfoData.Crystal == 2), Harness.Last());
+        Assert.Equal(2, Harness.Server.Accounts["AOS12344234343"].User.Crystal);
+        gauge.Click();                         // skill 101 of character 1101: attack +10 for 3 s
+        Assert.Equal(10f, Global.PlayerActor().GetSkill().buff_info.GetBuffValue(Type_SkillFactor.Attack));
+
+        Object.FindObjectOfType<UPause>().OnPause();
+        Assert.Equal(0f, Time.timeScale);
+        Object.FindObjectOfType<UPause>().Giveup();
+        Assert.True(Global.GetSceneGame().MsgDlgTwoBtnPanel.activeSelf);
+        Global.GetSceneGame().OnClicOK();      // the box's OK button
+        Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    // Job 42: the player falls, the game-over panel offers the paid revive, which the unpaid store refuses;
+    // giving up then reports the failed stage (job 43's failure branch): a heart spent, no stage cleared.
+    [Fact]
+    public void AFallenPlayersReviveIsRefusedUnpaidAndTheFailureIsReported()
+    {
+        ToStage(10001, 1);
+        Global.PlayerActor().OnDamage(Global.AttributeInfo.HP + 1);
+        Assert.True(GameStageManager.Get.gameOver);
+        Assert.True(Global.GetSceneGame().EndPanel.activeSelf);
+
+        GameClearManager.Get.OnPurchaseDefault(true);
+        Assert.True(Global.GetSceneGame().MsgImgBtnPanel.activeSelf);
+        GameClearManager.Get.PurchaseDefaultCrystalOK();   // the dialog's buy button
+        Assert.True(Run(() => Box() == Global.GetUITableString(Type_UIText.UI_TEXT_321), 100), Box() + "\n" + Harness.Last());
+        Assert.Equal(0, Global.PlayerInfo.UserInfoData.relayNum);
+
+        Time.timeScale = 1f;
+        GameClearManager.Get.GameOverOKEvent();
+        Assert.True(Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
+        Assert.False(GameClearManager.Get.bGameSuccess);
+        Assert.True(Global.GetSceneGame().EndPanel.activeSelf);
+        Assert.Equal(9, Harness.Server.Accounts["AOS12344234343"].User.Heart);
+        Assert.Empty(Global.PlayerInfo.StageList);
+    }
+
+    // Job 63: a finish lost on the way is kept in PlayerPrefs and sent again from the network box.
+    [Fact]
+    public void AFinishLostOnTheNetworkIsSavedAndSentAgain()
+    {
+        ToStage(10001, 1);
+        GameActorManager actors = GameStageManager.Get.WaveMng.actorMng;
+        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600));
+        Shoot(actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE));
+        Shoot(actors.GetAllActors().First());
+
+        string url = NetConnetUrl.QueryUrl;
+        NetConnetUrl.QueryUrl = "http://127.0.0.1:1";
+        Global.PlayerActor().OnDamage(Global.AttributeInfo.HP + 1);
+        GameClearManager.Get.GameOverOKEvent();
+        Assert.True(Run(() => Global.GetSceneGame().MsgDlgOneBtnPanel.activeSelf, 600), Harness.Last());
+        Assert.True(GameDataSerializeManager.GetBoolUserID("SaveResult", false));
+        Assert.Equal(100, GameDataSerializeManager.GetIntUserID("BaseScore", 0));
+
+        NetConnetUrl.QueryUrl = url;
+        Global.GetSceneGame().OnClicOK();
+        Assert.True(Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
+        Assert.False(GameDataSerializeManager.GetBoolUserID("SaveResult", false));
+    }
+
+    // Job 35: a friend call owned before the start is offered when the wave starts; called, the helper fights
+    // the nearest monster until its store-item time runs out.
+    [Fact]
+    public void ACalledFriendFightsForItsTimeAndIsRecordedInTheResult()
+    {
+        ToStage(10001, 1, account => account.User.ItemCount_CallFriend = 1);
+        UCallFriend call = Object.FindObjectOfType<UCallFriend>();
+        Assert.Equal(Global.PlayerInfo.UserID, call.Frined_ID);
+        GameActorManager actors = GameStageManager.Get.WaveMng.actorMng;
+        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600));
+        GameActor target = actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE);
+        int hp = target.CurrentHP;
+
+        call.OnClick();
+        PlayerAI ai = Object.FindObjectOfType<PlayerAI>();
+        Assert.Equal(10f, ai.EndTime);
+        Assert.True(Run(() => target.CurrentHP < hp, 60));
+        Assert.True(Run(() => Object.FindObjectOfType<PlayerAI>() == null, 400));
+        Assert.Equal(Global.PlayerInfo.UserID, typeof(GameResult).GetField("CallFriendID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Global.Result));
+    }
+
+    // Job 44: a key found in the stage turns the clear into a key-card summon instead of the plain result.
+    [Fact]
+    public void AKeyFoundInTheStageOpensTheSummonAfterTheClear()
+    {
+        GameStageManager stage = ToStage(10001, 1);
+        Global.Result.AddKeyCount();            // what the key pick-up's effect does
+        Assert.True(Run(() =>
+        {
+            if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
+                foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+            return Global.GetSceneGame().SummonCardPanel.activeSelf;
+        }, 3000), Harness.Last());
+        Assert.False(Global.GetSceneGame().ResultPanel.activeSelf);
+        Assert.True(Logged("resDataProtocol.RES_StageSummon"));
+    }
+
+    // Job 66: with the tutorial not over, the start goes to the tutorial stage (StageTableName 15), whose wave waits
+    // while MoveTutorial leads the Tuto_Vanhelsing steps.
+    [Fact]
+    public void AStartBeforeTheTutorialIsOverLeadsIntoTheTutorialStage()
+    {
+        GameStageManager stage = ToStage(10001, 1, account => PlayerPrefs.SetInt("tutorialOver", 0), tutorial: true);
+        Assert.Equal(11000, Global.PlayerInfo.CurrentStageID);
+        Assert.Equal(Type_Tutorial.Tuto_Vanhelsing, GameTutorialManager.Get.GetCurrentState());
+        Assert.True(stage.WaveMng.IsSpawnSkip);
+        MoveTutorial move = Object.FindObjectOfType<MoveTutorial>();
+        Assert.True(move.gameObject.activeSelf);
+        Assert.True(Run(() => move.Explain_Center_UI_Btn.activeSelf, 60));   // the greeting step's dialog
+        Assert.Equal(1, move.GetCurStepA());
+        Assert.True(Global.PlayerActor().ShotSkip);
+    }
+
+    // Job 36: the equipped pet comes into the stage and its state machine runs (stand, then move to find a target).
+    [Fact]
+    public void TheEquippedPetJoinsTheStageAndGoesForTheMonsters()
+    {
+        GameStageManager stage = ToStage(10001, 1, account =>
+        {
+            account.Pets.PetDataList[501] = new Protocol.PetData { ID = 501 };
+            account.Pets.EquipPetID = 501;
+            Global.PlayerInfo.PetInfoData = account.Pets;
+            Global.PlayerInfo.SetPetInfo();
+        });
+        PetActor pet = stage.Pet_Actor;
+        Assert.NotNull(pet);
+        Assert.Equal(501, pet.Attribute_Pet.ID);
+        Assert.True(Run(() => pet.GetCurrentState() == eState.MOVE, 60));   // from its stand it looks for a target
+    }
+}

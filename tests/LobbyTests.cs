@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GameServer;
+using Protocol;
+using UnityEngine;
+using Xunit;
+
+// Jobs 7-24: the lobby's top bar, hearts, settings, coupon, check-in, post-game popups, tasks, mail, broadcast ticker.
+public class LobbyTests
+{
+    static Account Acc() { return Harness.Server.Accounts[Global.PlayerInfo.UserInfoData.ID]; }
+
+    static T Obj<T>(string path) where T : Component
+    {
+        string[] p = path.Split('/');
+        return Global.FindChild(GameObject.Find(p[0]), p[p.Length - 1]).GetComponent<T>();
+    }
+
+    static string Box()
+    {
+        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
+        return box.gameObject.activeSelf && box.MBMessageBox.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
+    }
+
+    static void Answer(bool ok)
+    {
+        EngineHost.RunFrames(1);
+        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
+        UICamera.Notify(!ok ? box.MBCancelButton : box.OkButton.activeSelf ? box.OkButton : box.MBOkButton, "OnClick", null);
+    }
+
+    static MessageData Mail(int itemID, int count)
+    {
+        return new MessageData { Id = Guid.NewGuid().ToString("N"), title = "gift", SendTime = DateTime.Now, Items = new List<Annex> { new Annex { ItemID = itemID, ItemCount = count } } };
+    }
+
+    // Jobs 7, 8.
+    [Fact]
+    public void TopBarFollowsTickAndMailCountAndHeartsRegenerate()
+    {
+        Harness.ToLobby();
+        Acc().User.Heart = 7;
+        Acc().Mail.Add(Mail(3001, 100));
+        Acc().Mail.Add(Mail(3002, 5));
+        GameNetSendWrapperManager.Get.SendTick();
+        GameNetSendWrapperManager.Get.SendMessageCount();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.MessageCount == 2 && Global.PlayerInfo.UserInfoData.Heart == 7), Harness.Last());
+        EngineHost.RunFrames(2);
+        Assert.Equal("7", Obj<UILabel>("SceneLobbyCommon/HeartCountLabel").text);
+        Assert.Equal("2", Obj<UILabel>("SceneLobbyCommon/MailCountLabel").text);
+        Assert.Matches(@"^(9:5\d|10:00)$", Obj<UILabel>("SceneLobbyCommon/HeartCountTimeLabel").text);
+
+        // job 8: the timer runs out: one heart more, the next one 600 s away; a full bar shows no timer
+        Global.GetLobbyCommonScene().TopInfoScript.SetHeartRemainTime(0);
+        EngineHost.RunFrames(5);
+        Assert.Equal(8, Global.PlayerInfo.UserInfoData.Heart);
+        Assert.Equal(600, Global.NextHeartSec);
+        Global.PlayerInfo.UserInfoData.Heart = 10;
+        EngineHost.RunFrames(2);
+        Assert.Equal(10, Global.PlayerInfo.UserInfoData.Heart);
+        Assert.Equal("", Obj<UILabel>("SceneLobbyCommon/HeartCountTimeLabel").text);
+    }
+
+    // Job 9.
+    [Fact]
+    public void SettingsSaveTheOptionsResetTheTutorialAndUnregisterLogsOut()
+    {
+        Harness.ToLobby();
+        string id = Global.PlayerInfo.UserInfoData.ID;
+        UUserInfo info = Obj<UUserInfo>("SceneLobbyCommon/UserInfoPanel");
+        NGUITools.SetActive(info.gameObject, true);
+        Assert.Equal(id, info.myIdValue.text);
+        info.openSettingPanel();
+        USetup setup = info.SetupPanelScript;
+        GameObject off = setup.BGM_obj.transform.Find("OffToggle").gameObject;
+        UICamera.Notify(off, "OnClick", null);
+        setup.OnBGM(off);
+        Assert.False(Global.BGM);
+        Assert.False(GameDataSerializeManager.GetBoolUserID("BGM", true));
+
+        GameDataSerializeManager.SetBoolUserID(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
+        setup.ResetTutorial();
+        Assert.False(GameDataSerializeManager.HasKeyUserID(Type_Tutorial.Tuto_Vanhelsing.ToString()));
+
+        setup.OnLogout();
+        Answer(false);
+        Assert.Equal(eFrame.FRAME_LOBBY, GameFrameManager.Get.GetCurrentIndex());
+        setup.OnUnregister();
+        Answer(true);
+        Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOGIN), Harness.Last());
+        Assert.False(Harness.Server.Accounts.ContainsKey(id));
+        Assert.False(PlayerPrefs.HasKey("SendAuth"));
+    }
+
+    // Job 10: a wrong-length code is refused on the spot, a used one by the server.
+    [Fact]
+    public void ACouponCodeIsSentOnceAndItsRewardComesAsMail()
+    {
+        Harness.ToLobby();
+        Harness.Server.Coupons["ABCDEFGHIJKLMNOPQ"] = new Annex { ItemID = 3002, ItemCount = 30 };
+        SceneLobbyCommon common = Global.GetLobbyCommonScene();
+        UILabel input = Obj<UILabel>("SceneLobbyCommon/CouponInputLabel");
+
+        common.OpenCouponEvent();
+        input.text = "abcdefghijklmnop";
+        common.CouponEventScript.OnOK();
+        Assert.Equal(Global.GetUITableString(Type_UIText.EVNET_COUPON_TEXT_02), Box());
+
+        input.text = "abcdefghijklmnopq";
+        common.CouponEventScript.OnOK();
+        Assert.True(Harness.Run(() => Box() == Global.GetUITableString(Type_UIText.RECV_COUPON_MESSAGE_01)), Harness.Last());
+        Assert.Equal(30, Acc().Mail.Single().Items[0].ItemCount);
+
+        Answer(true);
+        common.OpenCouponEvent();
+        common.CouponEventScript.OnOK();
+        Assert.True(Harness.Run(() => Box() != null && Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
+        Assert.Single(Acc().Mail);
+    }
+
+    // Job 16. This build's NetRecvManager.Recv_MessageList empties the list it shows, so single mails cannot be opened:
+    // "receive all" is the mail path that reaches AcceptMessage.
+    [Fact]
+    public void ReceiveAllMailGrantsTheAttachedItems()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        Acc().Mail.AddRange(new[] { Mail(3001, 100), Mail(3002, 5), Mail(3001, 50) });
+        int gold = Global.PlayerInfo.UserInfoData.Gold, crystal = Global.PlayerInfo.UserInfoData.Crystal;
+        GameNetSendWrapperManager.Get.SendMessageCount();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.MessageCount == 3), Harness.Last());
+        NGUITools.SetActive(lobby.MailListPanel, true);
+        GameNetSendWrapperManager.Get.SendMessageList();
+        lobby.MailListPanelScript.OnClickRecieveAll();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == gold + 150), Harness.Last());
+        Assert.Equal(crystal + 5, Global.PlayerInfo.UserInfoData.Crystal);
+        Assert.Equal(0, Global.PlayerInfo.MessageCount);
+        Assert.Empty(Acc().Mail);
+        Assert.Equal(crystal + 5, Acc().User.Crystal);
+        Assert.False(Obj<Transform>("SceneLobbyCommon/MailCountObject").gameObject.activeSelf);
+    }
+
+    // Jobs 13, 14, 23: back from a game on an event day (the tick tells which), the finish reward shows first,
+    // then the event reward the check brings, with the day's event panel.
+    [Fact]
+    public void AfterAGameTheFinishRewardThenTheEventDayRewardPopUp()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        try
+        {
+            Harness.Server.DailyEvent = DailyEvent.Type_DailyEvent.GoldDay;
+            GameNetSendWrapperManager.Get.SendTick();
+            Assert.True(Harness.Run(() => Global.DailyEvent == DailyEvent.Type_DailyEvent.GoldDay), Harness.Last());
+        }
+        finally { Harness.Server.DailyEvent = DailyEvent.Type_DailyEvent.NONE; }
+        Acc().EventRewards.Add(new RewardData { ItemID = 3001, ItemCount = 300, DailyEvent = DailyEvent.Type_DailyEvent.GoldDay });
+        Global.FinishRewards = new List<RewardItem> { new RewardItem { RewardGold = 500 } };
+        Global.InitRewardUI(lobby.RewardPanel);
+        Assert.True(lobby.RewardPanel.activeSelf);
+        Assert.Empty(Global.FinishRewards);
+        Assert.True(Harness.Run(() => Global.EventRewards != null && Global.EventRewards.Count == 1), Harness.Last());
+        Assert.Null(Box());
+
+        UICamera.Notify(lobby.RewardPanel, "OnClick", null);
+        Assert.Equal("金币 x300", Box());
+        Assert.True(lobby.DailyEventPanel.activeSelf);
+        Assert.Equal("GoldDay event", lobby.DailyEventPanel.GetComponent<UDailyEvent>().MentLabel.text);
+        Assert.Empty(Global.EventRewards);
+        Assert.Equal(300, Acc().User.Gold);
+        Answer(true);
+        Assert.Null(Box());
+    }
+
+    // Job 15: the task list from the server; a finished daily task's reward is collected once.
+    [Fact]
+    public void AFinishedDailyTaskCountsItsPointsAndItsRewardIsCollected()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        Acc().Activities.Add(new ActivityData { ActivityID = ActivityDaily.Story_PVE, FinishCount = 3 });
+        NGUITools.SetActive(lobby.TaskViewPanel, true);
+        GameNetSendWrapperManager.Get.SendTask();
+        Transform grid = lobby.taskViewManagerscript.uiGrid.transform;
+        Assert.True(Harness.Run(() => grid.childCount > 0), Harness.Last());
+        Assert.Equal(30, UTaskViewManager.huoyuedu);
+        Assert.Equal("30", lobby.taskViewManagerscript.huoyuelabel.text);
+
+        UTaskItem done = grid.Cast<Transform>().Select(t => t.GetComponent<UTaskItem>()).Single(t => t.lingqu.activeSelf);
+        done.onAwardGet();
+        Assert.True(Harness.Run(() => lobby.taskViewManagerscript.TaskLingquok.activeSelf), Harness.Last());
+        Assert.Equal(200, Global.PlayerInfo.UserInfoData.Gold);
+        Assert.Equal("x200", lobby.taskViewManagerscript.TaskLingquok.GetComponent<UTaskLingquOK>().num[1].text);
+        Assert.True(Acc().Activities[0].HasGet);
+    }
+
+    // Job 12: one check-in a day; the card panel shows the consecutive days, the reward arrives as mail.
+    [Fact]
+    public void CheckInOnceADayShowsTheCardAndMailsTheReward()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        SceneLobbyCommon common = Global.GetLobbyCommonScene();
+        GameNetSendWrapperManager.Get.SendCheckIn(0);
+        Assert.True(Harness.Run(() => Global.PlayerInfo.MessageCount == 1), Harness.Last());
+        Assert.True(common.NoticeAttendanceCardEvent.activeSelf);
+        Assert.Equal(1, Global.PlayerInfo.UserInfoData.CheckInKeep);
+        Assert.Equal("1", Obj<UILabel>("SceneLobbyCommon/DayLabel").text);
+        Assert.Equal("第1天", Obj<UILabel>("SceneLobbyCommon/ResultDescLabel").text);
+
+        GameNetSendWrapperManager.Get.SendCheckIn(0);
+        GameNetSendWrapperManager.Get.SendMessageCount();
+        Assert.False(Harness.Run(() => Acc().Mail.Count > 1, 300));
+        Assert.Equal(1, Acc().CheckInKeep);
+    }
+
+    // Job 20: a world broadcast (rare weapon) from another player runs in the ticker and joins the list.
+    [Fact]
+    public void ABroadcastOfARareWeaponShowsInTheTickerAndTheList()
+    {
+        Harness.ToLobby();
+        UBroadcastMessage ticker = Obj<UBroadcastMessage>("SceneLobbyCommon/BroadcastMessage");
+        DBC_Attribute_Weapon weapon = DBC_Attribute_Weapon.GetById(4001);
+        ticker.OnReceive("Hunter,4001," + (int)BroadcastMessageType.BroadcastMessage_Weapon + ",1101");
+        string expected = string.Format(Global.GetUITableString(Type_UIText.UI_TEXT_68), "Hunter",
+            DBC_Type_WeaponRank.GetById(weapon.RankType).Name, DBC_Type_Weapon.GetById(weapon.WeaponSort).Name);
+        Assert.Equal(expected, Obj<UILabel>("SceneLobbyCommon/MessageLabel").text);
+        Assert.Equal("Hunter", Global.PlayerInfo.BroadcastMessageList.Single().NickName);
+        Assert.True(ticker.IsTweenPlay());
+    }
+
+    // Job 21: the rank-dungeon reward goes by the place among all players' high scores, once.
+    [Fact]
+    public void TheRankRewardFollowsThePlaceAndIsTakenOnce()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        Acc().HighScore = 500;
+        Harness.Server.GetAccount("Rival").HighScore = 900;
+        lobby.RankDungeonScript.OnRewardButton();
+        Assert.True(Harness.Run(() => lobby.RankDungeonRewardPanel.activeSelf), Harness.Last());
+        DBC_Ranking_Reward row = DBC_Ranking_Reward.First(r => r.RankingGroup == 1 && r.Rank_Min <= 2 && 2 <= r.Rank_Max);
+        Assert.Equal(row.RewardCount.ToString(), Global.GetChild(lobby.RankDungeonRewardPanel, "ItemCountLabel").GetComponent<UILabel>().text);
+        Assert.Equal(row.RewardCount, Global.PlayerInfo.UserInfoData.Gold);
+        Assert.Equal(row.RewardCount, Acc().User.Gold);
+
+        lobby.RankDungeonScript.OnRewardButton();
+        Assert.True(Harness.Run(() => Box() != null), Harness.Last());
+        Assert.Equal(row.RewardCount, Acc().User.Gold);
+    }
+}
