@@ -11,7 +11,7 @@ using UnityEngine;
 // A spec is a list of entries "path:Comp,Comp{field=value}" separated by spaces ('~' is a space inside a name):
 // '!' after a name = created inactive, '#Tag' = tag, "./x" = under the last full path. A public field (GameObject,
 // component, List<GameObject>, GameObject[] or List<component>: its children) is given the direct child named like the field, as the editor's
-// serialized reference would be. Roots wake in spec order, so the objects others look up by name come first.
+// serialized reference would be (also inside [Serializable] field objects such as list-box infos), else the ancestor so named; "{Field=@path}" gives it a registered prefab. Roots wake in spec order, so the objects others look up by name come first.
 public static class GameHost
 {
     static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -22,7 +22,7 @@ public static class GameHost
         Application.persistentDataPath = dataDir;
         Application.streamingAssetsPath = dataDir;
         byte[] db = DesignDatabase.Build(sqlPath);
-        List<string> maps, chars, pets, actors;
+        List<string> maps, chars, pets, actors, items;
         string tmp = Path.Combine(Path.GetTempPath(), "GameHost_" + Guid.NewGuid().ToString("N") + ".db");
         File.WriteAllBytes(tmp, db);
         using (SQLiteConnection c = new SQLiteConnection(tmp))
@@ -30,6 +30,7 @@ public static class GameHost
             maps = c.QueryScalars<string>("SELECT Map_Resource || ':' || MAX(Door_Count) FROM Attribute_Stage WHERE Map_Resource <> '' GROUP BY Map_Resource");
             chars = c.QueryScalars<string>("SELECT DISTINCT Prefab_Name || ':' || Class FROM Attribute_Char WHERE Prefab_Name <> ''");
             pets = c.QueryScalars<string>("SELECT DISTINCT Prefab_Name FROM Attribute_Pet WHERE Prefab_Name <> ''");
+            items = c.QueryScalars<string>("SELECT DISTINCT Prefab FROM Attribute_IngameItem WHERE Prefab <> ''");
             actors = c.QueryScalars<string>("SELECT DISTINCT prefab_Name || ':MonsterActor,Animator ./Body:ActorPart,SkinnedMeshRenderer' FROM Attribute_NPCAbility WHERE prefab_Name <> '' " +
                 "UNION SELECT DISTINCT prefab_Name || ':BossActor,Animator' FROM Attribute_Boss WHERE prefab_Name <> ''");
         }
@@ -40,21 +41,24 @@ public static class GameHost
         data.Password = "";
         string[] playerScripts = { "PlayerActor", "PlayerActor", "PlayerActor", "PlayerVictoria", "PlayerZaha", "PlayerEri", "PlayerZyden" };
         foreach (string[] ch in chars.Select(x => x.Split(':')))
-            Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator");
+            Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator,Collider");
         foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator"); }
         foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
             Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
         foreach (string item in "ElementText:ElementText MonsterGauge:UISlider BossGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
+        foreach (string item in items) Prefab("Pool/GameItemPool/" + item, item + ":LootItemInfo,Collider");
+        for (int i = 1; i < 8; i++) Prefab("Pool/GameItemPool/Formation_" + i, "Formation_" + i + " ./Pos_1 ./Pos_2 ./Pos_3");   // GameStageManager.Drop_Formation_Max
         Prefab("Pool/GameItemPool/PetSpeech", "PetSpeech ./Label:UILabel");
         Prefab("Prefabs/Player/AI_Player", "AI_Player:PlayerAI");
-        Prefab("Pool/GameParticlePool", "GameParticlePool:SpawnPool");
+        Prefab("Pool/GameParticlePool", "GameParticlePool:SpawnPool ./ExclamationMark! ./AllGhost_Death_Gold!:UGoldGetEffect ./AllGhost_Death_Score!:UGoldGetEffect ./AllGhost_Death_Rune!:UGoldGetEffect");
         Prefab("Pool/PreviewActorPool", "PreviewActorPool:SpawnPool");
         Prefab("Prefabs/NewTask/NewtaskPanel", "NewtaskPanel:NewTask");
         Prefab("Prefabs/taskItem/taskItem", "taskItem:UTaskItem ./iconSprite:UISprite ./numLabel:UILabel ./srcLabel:UILabel ./srchuoyueLabel:UILabel" +
             " ./jinduLabel:UILabel ./jinduSprite:UISprite ./lingqu ./qianwang ./ook");
         Prefab("UI/Lobby/RewardItem", "RewardItem ./num:UILabel ./name:UILabel ./icon:UISprite ./bg:UISprite");
+        Prefab("UI/Lobby/WeaponEnchantSelectListItem", "WeaponEnchantSelectListItem:UWeaponEnchantSelectListItem ./uitoggle:UIToggle ./GradeLabel:UILabel ./ItemNameLabel:UILabel");
         Prefab("UI/Lobby/RankDungeonRewardItem", "RankDungeonRewardItem ./ItemSprite:UISprite ./ItemCountLabel:UILabel ./ItemNameLabel:UILabel");
 
         string msgBox = "UICommonAnchor/CommonMsgBoxTypeA:UCommonMessageBoxTypeA ./BackPanel ./MBMessageBox/Message:UILabel " +
@@ -92,6 +96,16 @@ public static class GameHost
             " ./BroadcastMessage:UBroadcastMessage,TweenPosition ./BroadcastMessage/MessageLabel:UILabel ./NoticeAttendanceCardEvent/DayLabel:UILabel ./NoticeAttendanceCardEvent/ResultDescLabel:UILabel ./NoticeAttendanceCardEvent/StampObject!" +
             " ./UserInfoPanel!:UUserInfo ./UserInfoPanel/NicknameValue:UILabel ./UserInfoPanel/myIdValue:UILabel ./UserInfoPanel/SetupPanel!:USetup" + setup +
             " SceneLobby/DailyEventPanel ./ItemSprite:UISprite ./MentLabel:UILabel ./MarkSprite:UISprite" +
+            " SceneLobby/FriendInfoPanel ./KakaoImage:UITexture ./NameLabel:UILabel ./HighScoreLabel:UILabel ./RetentionCharLabel:UILabel ./GiftButtonObject ./TeaseButtonObject ./HelpButtonObject ./HeartButtonObject" +
+            " SceneLobby/HeartGiftFriendListPanel ./CurrentPageLabel:UILabel ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid,UICenterOnChild ./ListBoxItem!:UHeartGiftFriendListPageItem" +
+            " ./ListBoxItem/FriendListObject/F1:UHeartGiftFriendItem ./ListBoxItem/FriendListObject/F1/KakaoImage:UITexture ./ListBoxItem/FriendListObject/F1/UserName:UILabel ./ListBoxItem/FriendListObject/F1/SendHeartButtonObject" +
+            " SceneLobby/FriendInviteListPanel ./CurrentPageLabel:UILabel ./InviteCountLabel:UILabel ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid,UICenterOnChild ./ListBoxItem!:UFriendInviteListPageItem" +
+            " ./ListBoxItem/InviteFriendListObject/F1:UFriendInviteItem ./ListBoxItem/InviteFriendListObject/F1/KakaoImage:UITexture ./ListBoxItem/InviteFriendListObject/F1/UserName:UILabel ./ListBoxItem/InviteFriendListObject/F1/SendHeartButtonObject" +
+            " SceneLobbyCommon/NoticeEventInvitePanel ./TitleLabel:UILabel" +
+            " SceneLobby/RankDungeonPanel:TweenPosition ./ThisweekGroupLabel:UILabel ./RemainTimeLabel:UILabel ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid ./ListBoxItem!:URankDungeonItem" +
+            " ./ListBoxItem/NameLabel:UILabel ./ListBoxItem/RankLabel:UILabel ./ListBoxItem/ScoreLabel:UILabel ./ListBoxItem/CharSprite:UISprite" +
+            " SceneLobby/EveryDayLoginPanel ./CountPanel!:UCountAward" + string.Concat(Enumerable.Range(1, 7).Select(i => " ./CountPanel/item" + i + "/lingqu:UISprite ./CountPanel/item" + i +
+            "/xuanzhong:UISprite ./CountPanel/lingquok" + i + "!:UISprite")) + " ./CountPanel/bt1:UIButton ./CountPanel/bt2:UIButton ./CountPanel/bt3:UIButton ./CountPanel/btnne:UIButton" +
             " SceneLobby/RankDungeonRewardPanel ./grid:UIGrid SceneLobby/TaskViewPanel ./uiGrid:UIGrid ./huoyuelabel:UILabel ./huoyueSprite:UISprite ./sprite1:UISprite ./label1:UILabel ./sprite2:UISprite" +
             " ./label2:UILabel ./sprite3:UISprite ./label3:UILabel ./TaskLingquok!:UTaskLingquOK ./TaskLingquok/titilebg" +
             string.Concat(Enumerable.Range(0, 3).Select(i => " ./TaskLingquok/itemobj/" + i + " ./TaskLingquok/icon/" + i + ":UISprite ./TaskLingquok/num/" + i + ":UILabel"));
@@ -115,7 +129,21 @@ public static class GameHost
             string.Concat(Enumerable.Range(1, 3).Select(i => " ./okItem/" + i + " ./buttonItem/" + i + "/lingqu:UISprite")) + " SceneLobby/DayofWeekStagePanel:TweenPosition ./StageList/Stage1:UDayofWeekStageItem" +
             " SceneLobby/CharacterUpgradeDlg ./SpecialSprite:UISprite ./AttackLabel:UILabel ./RightRuneLabel:UILabel ./LeftRuneUseUpgradeBTN:UIButton ./RightRuneUseUpgradeBTN:UIButton" +
             " SceneLobby/SymbolRecallResultDlg ./ResultDelayObject ./ResultDelayObject/DelayMessageLabel:UILabel ./ResultSuccesObject ./ResultSuccesObject/ResultItemSprite:UISprite,TweenAlpha" +
-            " ./ResultSuccesObject/BoxSprite:TweenAlpha ./ResultSuccesObject/ItemNameLabel:UILabel ./ResultSuccesObject/RatingLabel:UILabel ./UIEffectObject! SceneLobby/PetUpgradeDlg ./RightRuneLabel:UILabel");
+            " ./ResultSuccesObject/BoxSprite:TweenAlpha ./ResultSuccesObject/ItemNameLabel:UILabel ./ResultSuccesObject/RatingLabel:UILabel ./UIEffectObject! SceneLobby/PetUpgradeDlg ./RightRuneLabel:UILabel" +
+            // character tab list, weapon equip/detail/inventory pages, symbol detail/inventory pages, weapon enchant dialog and its material list, rune box summon
+            " SceneLobby/CharacterListPanel/CharacterListSelectPanel:UCharacterListSelect ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid ./ListBoxItem!:UCharacterListSelectItem" +
+            string.Concat("NameLabel:UILabel BackGround:UISprite BuyItemSprite:UISprite BuyPriceLabel:UILabel LoopSpriteObject BuyButtonObject SelectButtonObject ChoiceCharacterObject UnLockCharacterObject".Split(' ').Select(n => " ./ListBoxItem/" + n)) +
+            " SceneLobby/CharacterListPanel/WeaponPanel ./WeaponEquipPanel:UWeaponEquip ./WeaponEquipPanel/RankSprite:UISprite ./WeaponDetailPanel!:UWeaponDetail ./WeaponDetailPanel/EnchantButton" +
+            " ./WeaponInvenPanel/ScrollRangePanel:UIPanel,UIScrollView ./WeaponInvenPanel/ScrollGrid:UIGrid,UICenterOnChild ./WeaponInvenPanel/CurrentPageLabel:UILabel ./WeaponInvenPanel/ListBoxItem!:UWeaponInvenPageItem" +
+            string.Concat(Enumerable.Range(1, 9).Select(i => " ./WeaponInvenPanel/ListBoxItem/WeaponInvenList/Item" + i + ":UWeaponInvenItem,UIToggle")) +
+            " SceneLobby/CharacterListPanel/SymbolPanel ./SymbolDetailPanel!:USymbolDetail ./SymbolInvenPanel:USymbolInven ./SymbolInvenPanel/ScrollRangePanel:UIPanel,UIScrollView" +
+            " ./SymbolInvenPanel/ScrollGrid:UIGrid,UICenterOnChild ./SymbolInvenPanel/CurrentPageLabel:UILabel ./SymbolInvenPanel/SymbolRatingLabel:UILabel ./SymbolInvenPanel/ListBoxItem!:USymbolInvenPageItem" +
+            string.Concat(Enumerable.Range(1, 9).Select(i => " ./SymbolInvenPanel/ListBoxItem/SymbolInvenList/Item" + i + ":USymbolInvenItem,UIToggle")) +
+            " SceneLobby/WeaponEnchantDlg ./NormalAttackno2:UILabel ./Powerbackno2:UILabel ./Baojilvno2:UILabel ./Fightno2:UILabel ./Sprite_NoticeDeco01/StuffSymbol_01:UIButton" +
+            " SceneLobby/WeaponEnchantSelectListPanel:UWeaponEnchantSelectList{WeaponEnchantSelectListItem=@UI/Lobby/WeaponEnchantSelectListItem} ./WeaponEnchantSelectListRangePanel:UIPanel" +
+            " ./WeaponEnchantSelectListGrid:UIGrid ./xiaohao:UILabel ./chushou:UILabel ./onekeybutton ./OnEnter" +
+            " SceneLobby/RuneSummonPanel!:URuneSummon SceneLobby/RuneSummonResultDlg ./RuneRotationObjec ./EffectPanelObject:UIPanel,TweenAlpha ./ResultPanelObject ./DelayMessageLabelObject" +
+            " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")));
 
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
@@ -132,7 +160,7 @@ public static class GameHost
             "./CharacterStatePanel/Portrait_List/P3:UISprite ./EndPanel!:UGameOver ./EndPanel/GameOver_Obj/Label:UILabel ./EndPanel/StageClear_Obj ./EndPanel/MissionFail_Obj/Label:UILabel ./StartPanel! ./TalkPanel!:UTalk ./TalkPanel/back_sprite:UISprite ./TalkPanel/Rescue_talk/Label:UILabel ./TalkPanel/Normal_talk/Label:UILabel ./CountUI!:UCountUI ./BossName! " +
             "./SummonCardPanel!:UGamebleMng ./FenceEnable_Sprite! ./Special_RelayPanel!:UCharacterSelect ./SpecialResultPanel! " +
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
-            "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
+            "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Move_Indicate/Left ./MoveTutorial_UI/Move_Indicate/Right ./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
             "./Talk_Imgae_UI! ./MinimapHighlight_UI! ./Indicate_UI! ./HandUI! ./GameActorIndicate_UI! ./PlayerMoveIndicate_UI! ./Indicate_Hand_UI! " +
             "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge");
     }
@@ -145,6 +173,7 @@ public static class GameHost
     public static object Arg(string s, Type t)
     {
         if (t == typeof(string)) return s;
+        if (s.StartsWith("@")) return Resources.Load(s.Substring(1)); // a prefab asset registered under that path
         if (t.IsEnum) return Enum.Parse(t, s, true);
         return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }
@@ -207,31 +236,43 @@ public static class GameHost
             foreach (Component c in go.GetComponents<Component>())
                 foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                 {
-                    // the editor's serializer makes every public [Serializable] plain-class field (list-box infos ...)
-                    if (f.GetValue(c) == null && f.FieldType.IsClass && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && f.FieldType.IsSerializable
+                    // the editor's serializer makes every public [Serializable] plain-class field (list-box infos ...), and fills its references too
+                    if (f.FieldType.IsClass && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && f.FieldType.IsSerializable
                         && !f.FieldType.IsArray && f.FieldType != typeof(string) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
-                        f.SetValue(c, Activator.CreateInstance(f.FieldType));
-                    Transform child = go.transform.Find(f.Name);
-                    if (child == null) continue;
-                    object v = f.GetValue(c);
-                    if (f.FieldType == typeof(GameObject) && v as GameObject == null) f.SetValue(c, child.gameObject);
-                    else if (typeof(Component).IsAssignableFrom(f.FieldType) && v as Component == null) f.SetValue(c, child.GetComponent(f.FieldType));
-                    else if (v is IEnumerable<GameObject> seq && (v is List<GameObject> || v is GameObject[]) && !seq.Any(x => x != null))
                     {
-                        List<GameObject> kids = child.Cast<Transform>().Select(x => x.gameObject).ToList();
-                        f.SetValue(c, v is GameObject[] ? kids.ToArray() : (object)kids);
+                        if (f.GetValue(c) == null) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+                        object inner = f.GetValue(c);
+                        if (!(inner is System.Collections.IEnumerable))
+                            foreach (FieldInfo g in f.FieldType.GetFields(BindingFlags.Public | BindingFlags.Instance)) Fill(go, inner, g);
                     }
-                    else if (v is System.Collections.IList list && list.Count == 0 && f.FieldType.IsGenericType && typeof(Component).IsAssignableFrom(f.FieldType.GetGenericArguments()[0]))
-                        foreach (Transform kid in child) list.Add(kid.GetComponent(f.FieldType.GetGenericArguments()[0]));
-                    else if (v == null && f.FieldType.IsArray)
-                    {
-                        Type e = f.FieldType.GetElementType();
-                        Array arr = Array.CreateInstance(e, child.childCount);
-                        for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(GameObject) ? child.GetChild(i).gameObject : (object)child.GetChild(i).GetComponent(e), i);
-                        f.SetValue(c, arr);
-                    }
+                    Fill(go, c, f);
                 }
         return roots;
+    }
+
+    static void Fill(GameObject go, object c, FieldInfo f)
+    {
+        Transform child = go.transform.Find(f.Name), up = go.transform.parent;
+        while (child == null && up != null && up.name != f.Name) up = up.parent;
+        if (child == null && up != null && f.FieldType == typeof(GameObject) && f.GetValue(c) as GameObject == null) f.SetValue(c, up.gameObject); // a back-reference to an ancestor
+        if (child == null) return;
+        object v = f.GetValue(c);
+        if (f.FieldType == typeof(GameObject) && v as GameObject == null) f.SetValue(c, child.gameObject);
+        else if (typeof(Component).IsAssignableFrom(f.FieldType) && v as Component == null) f.SetValue(c, child.GetComponent(f.FieldType));
+        else if (v is IEnumerable<GameObject> seq && (v is List<GameObject> || v is GameObject[]) && !seq.Any(x => x != null))
+        {
+            List<GameObject> kids = child.Cast<Transform>().Select(x => x.gameObject).ToList();
+            f.SetValue(c, v is GameObject[] ? kids.ToArray() : (object)kids);
+        }
+        else if (v is System.Collections.IList list && list.Count == 0 && f.FieldType.IsGenericType && typeof(Component).IsAssignableFrom(f.FieldType.GetGenericArguments()[0]))
+            foreach (Transform kid in child) list.Add(kid.GetComponent(f.FieldType.GetGenericArguments()[0]));
+        else if (v == null && f.FieldType.IsArray)
+        {
+            Type e = f.FieldType.GetElementType();
+            Array arr = Array.CreateInstance(e, child.childCount);
+            for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(GameObject) ? child.GetChild(i).gameObject : (object)child.GetChild(i).GetComponent(e), i);
+            f.SetValue(c, arr);
+        }
     }
 
     static Type Find(string name)

@@ -88,8 +88,9 @@ public class BattleTests
         Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
     }
 
-    // Jobs 38, 40: the boss row of stage 10003 brings the boss; monster kills leave the BossKill condition unmet,
-    // a stun holds the boss and gives it back its state, and the boss kill meets the condition.
+    // Jobs 38, 40: once stage 10003's monsters are gone, its BossKill condition (5) brings the boss through the alarm;
+    // monster kills leave the condition unmet, a stun holds the boss and gives it back its state, and the boss kill
+    // meets the condition.
     [Fact]
     public void ABossStageIsClearedByTheBossKillAlone()
     {
@@ -113,6 +114,7 @@ public class BattleTests
         boss.OnDamage(boss.CurrentHP, boss.transform.position);
         Assert.True(Run(() => Global.GetSceneGame().ResultPanel.activeSelf, 900), Dump());
         Assert.True(GameClearManager.Get.bGameSuccess);
+        Assert.Equal(100 + 200 + 300 + 5000, Global.Result.GetCurrentScore());
     }
 
     class Recorder : FSMState<GameActor>
@@ -314,5 +316,75 @@ public class BattleTests
         Assert.NotNull(pet);
         Assert.Equal(501, pet.Attribute_Pet.ID);
         Assert.True(Run(() => pet.GetCurrentState() == eState.MOVE, 60));   // from its stand it looks for a target
+    }
+
+    // Job 66 and the start: a first run goes through the CG frame into tutorial stage 11000; the step buttons lead MoveTutorial's
+    // steps (greeting, move, fight, special skill, clear bonus, end talk), whose last sets "tutorialOver" and logs in again, into the lobby.
+    [Fact]
+    public void AFirstRunLeadsThroughTheTutorialToTheLobby()
+    {
+        Harness.Fresh();
+        GameHost.StartLogin();
+        Assert.True(Run(() => Global.GetSceneGame() != null && Global.GetSceneGame().StartPanel.activeSelf), Harness.Last());
+        Assert.Equal(11000, GameStageManager.Get.GetStageData().ID);
+        Global.GetSceneGame().OnFirendSelect();
+        MoveTutorial move = Object.FindObjectOfType<MoveTutorial>();
+        GameObject button = move.Explain_Center_UI_Btn.transform.Find("Button").gameObject;
+        Assert.True(Run(() => button.activeInHierarchy, 60), Harness.Last());
+        move.Click();                                           // the greeting's button → the move step
+        Assert.Equal(MoveTutorial.TStepA_MOVE, move.GetCurStepA());
+        move.Click();                                           // the move explained
+        Transform player = Global.PlayerActor().transform;
+        player.position -= new Vector3(5, 0, 0);                // what a drag to the left, then to the right does
+        EngineHost.RunFrames(1);
+        player.position += new Vector3(5, 0, 0);
+        EngineHost.RunFrames(3);
+        move.Click();                                           // → the fight (step 7), the wave goes on
+        Assert.Equal(MoveTutorial.TStepA_7, move.GetCurStepA());
+        Assert.False(GameStageManager.Get.WaveMng.IsSpawnSkip);
+        move.Click();                                           // the fight talk: shots allowed
+        Assert.False(Global.PlayerActor().ShotSkip);
+        GameActorManager actors = GameStageManager.Get.WaveMng.actorMng;
+        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600), Dump());
+        Shoot(actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE));
+        move.Click(); move.Click(); move.Click();               // move-attack, reward and bubble talks
+        Assert.True(Run(() => button.activeInHierarchy, 300), Dump());   // the skill talk, gauge filled
+        move.Click();                                           // the skill button shown
+        Assert.True(move.Is_Skill_Enable);
+        Object.FindObjectOfType<USpecialGauge>().Click();
+        Assert.True(Global.PlayerActor().IsSpecialMode());      // the skill runs, and time with it
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(Run(() =>
+        {
+            if (GameStageManager.Get.WaveMng != null && GameStageManager.Get.WaveMng.actorMng != null)
+                foreach (GameActor a in GameStageManager.Get.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+            return move.Explain_Center_UI.activeSelf;           // the clear bonus talk
+        }, 3000), Dump());
+        move.Click();
+        Assert.True(Run(() => button.activeInHierarchy, 600), Dump());   // the end talk
+        move.Click();
+        Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
+        Assert.True(GameDataSerializeManager.GetBool("tutorialOver", false));
+    }
+
+    // Job 39: a killed monster's drop flies out of the item pool; picked up (the loot's trigger on the player), each gold
+    // item lands in GameResult's gold and each rune in its rune count.
+    [Fact]
+    public void AMonstersDropPickedUpLandsInTheResult()
+    {
+        GameStageManager stage = ToStage(10001, 1);
+        GameActorManager actors = stage.WaveMng.actorMng;
+        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600), Dump());
+        GameActor monster = actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE);
+        int gold = Global.Result.GetCurrentGold();
+        while (monster.CurrentHP > 0) Shoot(monster);
+        System.Collections.Generic.List<LootItemInfo> loot = null;
+        Assert.True(Run(() => (loot = Object.FindObjectsOfType<LootItemInfo>().Where(l => l.Item_Attribute != null).ToList()).Count > 0, 60), Dump());
+        foreach (LootItemInfo l in loot)
+            l.SendMessage("OnTriggerEnter", Global.PlayerActor().collider);   // what the physics trigger does as the loot reaches the player
+        EngineHost.RunFrames(30);                                             // the pick-up effect flies to its counter
+        Assert.Equal(gold + loot.Where(l => l.Item_Attribute.Item_Type == (int)Type_ItemType.Gold).Sum(l => l.Item_Attribute.Get_Value), Global.Result.GetCurrentGold());
+        Assert.Equal(loot.Count(l => l.Item_Attribute.Item_Type == (int)Type_ItemType.Rune), Global.Result.GetRunCount((int)Type_Item.Rune_Red));
+        Assert.DoesNotContain(Object.FindObjectsOfType<LootItemInfo>(), l => l.Item_Attribute != null && l.collider.enabled);   // all taken
     }
 }

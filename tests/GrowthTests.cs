@@ -5,27 +5,16 @@ using Xunit;
 // Jobs 25-30 and 45-56: the lobby's mode hub, stage select, ready store, and the growth screens, driven through their own members.
 public class GrowthTests
 {
-    // A fresh install is a fresh process: NetRevcFailManager's once-only join after 601 and LocalStaticData's once-only auth start over.
-    static SceneLobby Lobby()
-    {
-        System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-        typeof(NetRevcFailManager).GetField("_instance", flags).SetValue(null, null);
-        typeof(LocalStaticData).GetField("flay", flags).SetValue(null, 0);
-        return Harness.ToLobby();
-    }
-
-    static GameServer.Account Acc() { return Harness.Server.Accounts[Global.PlayerInfo.UserInfoData.ID]; }
-
     // The server account and the client both hold the gold, as after an init that gave it.
-    static void Gold(int gold) { Acc().User.Gold = gold; Global.PlayerInfo.UserInfoData.Gold = gold; }
-    static void Crystal(int crystal) { Acc().User.Crystal = crystal; Global.PlayerInfo.UserInfoData.Crystal = crystal; }
+    static void Gold(int gold) { Harness.Acc().User.Gold = gold; Global.PlayerInfo.UserInfoData.Gold = gold; }
+    static void Crystal(int crystal) { Harness.Acc().User.Crystal = crystal; Global.PlayerInfo.UserInfoData.Crystal = crystal; }
 
     // Cleared story stages, on the server's account and in the client's list as the init would have brought them.
     static void Cleared(int count)
     {
         for (int i = 1; i <= count; i++)
         {
-            Acc().Stages.Add(new Protocol.StageData { StageID = 10000 + i });
+            Harness.Acc().Stages.Add(new Protocol.StageData { StageID = 10000 + i });
             Global.PlayerInfo.StageList.Add(new Protocol.StageData { StageID = 10000 + i });
         }
     }
@@ -39,31 +28,24 @@ public class GrowthTests
 
     static SceneLobby StoryMap()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         OpenStory(lobby);
         EngineHost.RunFrames(2);
         return lobby;
-    }
-
-    static string Box()
-    {
-        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
-        string text = box.gameObject.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
-        return string.IsNullOrEmpty(text) ? null : text;
     }
 
     // Jobs 25, 26, 30: story button → treasureboxstates → stage map → stage 1 → ready store, buy the magnet → start → RecvStart → FRAME_GAME.
     [Fact]
     public void AStoryStagePickStartsTheGame()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         OpenStory(lobby);
 
         lobby.StoryActStageListScript.StageItemList[0].GetComponent<UStageMapItem>().OnLevelSelect();
         Assert.True(lobby.ReadyStorePanel.activeSelf);
         DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(Global.PlayerInfo.CurrentStageID);
         Assert.Equal(1, stage.Map_Level);
-        Acc().User.Gold = 1000;
+        Harness.Acc().User.Gold = 1000;
         UBuySlotItem magnet = Global.FindChild(lobby.ReadyStorePanel, "ItemBuyCheckbox_2").GetComponent<UBuySlotItem>();
         magnet.OnBuyItem();
         Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.ItemCount_Magnetic == 1), Harness.Last());
@@ -71,7 +53,7 @@ public class GrowthTests
         lobby.ReadyStoreScript.OnGameStart();
 
         Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME), Harness.Last());
-        Assert.Equal(9, Acc().User.Heart);
+        Assert.Equal(9, Harness.Acc().User.Heart);
         Assert.Contains(Global.AttributeInfo.EquipStoreItems, e => e.Attribute.ID == 2);
     }
 
@@ -79,7 +61,7 @@ public class GrowthTests
     [Fact]
     public void AWeaponSummonPaysGoldAndComesBackThroughTheRecallResult()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         Gold(DBC_Lottery_Price.GetById(7).Price);
         lobby.OnWeaponListOpen();
         lobby.CharacterListPanelScript.WeaponScript.OnWeaponRecall();
@@ -87,7 +69,7 @@ public class GrowthTests
         Assert.True(lobby.WeaponRecallResultDlg.activeSelf);
         Assert.True(Harness.Run(() => Global.PlayerInfo.WeaponInfoData.WeaponDetailList.Count == 2), Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(0, Acc().User.Gold);
+        Assert.Equal(0, Harness.Acc().User.Gold);
         EngineHost.RunFrames(40);
         Assert.True(lobby.WeaponRecallResultDlgScript.ResultSuccesObject.activeSelf, Harness.Last());
         DBC_Attribute_Weapon got = DBC_Attribute_Weapon.GetById(Global.PlayerInfo.WeaponInfoData.WeaponDetailList[1].ID);
@@ -99,8 +81,8 @@ public class GrowthTests
     public void TheFirstStageChestGivesItsFirstStarRewardOnly()
     {
         SceneLobby lobby = StoryMap();
-        Acc().Stages.Add(new Protocol.StageData { StageID = 10001 });
-        Acc().Stages.Add(new Protocol.StageData { StageID = 10002 });
+        Harness.Acc().Stages.Add(new Protocol.StageData { StageID = 10001 });
+        Harness.Acc().Stages.Add(new Protocol.StageData { StageID = 10002 });
         lobby.StoryActStageListScript.OpenBaoxiang1();
         Assert.True(Harness.Run(() => UMapBoxJL.state.Count == 3 && UMapBoxJL.UMapBoxJLObj.gameObject.activeSelf), Harness.Last());
         Assert.Equal(new[] { 1, 0, 0 }, UMapBoxJL.state);
@@ -108,25 +90,25 @@ public class GrowthTests
 
         UMapBoxJL.UMapBoxJLObj.b2();
         UMapBoxJL.UMapBoxJLObj.b1();
-        Assert.True(Harness.Run(() => Box() != null), Harness.Last());
-        Assert.Equal("金币X500", Box());
+        Assert.True(Harness.Run(() => Harness.Box() != null), Harness.Last());
+        Assert.Equal("金币X500", Harness.Box());
         Assert.Equal(500, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(500, Acc().User.Gold);
+        Assert.Equal(500, Harness.Acc().User.Gold);
     }
 
     // Jobs 28, 29: with no stage cleared the weekday dungeon (4) and endless mode (6) stay shut.
     [Fact]
     public void WeekdayAndEndlessModesStayShutUntilEnoughStagesAreCleared()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         lobby.OpenRuneHold();
         URuneHold hub = lobby.RuneHoldPanel.GetComponent<URuneHold>();
         hub.OnDayofWeekDungeonButton();
-        Assert.Equal("通关4关后开放", Box());
+        Assert.Equal("通关4关后开放", Harness.Box());
         Assert.False(lobby.DayofWeekStagePanel.activeSelf);
         Cleared(5);
         hub.OnStartGameButton();
-        Assert.Equal("通关6关后开放", Box());
+        Assert.Equal("通关6关后开放", Harness.Box());
         Assert.False(lobby.ReadyStorePanel.activeSelf);
     }
 
@@ -134,7 +116,7 @@ public class GrowthTests
     [Fact]
     public void TodaysWeekdayDungeonStageOpensTheReadyStore()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         Cleared(4);
         lobby.OpenRuneHold();
         lobby.RuneHoldPanel.GetComponent<URuneHold>().OnDayofWeekDungeonButton();
@@ -150,7 +132,7 @@ public class GrowthTests
     [Fact]
     public void EndlessModeStartsThroughTheReadyStore()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         Cleared(6);
         lobby.OpenRuneHold();
         lobby.RuneHoldPanel.GetComponent<URuneHold>().OnStartGameButton();
@@ -159,50 +141,50 @@ public class GrowthTests
 
         lobby.ReadyStoreScript.OnGameStart();
         Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME), Harness.Last());
-        Assert.Equal(9, Acc().User.Heart);
+        Assert.Equal(9, Harness.Acc().User.Heart);
     }
 
     // Jobs 47, 46: Kael refused without gold, bought for gold through UCharBuyDlg (buy_character), then picked on the stage map's owned-character button.
     [Fact]
     public void AGoldCharacterIsBoughtThenSelectedOnTheStageMap()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         ClientCharacterData kael = Global.PlayerInfo.ClientCharacterList.Find(c => c.AttributeChar.Class == 2);
         lobby.OnCharBuyDlgOpen(kael);
         UCharBuyDlg dlg = lobby.CharBuyDlg.GetComponent<UCharBuyDlg>();
         dlg.OnBuy();
-        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_18), Box());
+        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_18), Harness.Box());
 
         Gold(5000);
         dlg.OnBuy();
         Assert.True(Harness.Run(() => Global.PlayerInfo.CharInfoData.CharDataList.ContainsKey(2101)), Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(0, Acc().User.Gold);
+        Assert.Equal(0, Harness.Acc().User.Gold);
         Assert.True(lobby.CharacterBuyResult.activeSelf);
 
         OpenStory(lobby);
         Global.FindChild(lobby.StoryActStageListPanel, "Player_2").GetComponent<UOwnedCharacterButton>().OnSelectCharacter();
         Assert.True(Harness.Run(() => Global.PlayerInfo.CharInfoData.EquipCharacterID == 2101), Harness.Last());
-        Assert.Equal(2101, Acc().Chars.EquipCharacterID);
+        Assert.Equal(2101, Harness.Acc().Chars.EquipCharacterID);
     }
 
     // Job 48: the gold level-up of VanHelsing (upgrade_character type 0) is refused by the server without gold, then moves 1101 to 1102.
     [Fact]
     public void ACharacterLevelUpPaysGoldAndReplacesTheCharacter()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         lobby.OpenCharacterUpgrade(Global.PlayerInfo.GetCurrentCharacter());
         UCharacterUpgradeDlg dlg = lobby.CharacterUpgradeDlg.GetComponent<UCharacterUpgradeDlg>();
         dlg.OnUpgradeRightButtonClick();
-        Assert.True(Harness.Run(() => Box() != null), Harness.Last());
-        Assert.Equal(1101, Acc().Chars.EquipCharacterID);
+        Assert.True(Harness.Run(() => Harness.Box() != null), Harness.Last());
+        Assert.Equal(1101, Harness.Acc().Chars.EquipCharacterID);
 
         Gold(DBC_Attribute_Char.GetById(1101).Upgrade_Gold);
         dlg.OnUpgradeRightButtonClick();
         Assert.True(Harness.Run(() => Global.PlayerInfo.CharInfoData.EquipCharacterID == 1102), Harness.Last());
         Assert.Equal(new[] { 1102 }, Global.PlayerInfo.CharInfoData.CharDataList.Keys);
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(0, Acc().User.Gold);
+        Assert.Equal(0, Harness.Acc().User.Gold);
         Assert.True(lobby.CharacterLevelUpResult.activeSelf);
     }
 
@@ -210,20 +192,20 @@ public class GrowthTests
     [Fact]
     public void ASymbolSummonSpendsATicketThenGold()
     {
-        SceneLobby lobby = Lobby();
-        Acc().User.NormalArtifactTicket = 1;
+        SceneLobby lobby = Harness.ToLobby();
+        Harness.Acc().User.NormalArtifactTicket = 1;
         Global.PlayerInfo.UserInfoData.NormalArtifactTicket = 1;
         Gold(DBC_Lottery_Price.GetById(1).Price);
         lobby.OnSymbolListOpen();
         lobby.CharacterListPanelScript.SymbolScript.OnSymbolRecall();
         Assert.True(Harness.Run(() => Global.PlayerInfo.ArtifactInfoData.ArtifactDataList.Count == 2), Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.NormalArtifactTicket);
-        Assert.Equal(1000, Acc().User.Gold);
+        Assert.Equal(1000, Harness.Acc().User.Gold);
 
         lobby.CharacterListPanelScript.SymbolScript.OnSymbolRecall();
         Assert.True(Harness.Run(() => Global.PlayerInfo.ArtifactInfoData.ArtifactDataList.Count == 3), Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(0, Acc().User.Gold);
+        Assert.Equal(0, Harness.Acc().User.Gold);
         Assert.True(lobby.SymbolRecallResultDlg.activeSelf);
     }
 
@@ -231,41 +213,187 @@ public class GrowthTests
     [Fact]
     public void ASymbolSlotIsBoughtWithCrystals()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         DBC_ArtifactSlot_Price price = DBC_ArtifactSlot_Price.First(d => d.Slot_Num == 1);
         NGUITools.SetActive(lobby.SymbolSlotOpenDlg, true);
         lobby.SymbolSlotOpenScript.SetInfo(1);
         lobby.SymbolSlotOpenScript.OnOkButton();
-        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_47), Box());
+        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_47), Harness.Box());
 
         Crystal(price.Price);
         lobby.SymbolSlotOpenScript.SetInfo(1);
         lobby.SymbolSlotOpenScript.OnOkButton();
         Assert.True(Harness.Run(() => Global.PlayerInfo.GetArtifactSlotData(1) != null), Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Crystal);
-        Assert.Contains(Acc().Artifacts.SlotList, d => d.SlotNum == 1);
-        Assert.Equal(0, Acc().User.Crystal);
+        Assert.Contains(Harness.Acc().Artifacts.SlotList, d => d.SlotNum == 1);
+        Assert.Equal(0, Harness.Acc().User.Crystal);
     }
 
     // Job 49: the pet dialog buys the level-1 monkey for gold after the confirm box (buy_pet), and the lobby then selects it (select_pet).
     [Fact]
     public void APetIsBoughtForGoldAndSelected()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         DBC_Attribute_Pet monkey = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == 1);
         Gold(monkey.Price);
         UPetUpgradeDlg.ClassID = 1;
         lobby.OpenPetUpgrade(Global.PlayerInfo.ClientPetList.Find(p => p.AttributePet.Class == 1));
         lobby.PetUpgradeDlg.GetComponent<UPetUpgradeDlg>().ToBuy();
-        Assert.Equal(monkey.Message_Script1, Box());
+        Assert.Equal(monkey.Message_Script1, Harness.Box());
         EngineHost.RunFrames(1);
         UICamera.Notify(UCommonMessageBoxTypeA.Get.MBOkButton, "OnClick", null);
 
         Assert.True(Harness.Run(() => Global.PlayerInfo.PetInfoData.EquipPetID == monkey.ID), Harness.Last());
         Assert.True(Global.PlayerInfo.IsOwnedPet(monkey.ID));
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(monkey.ID, Acc().Pets.EquipPetID);
-        Assert.Equal(0, Acc().User.Gold);
+        Assert.Equal(monkey.ID, Harness.Acc().Pets.EquipPetID);
+        Assert.Equal(0, Harness.Acc().User.Gold);
+    }
+
+    // A weapon/symbol the server granted (as a summon would): on the account, and in the client's list as the answer brings it.
+    static ulong Weapon(int id)
+    {
+        ulong uid = 90000000 + (ulong)Harness.Acc().Weapons.WeaponDetailList.Count;
+        Harness.Acc().Weapons.WeaponDetailList.Add(new Protocol.WeaponDetail(System.DateTime.Now) { ID = id, UID = uid });
+        Global.PlayerInfo.WeaponInfoData.WeaponDetailList.Add(new Protocol.WeaponDetail(System.DateTime.Now) { ID = id, UID = uid });
+        Global.PlayerInfo.SetWeaponInfo();
+        return uid;
+    }
+
+    static ulong Symbol(int id)
+    {
+        ulong uid = 80000000 + (ulong)Harness.Acc().Artifacts.ArtifactDataList.Count;
+        Harness.Acc().Artifacts.ArtifactDataList.Add(new Protocol.ArtifactData { ID = id, Count = 1, UID = uid });
+        Global.PlayerInfo.ArtifactInfoData.ArtifactDataList.Add(new Protocol.ArtifactData { ID = id, Count = 1, UID = uid });
+        Global.PlayerInfo.SetArtifactInfo();
+        return uid;
+    }
+
+    // The weapon tab, and a tap on the inventory slot holding the weapon uid (its detail page gets it).
+    static UWeaponDetail PickWeapon(SceneLobby lobby, ulong uid)
+    {
+        lobby.OnWeaponListOpen();
+        EngineHost.RunFrames(2);
+        UWeapon tab = lobby.CharacterListPanelScript.WeaponScript;
+        tab.WeaponInvenPanel.GetComponentsInChildren<UWeaponInvenItem>().First(i => i.CurrentWeaponInvenData?.ServerWeaponDetail.UID == uid).OnSelectWeapon();
+        Assert.Equal(uid, tab.WeaponDetailScript.SelectWeaponInvenData.ServerWeaponDetail.UID);
+        return tab.WeaponDetailScript;
+    }
+
+    // Job 45: the character tab lists the classes (VanHelsing owned and in use, Kael for sale); the weapon and symbol tabs' inventories the rifle and a granted symbol
+    // (the starting symbol has Count 0 on the client, and the inventory hides such rows).
+    [Fact]
+    public void TheCharacterPanelTabsShowTheOwnedRows()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        ulong symbol = Symbol(7101);
+        lobby.OnCharacterListOpen();
+        EngineHost.RunFrames(2);
+        UCharacterListSelectItem[] rows = lobby.CharacterListPanel.GetComponentsInChildren<UCharacterListSelectItem>();
+        Assert.Equal(DBC_Attribute_Char.GetById(1101).Name, rows[0].CurrentCharData.AttributeChar.Name);
+        Assert.True(rows[0].LoopSpriteObject.activeSelf);
+        Assert.Equal(2, rows[1].CurrentCharData.AttributeChar.Class);
+        Assert.True(rows[1].BuyButtonObject.activeSelf);
+
+        lobby.CharacterListPanelScript.OnWeaponToggle();
+        EngineHost.RunFrames(2);
+        Assert.False(lobby.CharacterListPanelScript.CharacterListSelectPanel.activeSelf);
+        UWeaponInvenItem[] weapons = lobby.CharacterListPanel.GetComponentsInChildren<UWeaponInvenItem>();
+        Assert.Equal(new ulong[] { 66554433 }, weapons.Select(w => w.CurrentWeaponInvenData.ServerWeaponDetail.UID));
+
+        lobby.CharacterListPanelScript.OnSymbolToggle();
+        EngineHost.RunFrames(2);
+        USymbolInvenPageItem page = lobby.CharacterListPanel.GetComponentInChildren<USymbolInvenPageItem>();
+        Assert.Single(page.SymbolInvenList, o => o.activeSelf);
+        Assert.Equal(symbol, page.CurrentPageData.ArtifactInvenDataList[page.SymbolInvenList.FindIndex(o => o.activeSelf)]);
+    }
+
+    // Job 51: a second rifle picked in the inventory is equipped (new_weapon_equip); equipping it again is refused on the client.
+    [Fact]
+    public void AnInventoryWeaponIsEquippedOnTheCharacter()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        ulong uid = Weapon(4171);
+        UWeaponDetail detail = PickWeapon(lobby, uid);
+        detail.OnEquipWeaponButton();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.GetCurrentCharacter().ServerCharData.EquipWeaponDetail == uid), Harness.Last());
+        Assert.Equal(uid, Harness.Acc().Chars.CharDataList[1101].EquipWeaponDetail);
+
+        PickWeapon(lobby, uid).OnEquipWeaponButton();
+        Assert.Equal(Global.GetUITableString(Type_UIText.WEAPONMESSAGE_TEXT_50), Harness.Box());
+    }
+
+    // Job 52: enchant the rifle with a second one (one-key select): refused without the gold, then paid, the material gone and its exp on the rifle.
+    [Fact]
+    public void AWeaponIsEnchantedWithAnotherForGold()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        ulong stuff = Weapon(4171);
+        PickWeapon(lobby, 66554433).OnWeaponEnchantButton();
+        Assert.True(lobby.WeaponEnchantSelectListPanel.activeSelf);
+        lobby.WeaponEnchantSelectListScript.OneKeySelect();
+        lobby.WeaponEnchantSelectListScript.OnEnter();
+        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_18), Harness.Box());
+
+        int price = DBC_Attribute_Weapon.GetById(4171).Powerup_Power;
+        Gold(price);
+        lobby.WeaponEnchantDlgScript.OnEnchantButton();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.WeaponInfoData.WeaponDetailList.Count == 1), Harness.Last());
+        Assert.Equal(price, Global.PlayerInfo.WeaponInfoData.WeaponDetailList[0].Point);
+        Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
+        Assert.DoesNotContain(Harness.Acc().Weapons.WeaponDetailList, w => w.UID == stuff);
+        Assert.Equal(0, Harness.Acc().User.Gold);
+    }
+
+    // Job 55: a granted symbol picked in the inventory is "moldered" with the starting one (one-key select, symbol_enchant): refused without gold, then paid.
+    [Fact]
+    public void ASymbolIsEnchantedWithAnotherForGold()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        ulong based = Symbol(7101);
+        lobby.OnSymbolListOpen();
+        EngineHost.RunFrames(2);
+        USymbolInvenPageItem page = lobby.CharacterListPanel.GetComponentInChildren<USymbolInvenPageItem>();
+        page.SymbolInvenList[page.CurrentPageData.ArtifactInvenDataList.IndexOf(based)].GetComponent<USymbolInvenItem>().OnSelectSymbol();
+        lobby.CharacterListPanelScript.SymbolScript.USymbolDetailScript.OnWeaponEnchantButton();
+        Assert.True(lobby.SymbolMolderDlg.activeSelf && lobby.WeaponEnchantSelectListPanel.activeSelf);
+        lobby.WeaponEnchantSelectListScript.OneKeySelect();
+        lobby.WeaponEnchantSelectListScript.OnEnter1();
+        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_18), Harness.Box());
+
+        int price = DBC_Attribute_Artifact.GetById(7101).Powerup_Power;
+        Gold(price);
+        lobby.SymbolMolderDlgScript.OnEnchantButton1();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.ArtifactInfoData.ArtifactDataList.Count == 1), Harness.Last());
+        Assert.Equal(price, Global.PlayerInfo.GetClientArtifactData(based).ServerArtifactData.Point);
+        Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
+        Assert.Equal(based, Assert.Single(Harness.Acc().Artifacts.ArtifactDataList).UID);
+        Assert.Equal(0, Harness.Acc().User.Gold);
+    }
+
+    // Job 56: the starting rune key opens the rune box (price 6) after the confirm box, one rune won; with no key the box costs price 5's crystals: refused with none.
+    [Fact]
+    public void TheRuneKeyOpensTheRuneBoxThenCrystalsAreAsked()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        GameObject panel = lobby.transform.Find("RuneSummonPanel").gameObject;
+        URuneSummon summon = panel.GetComponent<URuneSummon>();
+        NGUITools.SetActive(panel, true);
+        summon.SetInfo();
+        summon.OnReunBoxOpen();
+        Assert.Equal(Global.GetUITableString(Type_UIText.RUNE_TEXT_01), Harness.Box());
+        EngineHost.RunFrames(1);
+        UICamera.Notify(UCommonMessageBoxTypeA.Get.MBOkButton, "OnClick", null);
+        UserInfo u = Global.PlayerInfo.UserInfoData;
+        Assert.True(Harness.Run(() => u.RedRune + u.GreenRune + u.BlueRune + u.PurpleRune + u.GreyRune + u.GoldRune == 1), Harness.Last());
+        Assert.Equal(0, u.RuneTicket);
+        Assert.Equal(0, Harness.Acc().User.RuneTicket);
+        Assert.True(lobby.RuneSummonResultDlg.activeSelf);
+        Assert.Equal(u.BlueRune.ToString(), Global.FindChild(lobby.RuneSummonResultDlg, "BlueRuneNameLabel").GetComponent<UILabel>().text);
+
+        NGUITools.SetActive(panel, true);
+        summon.SetInfo();
+        summon.OnReunBoxOpen();
+        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_47), Harness.Box());
     }
 }
-

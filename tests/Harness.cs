@@ -47,13 +47,15 @@ public static class Harness
     }
 
     // A new start of the program on a fresh install: engine objects, PlayerPrefs and the player file gone, and the
-    // once-per-process flags of the login (NetRevcFailManager's join, LocalStaticData's first auth) back as a new process has them.
+    // once-per-process flags back as a new process has them (NetRevcFailManager's once-only join, LocalStaticData's first
+    // auth, the lobby's once-per-run sign-in).
     public static void Fresh()
     {
         EngineHost.Reset();
         BindingFlags st = BindingFlags.NonPublic | BindingFlags.Static;
         typeof(NetRevcFailManager).GetField("_instance", st).SetValue(null, null);
         typeof(LocalStaticData).GetField("flay", st).SetValue(null, 0);
+        Global.qiandaobool = true;
         Server.Accounts.Clear();
         string dir = Path.Combine(Path.GetTempPath(), "gametest_" + Guid.NewGuid().ToString("N"));
         GameHost.Setup(dir, Sql);
@@ -74,6 +76,25 @@ public static class Harness
         EngineHost.RunFrames(5);
         return Global.GetLobbyScene();
     }
+
+    // The text of the common message box while it shows one, else null.
+    public static string Box()
+    {
+        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
+        string text = box != null && box.gameObject.activeSelf && box.MBMessageBox.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
+        return string.IsNullOrEmpty(text) ? null : text;
+    }
+
+    // The box's OK or cancel button, clicked.
+    public static void Answer(bool ok)
+    {
+        EngineHost.RunFrames(1);
+        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
+        UICamera.Notify(!ok ? box.MBCancelButton : box.OkButton.activeSelf ? box.OkButton : box.MBOkButton, "OnClick", null);
+    }
+
+    // The player's account on the game-server stand-in.
+    public static Account Acc() { return Server.Accounts[Global.PlayerInfo.UserInfoData.ID]; }
 
     public static string Last(int n = 40)
     {

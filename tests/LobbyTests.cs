@@ -9,25 +9,10 @@ using Xunit;
 // Jobs 7-24: the lobby's top bar, hearts, settings, coupon, check-in, post-game popups, tasks, mail, broadcast ticker.
 public class LobbyTests
 {
-    static Account Acc() { return Harness.Server.Accounts[Global.PlayerInfo.UserInfoData.ID]; }
-
     static T Obj<T>(string path) where T : Component
     {
         string[] p = path.Split('/');
         return Global.FindChild(GameObject.Find(p[0]), p[p.Length - 1]).GetComponent<T>();
-    }
-
-    static string Box()
-    {
-        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
-        return box.gameObject.activeSelf && box.MBMessageBox.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
-    }
-
-    static void Answer(bool ok)
-    {
-        EngineHost.RunFrames(1);
-        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
-        UICamera.Notify(!ok ? box.MBCancelButton : box.OkButton.activeSelf ? box.OkButton : box.MBOkButton, "OnClick", null);
     }
 
     static MessageData Mail(int itemID, int count)
@@ -40,9 +25,9 @@ public class LobbyTests
     public void TopBarFollowsTickAndMailCountAndHeartsRegenerate()
     {
         Harness.ToLobby();
-        Acc().User.Heart = 7;
-        Acc().Mail.Add(Mail(3001, 100));
-        Acc().Mail.Add(Mail(3002, 5));
+        Harness.Acc().User.Heart = 7;
+        Harness.Acc().Mail.Add(Mail(3001, 100));
+        Harness.Acc().Mail.Add(Mail(3002, 5));
         GameNetSendWrapperManager.Get.SendTick();
         GameNetSendWrapperManager.Get.SendMessageCount();
         Assert.True(Harness.Run(() => Global.PlayerInfo.MessageCount == 2 && Global.PlayerInfo.UserInfoData.Heart == 7), Harness.Last());
@@ -84,10 +69,10 @@ public class LobbyTests
         Assert.False(GameDataSerializeManager.HasKeyUserID(Type_Tutorial.Tuto_Vanhelsing.ToString()));
 
         setup.OnLogout();
-        Answer(false);
+        Harness.Answer(false);
         Assert.Equal(eFrame.FRAME_LOBBY, GameFrameManager.Get.GetCurrentIndex());
         setup.OnUnregister();
-        Answer(true);
+        Harness.Answer(true);
         Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOGIN), Harness.Last());
         Assert.False(Harness.Server.Accounts.ContainsKey(id));
         Assert.False(PlayerPrefs.HasKey("SendAuth"));
@@ -105,18 +90,18 @@ public class LobbyTests
         common.OpenCouponEvent();
         input.text = "abcdefghijklmnop";
         common.CouponEventScript.OnOK();
-        Assert.Equal(Global.GetUITableString(Type_UIText.EVNET_COUPON_TEXT_02), Box());
+        Assert.Equal(Global.GetUITableString(Type_UIText.EVNET_COUPON_TEXT_02), Harness.Box());
 
         input.text = "abcdefghijklmnopq";
         common.CouponEventScript.OnOK();
-        Assert.True(Harness.Run(() => Box() == Global.GetUITableString(Type_UIText.RECV_COUPON_MESSAGE_01)), Harness.Last());
-        Assert.Equal(30, Acc().Mail.Single().Items[0].ItemCount);
+        Assert.True(Harness.Run(() => Harness.Box() == Global.GetUITableString(Type_UIText.RECV_COUPON_MESSAGE_01)), Harness.Last());
+        Assert.Equal(30, Harness.Acc().Mail.Single().Items[0].ItemCount);
 
-        Answer(true);
+        Harness.Answer(true);
         common.OpenCouponEvent();
         common.CouponEventScript.OnOK();
-        Assert.True(Harness.Run(() => Box() != null && Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
-        Assert.Single(Acc().Mail);
+        Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
+        Assert.Single(Harness.Acc().Mail);
     }
 
     // Job 16. This build's NetRecvManager.Recv_MessageList empties the list it shows, so single mails cannot be opened:
@@ -125,7 +110,7 @@ public class LobbyTests
     public void ReceiveAllMailGrantsTheAttachedItems()
     {
         SceneLobby lobby = Harness.ToLobby();
-        Acc().Mail.AddRange(new[] { Mail(3001, 100), Mail(3002, 5), Mail(3001, 50) });
+        Harness.Acc().Mail.AddRange(new[] { Mail(3001, 100), Mail(3002, 5), Mail(3001, 50) });
         int gold = Global.PlayerInfo.UserInfoData.Gold, crystal = Global.PlayerInfo.UserInfoData.Crystal;
         GameNetSendWrapperManager.Get.SendMessageCount();
         Assert.True(Harness.Run(() => Global.PlayerInfo.MessageCount == 3), Harness.Last());
@@ -135,8 +120,8 @@ public class LobbyTests
         Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == gold + 150), Harness.Last());
         Assert.Equal(crystal + 5, Global.PlayerInfo.UserInfoData.Crystal);
         Assert.Equal(0, Global.PlayerInfo.MessageCount);
-        Assert.Empty(Acc().Mail);
-        Assert.Equal(crystal + 5, Acc().User.Crystal);
+        Assert.Empty(Harness.Acc().Mail);
+        Assert.Equal(crystal + 5, Harness.Acc().User.Crystal);
         Assert.False(Obj<Transform>("SceneLobbyCommon/MailCountObject").gameObject.activeSelf);
     }
 
@@ -153,22 +138,22 @@ public class LobbyTests
             Assert.True(Harness.Run(() => Global.DailyEvent == DailyEvent.Type_DailyEvent.GoldDay), Harness.Last());
         }
         finally { Harness.Server.DailyEvent = DailyEvent.Type_DailyEvent.NONE; }
-        Acc().EventRewards.Add(new RewardData { ItemID = 3001, ItemCount = 300, DailyEvent = DailyEvent.Type_DailyEvent.GoldDay });
+        Harness.Acc().EventRewards.Add(new RewardData { ItemID = 3001, ItemCount = 300, DailyEvent = DailyEvent.Type_DailyEvent.GoldDay });
         Global.FinishRewards = new List<RewardItem> { new RewardItem { RewardGold = 500 } };
         Global.InitRewardUI(lobby.RewardPanel);
         Assert.True(lobby.RewardPanel.activeSelf);
         Assert.Empty(Global.FinishRewards);
         Assert.True(Harness.Run(() => Global.EventRewards != null && Global.EventRewards.Count == 1), Harness.Last());
-        Assert.Null(Box());
+        Assert.Null(Harness.Box());
 
         UICamera.Notify(lobby.RewardPanel, "OnClick", null);
-        Assert.Equal("金币 x300", Box());
+        Assert.Equal("金币 x300", Harness.Box());
         Assert.True(lobby.DailyEventPanel.activeSelf);
         Assert.Equal("GoldDay event", lobby.DailyEventPanel.GetComponent<UDailyEvent>().MentLabel.text);
         Assert.Empty(Global.EventRewards);
-        Assert.Equal(300, Acc().User.Gold);
-        Answer(true);
-        Assert.Null(Box());
+        Assert.Equal(300, Harness.Acc().User.Gold);
+        Harness.Answer(true);
+        Assert.Null(Harness.Box());
     }
 
     // Job 15: the task list from the server; a finished daily task's reward is collected once.
@@ -176,7 +161,7 @@ public class LobbyTests
     public void AFinishedDailyTaskCountsItsPointsAndItsRewardIsCollected()
     {
         SceneLobby lobby = Harness.ToLobby();
-        Acc().Activities.Add(new ActivityData { ActivityID = ActivityDaily.Story_PVE, FinishCount = 3 });
+        Harness.Acc().Activities.Add(new ActivityData { ActivityID = ActivityDaily.Story_PVE, FinishCount = 3 });
         NGUITools.SetActive(lobby.TaskViewPanel, true);
         GameNetSendWrapperManager.Get.SendTask();
         Transform grid = lobby.taskViewManagerscript.uiGrid.transform;
@@ -189,7 +174,7 @@ public class LobbyTests
         Assert.True(Harness.Run(() => lobby.taskViewManagerscript.TaskLingquok.activeSelf), Harness.Last());
         Assert.Equal(200, Global.PlayerInfo.UserInfoData.Gold);
         Assert.Equal("x200", lobby.taskViewManagerscript.TaskLingquok.GetComponent<UTaskLingquOK>().num[1].text);
-        Assert.True(Acc().Activities[0].HasGet);
+        Assert.True(Harness.Acc().Activities[0].HasGet);
     }
 
     // Job 12: one check-in a day; the card panel shows the consecutive days, the reward arrives as mail.
@@ -207,8 +192,8 @@ public class LobbyTests
 
         GameNetSendWrapperManager.Get.SendCheckIn(0);
         GameNetSendWrapperManager.Get.SendMessageCount();
-        Assert.False(Harness.Run(() => Acc().Mail.Count > 1, 300));
-        Assert.Equal(1, Acc().CheckInKeep);
+        Assert.False(Harness.Run(() => Harness.Acc().Mail.Count > 1, 300));
+        Assert.Equal(1, Harness.Acc().CheckInKeep);
     }
 
     // Job 20: a world broadcast (rare weapon) from another player runs in the ticker and joins the list.
@@ -231,17 +216,17 @@ public class LobbyTests
     public void TheRankRewardFollowsThePlaceAndIsTakenOnce()
     {
         SceneLobby lobby = Harness.ToLobby();
-        Acc().HighScore = 500;
+        Harness.Acc().HighScore = 500;
         Harness.Server.GetAccount("Rival").HighScore = 900;
         lobby.RankDungeonScript.OnRewardButton();
         Assert.True(Harness.Run(() => lobby.RankDungeonRewardPanel.activeSelf), Harness.Last());
         DBC_Ranking_Reward row = DBC_Ranking_Reward.First(r => r.RankingGroup == 1 && r.Rank_Min <= 2 && 2 <= r.Rank_Max);
         Assert.Equal(row.RewardCount.ToString(), Global.GetChild(lobby.RankDungeonRewardPanel, "ItemCountLabel").GetComponent<UILabel>().text);
         Assert.Equal(row.RewardCount, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(row.RewardCount, Acc().User.Gold);
+        Assert.Equal(row.RewardCount, Harness.Acc().User.Gold);
 
         lobby.RankDungeonScript.OnRewardButton();
-        Assert.True(Harness.Run(() => Box() != null), Harness.Last());
-        Assert.Equal(row.RewardCount, Acc().User.Gold);
+        Assert.True(Harness.Run(() => Harness.Box() != null), Harness.Last());
+        Assert.Equal(row.RewardCount, Harness.Acc().User.Gold);
     }
 }

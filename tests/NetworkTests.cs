@@ -11,19 +11,10 @@ public class NetworkTests
 {
     const string Android = "AOS12344234343";
 
-    // A fresh install is a fresh process: the once-per-process guards (join after 601, first auth from the player file) start unset.
     static Account ToLobby()
     {
-        typeof(NetRevcFailManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        typeof(LocalStaticData).GetField("flay", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         Harness.ToLobby();
         return Harness.Server.Accounts[Android];
-    }
-
-    static string Box()
-    {
-        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
-        return box != null && box.gameObject.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
     }
 
     [Fact]
@@ -49,7 +40,7 @@ public class NetworkTests
         account.User.Gold = 100;
 
         GameNetSendWrapperManager.Get.SendBuyStoreItem(25001);
-        Assert.True(Harness.Run(() => Box() == DBC_Message_Error.GetById(603).Context), Harness.Last());
+        Assert.True(Harness.Run(() => Harness.Box() == DBC_Message_Error.GetById(603).Context), Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.ItemCount_CallFriend);
         Assert.Equal(100, account.User.Gold);
         UICamera.Notify(UCommonMessageBoxTypeA.Get.OkButton, "OnClick", null);
@@ -62,7 +53,7 @@ public class NetworkTests
         try
         {
             GameNetSendWrapperManager.Get.SendBuyStoreItem(25001);
-            Assert.True(Harness.Run(() => Box() == Global.GetUITableString(Type_UIText.UI_TEXT_313)), Harness.Last());
+            Assert.True(Harness.Run(() => Harness.Box() == Global.GetUITableString(Type_UIText.UI_TEXT_313)), Harness.Last());
         }
         finally
         {

@@ -11,21 +11,6 @@ public class StartTests
 {
     const string Android = "AOS12344234343";
 
-    // A fresh install is a fresh process: the once-per-process guards (join after 601, first auth from the player file) start unset.
-    static void NewProcess()
-    {
-        typeof(NetRevcFailManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        typeof(LocalStaticData).GetField("flay", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
-    }
-
-    static SceneLobby ToLobby() { NewProcess(); return Harness.ToLobby(); }
-
-    static string Box()
-    {
-        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
-        return box != null && box.gameObject.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
-    }
-
     // The stage's GameStageManager once it has read its stage (GameStageManager.Get would make one).
     static GameStageManager Stage()
     {
@@ -43,7 +28,7 @@ public class StartTests
     [Fact]
     public void TheProgramStartsInTheLoginSceneAndReachesTheLobby()
     {
-        SceneLobby lobby = ToLobby();
+        SceneLobby lobby = Harness.ToLobby();
         Assert.NotNull(lobby);
         Assert.NotNull(Global.GetLobbyCommonScene());
         Assert.Equal("1.0", Global.ClientVersion);
@@ -59,7 +44,7 @@ public class StartTests
     [Fact]
     public void TheNextStartInitsFromThePlayerFileTheFirstWrote()
     {
-        ToLobby();
+        Harness.ToLobby();
         string file = Path.Combine(Application.persistentDataPath, "PlayerJson.txt");
         File.WriteAllText(file, File.ReadAllText(file).Replace("\"Gold\":0", "\"Gold\":777"));
 
@@ -72,7 +57,7 @@ public class StartTests
     [Fact]
     public void AFirstRunWithoutTutorialOverGoesThroughTheCgFrameToTheTutorialStage()
     {
-        NewProcess();
+        
         Harness.Fresh();
         GameHost.StartLogin();
 
@@ -92,20 +77,20 @@ public class StartTests
         try
         {
             Harness.Server.ClientVersion = "2.0";
-            NewProcess();
+            
             Harness.Fresh();
             GameHost.StartLogin();
-            Assert.True(Harness.Run(() => Box() != null && Box() == Global.GetUITableString(Type_UIText.UI_TEXT_317)), Harness.Last());
+            Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box() == Global.GetUITableString(Type_UIText.UI_TEXT_317)), Harness.Last());
             UICamera.Notify(UCommonMessageBoxTypeA.Get.OkButton, "OnClick", null);
             Assert.True(EngineHost.QuitRequested);
             Assert.Contains("Application.OpenURL: " + Global.GetUITableString(Type_UIText.UI_TEXT_319), EngineHost.Log);
 
             Harness.Server.ClientVersion = null;
             Harness.Server.Maintenance = "Server check";
-            NewProcess();
+            
             Harness.Fresh();
             GameHost.StartLogin();
-            Assert.True(Harness.Run(() => Box() != null && Box().StartsWith("Server check\n")), Harness.Last());
+            Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box().StartsWith("Server check\n")), Harness.Last());
         }
         finally
         {
@@ -129,7 +114,7 @@ public class StartTests
         {
             Harness.Server.Notices.Add(new NoticeInfo { ID = "7", Type = Type_Notice.Maintenance, Show = Type_NoticeShow.OnlyOne,
                 StartTime = DateTime.Now.AddDays(-1), EndTime = DateTime.Now.AddDays(1), Message = "Server check tonight" });
-            ToLobby();
+            Harness.ToLobby();
             GameObject panel = Global.GetLobbyCommonScene().NoticeTextPanel;
             Assert.True(panel.activeSelf);
             Assert.Equal("Server check tonight", panel.transform.Find("NoticeLabel").GetComponent<UILabel>().text);
@@ -155,7 +140,7 @@ public class StartTests
     [Fact]
     public void ANicknameWithAForbiddenWordIsRefusedAndAValidOneReachesTheServer()
     {
-        ToLobby();
+        Harness.ToLobby();
         GameFrameManager.Get.ChangeFrame(eFrame.FRAME_LOGIN);
         EngineHost.RunFrames(1);
         SceneLogin login = Global.GetLoginScene();
@@ -164,11 +149,11 @@ public class StartTests
 
         input.text = "GM007";
         login.NickPanel.GetComponent<UNickName>().OnOK();
-        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_27), Box());
+        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_27), Harness.Box());
 
         input.text = "Hero7";
         login.NickPanel.GetComponent<UNickName>().OnOK();
-        Assert.True(Harness.Run(() => Box() == string.Format(Global.GetUITableString(Type_UIText.UI_TEXT_01), "Hero7")), Harness.Last());
+        Assert.True(Harness.Run(() => Harness.Box() == string.Format(Global.GetUITableString(Type_UIText.UI_TEXT_01), "Hero7")), Harness.Last());
         Assert.Equal("Hero7", Global.PlayerInfo.UserInfoData.NickName);
         Assert.Equal("Hero7", Harness.Server.Accounts[Android].User.NickName);
     }
@@ -176,7 +161,7 @@ public class StartTests
     [Fact]
     public void AStartedStageStartsItsWavesAndGivingUpReturnsToTheLobby()
     {
-        ToLobby();
+        Harness.ToLobby();
         Global.PlayerInfo.CurrentAct = 1;
         Global.PlayerInfo.CurrentStageID = 10001;
         GameNetSendWrapperManager.Get.SendStart();

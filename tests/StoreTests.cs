@@ -6,37 +6,19 @@ using Xunit;
 // Job 57: the ruby/gold stores through GameBillingManager and the app-store stand-in (unpaid unless the test pays).
 public class StoreTests
 {
-    // A fresh install is a fresh process: NetRevcFailManager's once-only join after 601 and LocalStaticData's once-only auth start over.
-    static SceneLobby Lobby()
-    {
-        System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-        typeof(NetRevcFailManager).GetField("_instance", flags).SetValue(null, null);
-        typeof(LocalStaticData).GetField("flay", flags).SetValue(null, 0);
-        return Harness.ToLobby();
-    }
-
-    static Account Acc() { return Harness.Server.Accounts[Global.PlayerInfo.UserInfoData.ID]; }
-
-    static string Box()
-    {
-        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
-        string text = box.gameObject.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
-        return string.IsNullOrEmpty(text) ? null : text;
-    }
-
     // Job 57: a ruby row bought as URubyStoreItem.OnBuy does: refused while the store is unpaid, then paid → RecvBuyCrystal.
     [Fact]
     public void ARubyPurchaseIsRefusedUnpaidAndAddsTheRowsCrystalsWhenPaid()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         lobby.OnRubyShopOpen();
         Assert.True(Harness.Run(() => Global.PlayerInfo.RubyStoreDataList.Count > 0), Harness.Last());
         DBC_Store_List row = Global.PlayerInfo.RubyStoreDataList[0].AttributeStore;
 
         GameBillingManager.Get.PurchaseProduct(row.ID);
-        Assert.True(Harness.Run(() => Box() != null), Harness.Last());
-        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_321), Box());
-        Assert.Equal(0, Acc().User.Crystal);
+        Assert.True(Harness.Run(() => Harness.Box() != null), Harness.Last());
+        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_321), Harness.Box());
+        Assert.Equal(0, Harness.Acc().User.Crystal);
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Crystal);
 
         AppStore.PayForTests = true;
@@ -47,7 +29,7 @@ public class StoreTests
         }
         finally { AppStore.PayForTests = false; }
         Assert.Equal(3002, row.ItemID01);
-        Assert.Equal(row.Count01, Acc().User.Crystal);
+        Assert.Equal(row.Count01, Harness.Acc().User.Crystal);
         Assert.DoesNotContain(AppStore.Owned, r => r.ProductId == row.ProductID);
     }
 
@@ -55,7 +37,7 @@ public class StoreTests
     [Fact]
     public void AGoldRowCostsCrystalsAndIsRefusedWithTooFew()
     {
-        SceneLobby lobby = Lobby();
+        SceneLobby lobby = Harness.ToLobby();
         lobby.OnGoldShopOpen();
         Assert.True(Harness.Run(() => Global.PlayerInfo.GoldStoreDataList.Count > 0), Harness.Last());
         DBC_Store_List row = Global.PlayerInfo.GoldStoreDataList[0].AttributeStore;
@@ -63,15 +45,15 @@ public class StoreTests
         try
         {
             GameBillingManager.Get.PurchaseProduct(row.ID);
-            Assert.True(Harness.Run(() => Box() != null), Harness.Last());
-            Assert.Equal(0, Acc().User.Gold);
+            Assert.True(Harness.Run(() => Harness.Box() != null), Harness.Last());
+            Assert.Equal(0, Harness.Acc().User.Gold);
 
             UCommonMessageBoxTypeA.Get.Receive(true);
-            Acc().User.Crystal = (int)row.Price;
+            Harness.Acc().User.Crystal = (int)row.Price;
             GameBillingManager.Get.PurchaseProduct(row.ID);
             Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == row.Count01), Harness.Last());
         }
         finally { AppStore.PayForTests = false; AppStore.Owned.Clear(); }
-        Assert.Equal(0, Acc().User.Crystal);
+        Assert.Equal(0, Harness.Acc().User.Crystal);
     }
 }

@@ -837,10 +837,10 @@ INSERT INTO "Type_BossSkill" ("ID", "Name", "Name_Ref") VALUES
 (14, 'Weapon_Stab', 'Weapon Stab');
 INSERT INTO "Type_ClearCondition" ("ID", "Name", "Name_Ref", "Script") VALUES
 (1, 'AllKill', 'AllKill', 'AllKill'),
-(2, 'BossKill', 'BossKill', 'BossKill'),
+(2, 'TimeLimit_Complete', 'TimeLimit Complete', 'TimeLimit Complete'),
 (3, 'KillCount', 'KillCount', 'KillCount'),
 (4, 'ScoreLimit', 'ScoreLimit', 'ScoreLimit'),
-(5, 'TimeLimit_Complete', 'TimeLimit Complete', 'TimeLimit Complete'),
+(5, 'BossKill', 'BossKill', 'BossKill'),
 (6, 'TimeLimit_Failed', 'TimeLimit Failed', 'TimeLimit Failed'),
 (7, 'ClearItem', 'ClearItem', 'ClearItem'),
 (8, 'ClearTarget', 'ClearTarget', 'ClearTarget'),
@@ -1114,14 +1114,14 @@ INSERT INTO "Attribute_Char" ("ID", "Class", "Name", "WeaponType", "Level", "Dam
 (6102, 6, '泽登', 6, 2, 20, 50, 1.5, 24006, 4006, 7104, 140, 501, 106, 3002, 100, 1, 1500, 15, 2, '', '', '泽登的故事', '', '', 'Player_6', 'Char_6', 0, 106, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_6', 'Char_Icon2_6', 0, 0, 0, 0, '出发！', '泽登', 1, 120);
 -- character special skills 101-106, flare skill 201
 INSERT INTO "Attribute_Skill" ("ID", "Name", "Name_Eng", "Skill_Type", "Skill_ContinueTime", "Skill_Factor", "SkillEffect_Oper", "SkillEffect_Value", "Cool_Time", "MainTarget_Oper", "MainTarget_Dmg", "SubTarget_Oper", "SubTarget_Dmg", "Skill_Effect_Description") VALUES
-(101, '范海辛技能', 'Skill1', 1, 3.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '范海辛的特殊技能'),
-(102, '凯尔技能', 'Skill2', 1, 3.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '凯尔的特殊技能'),
-(103, '维多利亚技能', 'Skill3', 1, 3.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '维多利亚的特殊技能'),
-(104, '扎哈技能', 'Skill4', 1, 3.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '扎哈的特殊技能'),
-(105, '艾莉技能', 'Skill5', 1, 3.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '艾莉的特殊技能'),
-(106, '泽登技能', 'Skill6', 1, 3.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '泽登的特殊技能');
+(101, '范海辛技能', 'Skill1', 1, 3000.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '范海辛的特殊技能'),
+(102, '凯尔技能', 'Skill2', 1, 3000.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '凯尔的特殊技能'),
+(103, '维多利亚技能', 'Skill3', 1, 3000.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '维多利亚的特殊技能'),
+(104, '扎哈技能', 'Skill4', 1, 3000.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '扎哈的特殊技能'),
+(105, '艾莉技能', 'Skill5', 1, 3000.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '艾莉的特殊技能'),
+(106, '泽登技能', 'Skill6', 1, 3000.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '泽登的特殊技能');
 INSERT INTO "Attribute_Skill" ("ID", "Name", "Name_Eng", "Skill_Type", "Skill_ContinueTime", "Skill_Factor", "SkillEffect_Oper", "SkillEffect_Value", "Cool_Time", "Skill_Effect_Description") VALUES
-(201, '闪光弹', 'Flare', 1, 2.0, 25, 1, 1.0, 15.0, 'Stops every monster');
+(201, '闪光弹', 'Flare', 1, 2000.0, 25, 1, 1.0, 15.0, 'Stops every monster');
 -- weapons (4001 default, 4171 tutorial)
 INSERT INTO "Attribute_Weapon" ("ID", "NameKOR", "WeaponSort", "WeaponType", "UsageClass", "RankType", "Grade", "Basic_Damage", "Skill_Damage", "Reload_Time", "HeadShot_Bonus", "BonusAttackType", "Powerup_PriceType01", "Powerup_PriceType01_Price", "Powerup_PriceType02", "Powerup_PriceType02_Price", "Icon_Name", "IconBG_Name", "Specialty_Script", "Summons_Script1", "Ballon_Script", "Powerup_Exp", "Powerup_Power", "Fighting", "Powerup_Sale") VALUES
 (4001, '猎魔步枪', 1, 1, 1, 1, 1, 10, 20, '1.5', 1.5, 0, 3001, 500, 3002, 5, 'Weapon_4001', 'WeaponBG_1', '', '猎魔步枪', '猎魔步枪', 100, 1, 50, 100.0),
@@ -1135,10 +1135,10 @@ INSERT INTO "Attribute_Weapon" ("ID", "NameKOR", "WeaponSort", "WeaponType", "Us
 (4102, '唯一双枪', 1, 2, 2, 3, 1, 30, 60, '1.5', 1.5, 0, 3001, 500, 3002, 5, 'Weapon_4102', 'WeaponBG_3', '', '唯一双枪', '唯一双枪', 300, 3, 150, 100.0);
 -- artifacts/symbols (7101 default)
 INSERT INTO "Attribute_Artifact" ("ID", "Name", "Name_Eng", "Grade", "Artifact_SkillFactor01", "Oper01", "Skill_Value01", "Artifact_SkillFactor02", "Oper02", "Skill_Value02", "SkillID", "ApplyChar", "Icon", "Icon_Name", "Summons_script", "Balloon_script", "IsSummon", "Powerup_Exp", "Powerup_Gold", "Powerup_Power", "ArtifactSort", "RankType") VALUES
-(7101, '力量符文', 'Symbol7101', 1, 6, 4, 5, 0, 0, 0, 0, 0, 'Symbol_7101', 'Symbol_7101', '力量符文', '力量符文', '1', 100, 200, 1, 1.0, 1.0),
-(7102, '守护符文', 'Symbol7102', 2, 1, 4, 10, 0, 0, 0, 0, 0, 'Symbol_7102', 'Symbol_7102', '守护符文', '守护符文', '1', 200, 400, 2, 1.0, 2.0),
-(7103, '财富符文', 'Symbol7103', 3, 12, 4, 15, 0, 0, 0, 0, 0, 'Symbol_7103', 'Symbol_7103', '财富符文', '财富符文', '1', 300, 600, 3, 1.0, 3.0),
-(7104, '传说符文', 'Symbol7104', 4, 14, 4, 20, 0, 0, 0, 0, 0, 'Symbol_7104', 'Symbol_7104', '传说符文', '传说符文', '1', 400, 800, 4, 1.0, 4.0);
+(7101, '力量符文', 'Symbol7101', 1, 6, 4, 5, 0, 0, 0, 0, 0, 'Symbol_7101', 'Symbol_7101', '（力量符文）效果+5%', '力量符文', '1', 100, 200, 1, 1.0, 1.0),
+(7102, '守护符文', 'Symbol7102', 2, 1, 4, 10, 0, 0, 0, 0, 0, 'Symbol_7102', 'Symbol_7102', '（守护符文）效果+10%', '守护符文', '1', 200, 400, 2, 1.0, 2.0),
+(7103, '财富符文', 'Symbol7103', 3, 12, 4, 15, 0, 0, 0, 0, 0, 'Symbol_7103', 'Symbol_7103', '（财富符文）效果+15%', '财富符文', '1', 300, 600, 3, 1.0, 3.0),
+(7104, '传说符文', 'Symbol7104', 4, 14, 4, 20, 0, 0, 0, 0, 0, 'Symbol_7104', 'Symbol_7104', '（传说符文）效果+20%', '传说符文', '1', 400, 800, 4, 1.0, 4.0);
 -- pets (level 0 = not owned)
 INSERT INTO "Attribute_Pet" ("ID", "Class", "Name", "Level", "RunSpeed", "Stamina", "Recovery_Time", "Dmg", "Attack_Range", "Skill_Time", "SkillID01", "GiveType", "PriceType", "Price", "Upgrade_Gold", "Upgrade_Diamond", "Upgrade_Point", "Acq_Condition", "Script_Shot", "Script", "Prefab_Name", "Icon", "Upgrade_ID", "Attack_Effect", "Hit_Effect", "Message_Script1", "Attack_Sound", "Attack_Contime", "AttackType", "Attack_Cooltime", "Quality", "Fighting") VALUES
 (501, 1, '小猴', 0, 5, 20000, 3000, 10, 3.0, 10000, 1, 1, 3001, 3000, 1000, 10, 0, '', '灵猴神击  Lv0', '小猴是你的好伙伴', 'Pet_1', 'Pet_1', 502, '', '', '确定购买小猴吗？', '', 1, 1, 2, 1, 20),
@@ -1175,8 +1175,8 @@ INSERT INTO "Lottery_Price" ("ID", "Lottery_Type", "PriceType", "Price") VALUES
 (2, 2, 3006, 1),
 (3, 3, 3002, 30),
 (4, 3, 3007, 1),
-(5, 1, 3005, 1),
-(6, 1, 3002, 10),
+(5, 1, 3002, 10),
+(6, 1, 3005, 1),
 (7, 4, 3001, 1000),
 (8, 4, 3008, 1),
 (9, 5, 3002, 30),
@@ -1327,7 +1327,7 @@ INSERT INTO "Attribute_Stage" ("ID", "WorldID", "StageTitle", "StageTableName", 
 (11000, 2, '新手教学', 15, 1, 1, 3, 'Stage_Tutorial', 180.0, 10, 1.0, 1000, 10, 1, 0, 0, 0, 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '消灭所有怪物', '新手教学', '挑战失败', 3000, 0, 1, 0, 100, 100),
 (10001, 1, '第一关', 16, 1, 1, 3, 'Stage_Story01', 180.0, 10, 1.0, 1000, 10, 1, 0, 0, 0, 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '消灭所有怪物', '第一关', '挑战失败', 3000, 0, 0, 0, 100, 100),
 (10002, 1, '第二关', 16, 1, 2, 3, 'Stage_Story01', 180.0, 10, 1.0, 2000, 10, 1, 0, 0, 0, 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '消灭所有怪物', '第二关', '挑战失败', 6000, 0, 0, 0, 200, 200),
-(10003, 1, '第三关', 16, 1, 3, 3, 'Stage_Story02', 180.0, 10, 1.0, 3000, 10, 2, 1, 0, 5001, 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '击败首领', '第三关', '挑战失败', 9000, 0, 0, 0, 300, 300),
+(10003, 1, '第三关', 16, 1, 3, 3, 'Stage_Story02', 180.0, 10, 1.0, 3000, 10, 5, 1, 0, 5001, 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '击败首领', '第三关', '挑战失败', 9000, 0, 0, 0, 300, 300),
 (15001, 5, '无尽地牢', 5, 1, 0, 3, 'Stage_Endless01', 180.0, 10, 1.0, 1000, 10, 1, 0, 0, 0, 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '消灭所有怪物', '无尽地牢', '挑战失败', 3000, 0, 0, 0, 100, 100),
 (16006, 6, '周一地牢', 6, 1, 1, 3, 'Stage_Day01', 180.0, 10, 1.0, 1000, 10, 1, 0, 0, 0, 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '消灭所有怪物', '周一地牢', '挑战失败', 3000, 0, 0, 0, 100, 100),
 (16007, 7, '周二地牢', 7, 1, 1, 3, 'Stage_Day01', 180.0, 10, 1.0, 1000, 10, 1, 0, 0, 0, 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '消灭所有怪物', '周二地牢', '挑战失败', 3000, 0, 0, 0, 100, 100),
@@ -1367,7 +1367,7 @@ INSERT INTO "NPC_Spawn_Story" ("ID", "WorldID", "StageID", "Spawn_Time", "Approa
 (100023, 1, 10002, 8000, 3, 0, '怪物', 1003, 1, 0, 0, 0.0, 0, 1, 1, 0, 3, 0, 1000, 3000, 0, 100, 5, 0, ''),
 (100031, 1, 10003, 2000, 1, 0, '怪物', 1001, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 1000, 3000, 0, 30, 5, 0, ''),
 (100032, 1, 10003, 5000, 2, 0, '怪物', 1002, 2, 0, 0, 0.0, 0, 1, 1, 0, 2, 0, 1000, 3000, 0, 60, 5, 0, ''),
-(100033, 1, 10003, 8000, 3, 0, '怪物', 1003, 1, 5001, 0, 0.0, 0, 1, 1, 0, 3, 0, 1000, 3000, 0, 100, 5, 0, '');
+(100033, 1, 10003, 8000, 3, 0, '怪物', 1003, 1, 0, 0, 0.0, 0, 1, 1, 0, 3, 0, 1000, 3000, 0, 100, 5, 0, '');
 INSERT INTO "NPC_Spawn_Special" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type", "HP", "Attack") VALUES
 (150011, 5, 15001, 2000, 1, 0, '怪物', 1001, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 1000, 3000, 0, 50, 5),
 (150012, 5, 15001, 5000, 2, 0, '怪物', 1002, 2, 0, 0, 0.0, 0, 1, 1, 0, 2, 0, 1000, 3000, 0, 50, 5),
@@ -1401,12 +1401,12 @@ INSERT INTO "NPC_Looting" ("ID", "World", "PoolCocept", "DropID", "Onlyone", "Bu
 (4, 1, 'Base', 1, 0, 0, 0, 4, 10000);
 INSERT INTO "NPC_LootingMark" ("ID", "World", "Concept", "MarkStar_Effect", "MarkStar_DropID", "MarkGold_Effect", "MarkGold_DropID", "MarkRune_Effect", "MarkRune_DropID", "ChangeSpeed") VALUES
 (1, 1, 'Base', 'Mark_Star', 1, 'Mark_Gold', 1, 'Mark_Rune', 1, 3);
--- in-game drops (Item_Type = Type_ItemType)
+-- in-game drops (Item_Type = Type_Item: 7 Gold, 15 Rune_Red, 23 ScoreJewel)
 INSERT INTO "Attribute_IngameItem" ("ID", "Name", "Item_Type", "SkillID", "Prefab", "Get_Value", "Get_Sound", "Get_Effect") VALUES
-(1, '金币', 1, 0, 'Item_Gold', 10, 'Get_Item', 'Get_Effect'),
-(2, '分数', 2, 0, 'Item_Score', 100, 'Get_Item', 'Get_Effect'),
-(3, '符文', 4, 0, 'Item_Rune', 1, 'Get_Item', 'Get_Effect'),
-(4, '分数宝石', 3, 0, 'Item_ScoreNumber', 500, 'Get_Item', 'Get_Effect');
+(1, '金币', 7, 0, 'Item_Gold', 10, 'Get_Item', 'Get_Effect'),
+(2, '分数', 23, 0, 'Item_Score', 100, 'Get_Item', 'Get_Effect'),
+(3, '符文', 15, 0, 'Item_Rune', 1, 'Get_Item', 'Get_Effect'),
+(4, '分数宝石', 23, 0, 'Item_ScoreNumber', 500, 'Get_Item', 'Get_Effect');
 INSERT INTO "Attribute_ClearItem" ("ID", "ClearItem_Name", "ClearItem_Type", "Piece_Count", "Icon_Name") VALUES
 (1, 'GoldenKey', 1, 3, 'Clear_GoldenKey'),
 (2, 'Map', 2, 3, 'Clear_Map'),

@@ -80,8 +80,16 @@ namespace GameServer
             On<REQ_Invite>((a, r) =>
             {
                 a.Invited.Add(new InvitedInfo { UserID = r.FriendID, InvitedDate = DateTime.Now });
+                // reaching an Invitation_Reward count mails its items
+                int count = a.Invited.Count;
+                DBC_Invitation_Reward reward = db.Table<DBC_Invitation_Reward>().Where(d => d.Invitation_Count == count).FirstOrDefault();
+                if (reward != null)
+                    a.Mail.Add(new MessageData { Id = NewUID().ToString(), MsgType = (int)global::Type_Message.EventInvite, SendTime = DateTime.Now,
+                        Items = new[] { new Annex { ItemID = reward.ItemID01, ItemCount = reward.Item_Count01 }, new Annex { ItemID = reward.ItemID02, ItemCount = reward.Item_Count02 },
+                            new Annex { ItemID = reward.ItemID03, ItemCount = reward.Item_Count03 } }.Where(x => x.ItemID != 0).ToList() });
                 return new RES_Invite { FriendID = r.FriendID, InviteCount = a.Invited.Count, ItemCount_CallFriend = a.User.ItemCount_CallFriend, FriendCallStack = a.User.FriendCallStack };
             });
+            On<REQ_SentList>((a, r) => new RES_SentList { HeartSentList = a.HeartSent, InvitedList = a.Invited, TotalInviteCount = a.Invited.Count });
             On<REQ_Request>((a, r) => new RES_Request());
             On<REQ_Proud>((a, r) => new RES_Proud { Gold = a.User.Gold });
             On<REQ_MCount>((a, r) => new RES_MCount { MCount = a.Mail.Count });
@@ -148,6 +156,9 @@ namespace GameServer
                 u.Gold += Math.Max(0, r.PlayGold);
                 u.RedRune += r.RedRune; u.GreenRune += r.GreenRune; u.BlueRune += r.BlueRune;
                 u.PurpleRune += r.PurpleRune; u.GreyRune += r.GreyRune; u.GoldRune += r.GoldRune;
+                // a ThanksGiving_EventReward cake count passed in this game mails its reward
+                foreach (DBC_ThanksGiving_EventReward cake in Rows<DBC_ThanksGiving_EventReward>().Where(c => a.ThanksGiving < c.EventCake_Count && c.EventCake_Count <= a.ThanksGiving + r.ThanksGivingCount))
+                    a.Mail.Add(new MessageData { Id = NewUID().ToString(), MsgType = (int)global::Type_Message.System, SendTime = DateTime.Now, Items = new List<Annex> { new Annex { ItemID = cake.Reward_Item, ItemCount = cake.Reward_Count } } });
                 a.ThanksGiving += r.ThanksGivingCount;
                 int stageScore = r.PlayScore;
                 if (r.IsStageComplete)
@@ -452,6 +463,20 @@ namespace GameServer
                 return new RES_Check { RewardList = list };
             });
             On<REQ_Review>((a, r) => { a.User.IsRewardReview = true; return new RES_Review { Crystal = a.User.Crystal }; });
+            // rankings: the player and the friends the account knows, by high score
+            On<REQ_Score>((a, r) => new RES_Score { Friends = Ranked(a).Select(o => new ScoreData { HelloGhostID = o.KakaoID, Score = o.HighScore }).ToList() });
+            On<REQ_StageRank>((a, r) => new RES_StageRank { Scores = Ranked(a).Select(o => new ScoreData { HelloGhostID = o.KakaoID, Score = o.Stages.Find(d => d.StageID == r.StageID)?.Score ?? 0 })
+                .Where(d => d.Score > 0).OrderByDescending(d => d.Score).ToList() });
+            On<REQ_Rank>((a, r) =>
+            {
+                List<Account> ranked = Ranked(a);
+                return new RES_Rank
+                {
+                    ranking = ranked.IndexOf(a) + 1, Reward = !a.RankRewardTaken, Grade = RankGroup, IsOpen = true, rewardInfoList = new List<RankRewardInfo>(),
+                    RankList = ranked.Select((o, i) => new RankInfo { NickName = o.User.NickName, CharImg = o.User.HighScoreCharacter, Score = o.HighScore, ranking = i + 1 }).ToList(),
+                    FriendList = ranked.Select(o => new ScoreData { HelloGhostID = o.KakaoID, Score = o.HighScore }).ToList()
+                };
+            });
             // the rank-dungeon reward, once: the place among all players by high score picks the Ranking_Reward row of the group
             On<REQ_RankReward>((a, r) =>
             {
@@ -468,6 +493,11 @@ namespace GameServer
                 }
                 return new RES_RankReward { RankPos = pos, GroupGrade = RankGroup, reward = reward };
             });
+        }
+
+        List<Account> Ranked(Account a)
+        {
+            return a.Friends.Where(Accounts.ContainsKey).Select(id => Accounts[id]).Append(a).OrderByDescending(o => o.HighScore).ToList();
         }
 
         // Store_List rows: the price in the currency Price_Type names (cash rows cost nothing here), then ItemID0x x Count0x.

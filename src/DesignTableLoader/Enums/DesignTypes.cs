@@ -29,7 +29,7 @@ public enum Type_BossSkill
 
 public enum Type_ClearCondition
 {
-    AllKill = 1, BossKill, KillCount, ScoreLimit, TimeLimit_Complete, TimeLimit_Failed, ClearItem, ClearTarget, Kidnap, Recovery, RuneCollect01, RuneCollect02,
+    AllKill = 1, TimeLimit_Complete, KillCount, ScoreLimit, BossKill, TimeLimit_Failed, ClearItem, ClearTarget, Kidnap, Recovery, RuneCollect01, RuneCollect02,
 }
 
 public enum Type_ClearItem
@@ -54,7 +54,7 @@ public enum Type_WeaponType
 
 public enum Type_ItemType
 {
-    Gold = 1, Score = 2, ScoreNumber = 3, Rune = 4, DashAttackUp = 5,
+    Gold = 7, Rune = 15, Score = 23, ScoreNumber = 23, DashAttackUp = 5,   // as Type_Item (UGoldGetEffect reads Item_Type so)
 }
 
 public enum Type_EquipItem

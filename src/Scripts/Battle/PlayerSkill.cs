@@ -89,10 +89,12 @@ public class PlayerSkill : MonoBehaviour
 	}
 }
 
-// 필살기 게이지 스킬
+// 필살기 게이지 스킬: 지속시간 동안 특수 모드, 게이지가 줄어든다
 public class PlayerGaugeSkill : MonoBehaviour
 {
 	public DBC_Attribute_Skill Skill_Attribute { get; set; }
+
+	private float Remain_Time = -1f;
 
 	public void Init(DBC_Attribute_Skill skill)
 	{
@@ -107,11 +109,34 @@ public class PlayerGaugeSkill : MonoBehaviour
 		PlayerSkill skill = GetComponent<PlayerSkill>();
 		if (null != skill)
 			skill.OnSkill(Skill_Attribute.ID, transform.position, null);
+
+		Remain_Time = (float)Skill_Attribute.Skill_ContinueTime / 1000f;
+		GetComponent<PlayerActor>().SetSpecialMode(true);
+	}
+
+	void Update()
+	{
+		if (Remain_Time < 0f)
+			return;
+
+		Remain_Time = Mathf.Max(0f, Remain_Time - Time.deltaTime);
+		GameObject root = GameObject.Find("UIGameRoot");
+		GameObject go = null != root ? Global.GetChild(root, "SpecialGauge") : null;
+		USpecialGauge gauge = null != go ? go.GetComponent<USpecialGauge>() : null;
+		if (null != gauge && null != Skill_Attribute)
+			gauge.SetGauge(Remain_Time / Mathf.Max(0.001f, (float)Skill_Attribute.Skill_ContinueTime / 1000f));
+
+		if (0f < Remain_Time)
+			return;
+
+		Remain_Time = -1f;
+		GetComponent<PlayerActor>().SetSpecialMode(false);
 	}
 
 	public void Destory()
 	{
 		Skill_Attribute = null;
+		Remain_Time = -1f;
 	}
 }
 

@@ -22,6 +22,12 @@ namespace PathologicalGames
         readonly Dictionary<Transform, List<Transform>> despawned = new Dictionary<Transform, List<Transform>>();
         readonly Dictionary<Transform, Transform> prefabOf = new Dictionary<Transform, Transform>();
 
+        // The pool's prefab list as the editor holds it: the pool object's (inactive) children.
+        void Awake()
+        {
+            foreach (Transform child in transform) prefabs[child.name] = child;
+        }
+
         public Transform Spawn(Transform prefab)
         {
             return Spawn(prefab, prefab.position, prefab.rotation);

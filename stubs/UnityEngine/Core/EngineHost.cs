@@ -305,7 +305,9 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject g in Objects.Where(o => o.transform.parent == null).ToArray()) DestroyNow(g);
+            // objects an OnDestroy makes while the rest go are destroyed too (a few rounds)
+            for (int round = 0; round < 5 && Objects.Count > 0; round++)
+                foreach (GameObject g in Objects.Where(o => o.transform.parent == null).ToArray()) DestroyNow(g);
             Objects.Clear();
             invokes.Clear(); coroutines.Clear(); destroyQueue.Clear(); loads.Clear();
             lock (posted) posted.Clear();

@@ -134,6 +134,13 @@ public class SceneLobby : BaseScene
         StartBGM();
         updateGameSystemLock();
 
+        // 첫 로비 진입: 출석 체크 (닫으면 libaobool 의 선물 상점)
+        if (Global.qiandaobool)
+        {
+            Global.qiandaobool = false;
+            NGUITools.SetActive(EveryDayLoginPanel, true);
+        }
+
         if (ToSelect)
         {
             ToSelect = false;
@@ -739,7 +746,7 @@ public class SceneLobby : BaseScene
     public void OnUpdateDailySign()
     {
         if (EveryDayLoginScript != null)
-            EveryDayLoginScript.UpdateInfo();
+            EveryDayLoginScript.updateCountDayGetState();
         GameManager.Get.UpdateTopInfo();
     }
     #endregion
