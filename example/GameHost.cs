@@ -148,7 +148,7 @@ public static class GameHost
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
             Scene(map[0], "Main~Camera#MainCamera:Camera,MoveCamera ./PlayerStartPosition ./PlayerEndPostion MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i)));
-        Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Pause:UPause ./FlareButton:UFlareButton ./FlareButton/CoolTime_Sprite:UISprite " +
+        Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
             "./SpecialGauge/spriteJindu:UISprite ./SpecialGauge/spritebg ./SpecialGauge/BuyBishaPanel! ./CallFriend:UCallFriend ./MiniMap:UMiniMap " +

@@ -6,18 +6,13 @@ using Xunit;
 public class BattleTests
 {
     // Harness.Run with a real-time pause per frame, so that a loopback HTTP answer arrives within the frame budget.
-    static bool Run(System.Func<bool> done, int maxFrames = 3000)
-    {
-        return Harness.Run(() => { System.Threading.Thread.Sleep(1); return done(); }, maxFrames);
-    }
-
     // As Harness.ToLobby, then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
     static GameStageManager ToStage(int stageID, int act, System.Action<GameServer.Account> beforeStart = null, bool tutorial = false)
     {
         Harness.Fresh();
         PlayerPrefs.SetInt("tutorialOver", 1);
         GameHost.StartLogin();
-        Assert.True(Run(() => Global.GetLobbyScene() != null && GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY), Harness.Last());
+        Assert.True(Harness.Run(() => Global.GetLobbyScene() != null && GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY), Harness.Last());
         EngineHost.RunFrames(5);
         SceneLobby lobby = Global.GetLobbyScene();
         Global.PlayerInfo.CurrentAct = act;
@@ -30,11 +25,11 @@ public class BattleTests
             EngineHost.RunFrames(1);
             UICamera.Notify(UCommonMessageBoxTypeA.Get.OkButton, "OnClick", null);   // the tutorial notice
         }
-        Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME && Global.GetSceneGame() != null
+        Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME && Global.GetSceneGame() != null
             && Global.GetSceneGame().StartPanel.activeSelf), Harness.Last());
         Global.GetSceneGame().OnFirendSelect();   // the start panel's tween end (editor-wired) calls it
         Assert.NotNull(GameStageManager.Get.WaveMng.actorMng);
-        if (!tutorial) Assert.True(Run(() => !Global.PlayerActor().ShotSkip, 300));   // the player's greeting turn, then the wave
+        if (!tutorial) Assert.True(Harness.Run(() => !Global.PlayerActor().ShotSkip, 300));   // the player's greeting turn, then the wave
         return GameStageManager.Get;
     }
 
@@ -59,10 +54,10 @@ public class BattleTests
     {
         GameStageManager stage = ToStage(10001, 1);
         GameActorManager actors = stage.WaveMng.actorMng;
-        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.KNOCK), 600), Harness.Last());
+        Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.KNOCK), 600), Harness.Last());
         GameActor first = actors.GetAllActors().First(a => a.GetCurrentState() == eState.KNOCK);
         Assert.False(first.IsRender());
-        Assert.True(Run(() => first.GetCurrentState() == eState.MOVE, 300), Dump());
+        Assert.True(Harness.Run(() => first.GetCurrentState() == eState.MOVE, 300), Dump());
         Assert.True(first.IsRender());
 
         // job 32: a touch on the monster starts the player's shot
@@ -73,7 +68,7 @@ public class BattleTests
         int hp = first.CurrentHP;
         Shoot(first);
         Assert.True(first.CurrentHP < hp);
-        Assert.True(Run(() =>
+        Assert.True(Harness.Run(() =>
         {
             if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
                 foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
@@ -85,7 +80,7 @@ public class BattleTests
         Assert.Contains(Global.PlayerInfo.StageList, d => d.StageID == 10001);
 
         GameClearManager.Get.OnGameResultOK();
-        Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
+        Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
     }
 
     // Jobs 38, 40: once stage 10003's monsters are gone, its BossKill condition (5) brings the boss through the alarm;
@@ -96,7 +91,7 @@ public class BattleTests
     {
         GameStageManager stage = ToStage(10003, 1);
         GameActorManager actors = stage.WaveMng.actorMng;
-        Assert.True(Run(() =>
+        Assert.True(Harness.Run(() =>
         {
             foreach (GameActor a in actors.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
             return actors.Boss_Actors.Count > 0 && actors.Boss_Actors[0].GetCurrentState() == eState.MOVE
@@ -108,11 +103,11 @@ public class BattleTests
         BossActor boss = actors.Boss_Actors[0];
         boss.OnStun(500);
         Assert.Equal(eState.STUN, boss.GetCurrentState());
-        Assert.True(Run(() => boss.GetCurrentState() != eState.STUN, 60));
+        Assert.True(Harness.Run(() => boss.GetCurrentState() != eState.STUN, 60));
         Assert.Equal(eState.MOVE, boss.GetCurrentState());
 
         boss.OnDamage(boss.CurrentHP, boss.transform.position);
-        Assert.True(Run(() => Global.GetSceneGame().ResultPanel.activeSelf, 900), Dump());
+        Assert.True(Harness.Run(() => Global.GetSceneGame().ResultPanel.activeSelf, 900), Dump());
         Assert.True(GameClearManager.Get.bGameSuccess);
         Assert.Equal(100 + 200 + 300 + 5000, Global.Result.GetCurrentScore());
     }
@@ -163,12 +158,6 @@ public class BattleTests
         lock (EngineHost.Log) return EngineHost.Log.Any(l => l.Contains(s));
     }
 
-    static string Box()
-    {
-        UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
-        return box != null && box.gameObject.activeSelf ? box.MBMessageBox.transform.Find("Message").GetComponent<UILabel>().text : null;
-    }
-
     // Job 33: the special gauge bought for 10 crystals (refused without them), then fired; job 41: pause, give up, lobby.
     [Fact]
     public void TheSpecialGaugeIsBoughtForTenCrystalsAndGivingUpGoesBackToTheLobby()
@@ -177,7 +166,7 @@ public class BattleTests
         USpecialGauge gauge = Object.FindObjectOfType<USpecialGauge>();
         gauge.onClickBuySkill();
         gauge.onClickBuySkillSure();
-        Assert.Equal("钻石数量不足，请前往商店购买！", Box());
+        Assert.Equal("钻石数量不足，请前往商店购买！", Harness.Box());
         Assert.Null(gauge.GetEmpty() == null ? "full" : null);
 
         Harness.Server.Accounts["AOS12344234343"].User.Crystal = 12;
@@ -185,7 +174,7 @@ public class BattleTests
         gauge.onClickBuySkill();
         gauge.onClickBuySkillSure();
         Assert.Null(gauge.GetEmpty());
-        Assert.True(Run(() => Global.PlayerInfo.UserInfoData.Crystal == 2), Harness.Last());
+        Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Crystal == 2), Harness.Last());
         Assert.Equal(2, Harness.Server.Accounts["AOS12344234343"].User.Crystal);
         gauge.Click();                         // skill 101 of character 1101: attack +10 for 3 s
         Assert.Equal(10f, Global.PlayerActor().GetSkill().buff_info.GetBuffValue(Type_SkillFactor.Attack));
@@ -195,7 +184,7 @@ public class BattleTests
         Object.FindObjectOfType<UPause>().Giveup();
         Assert.True(Global.GetSceneGame().MsgDlgTwoBtnPanel.activeSelf);
         Global.GetSceneGame().OnClicOK();      // the box's OK button
-        Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
+        Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
         Assert.Equal(1f, Time.timeScale);
     }
 
@@ -212,12 +201,12 @@ public class BattleTests
         GameClearManager.Get.OnPurchaseDefault(true);
         Assert.True(Global.GetSceneGame().MsgImgBtnPanel.activeSelf);
         GameClearManager.Get.PurchaseDefaultCrystalOK();   // the dialog's buy button
-        Assert.True(Run(() => Box() == Global.GetUITableString(Type_UIText.UI_TEXT_321), 100), Box() + "\n" + Harness.Last());
+        Assert.True(Harness.Run(() => Harness.Box() == Global.GetUITableString(Type_UIText.UI_TEXT_321), 100), Harness.Box() + "\n" + Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.relayNum);
 
         Time.timeScale = 1f;
         GameClearManager.Get.GameOverOKEvent();
-        Assert.True(Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
+        Assert.True(Harness.Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
         Assert.False(GameClearManager.Get.bGameSuccess);
         Assert.True(Global.GetSceneGame().EndPanel.activeSelf);
         Assert.Equal(9, Harness.Server.Accounts["AOS12344234343"].User.Heart);
@@ -230,7 +219,7 @@ public class BattleTests
     {
         ToStage(10001, 1);
         GameActorManager actors = GameStageManager.Get.WaveMng.actorMng;
-        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600));
+        Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600));
         Shoot(actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE));
         Shoot(actors.GetAllActors().First());
 
@@ -238,13 +227,13 @@ public class BattleTests
         NetConnetUrl.QueryUrl = "http://127.0.0.1:1";
         Global.PlayerActor().OnDamage(Global.AttributeInfo.HP + 1);
         GameClearManager.Get.GameOverOKEvent();
-        Assert.True(Run(() => Global.GetSceneGame().MsgDlgOneBtnPanel.activeSelf, 600), Harness.Last());
+        Assert.True(Harness.Run(() => Global.GetSceneGame().MsgDlgOneBtnPanel.activeSelf, 600), Harness.Last());
         Assert.True(GameDataSerializeManager.GetBoolUserID("SaveResult", false));
         Assert.Equal(100, GameDataSerializeManager.GetIntUserID("BaseScore", 0));
 
         NetConnetUrl.QueryUrl = url;
         Global.GetSceneGame().OnClicOK();
-        Assert.True(Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
+        Assert.True(Harness.Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
         Assert.False(GameDataSerializeManager.GetBoolUserID("SaveResult", false));
     }
 
@@ -257,15 +246,15 @@ public class BattleTests
         UCallFriend call = Object.FindObjectOfType<UCallFriend>();
         Assert.Equal(Global.PlayerInfo.UserID, call.Frined_ID);
         GameActorManager actors = GameStageManager.Get.WaveMng.actorMng;
-        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600));
+        Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600));
         GameActor target = actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE);
         int hp = target.CurrentHP;
 
         call.OnClick();
         PlayerAI ai = Object.FindObjectOfType<PlayerAI>();
         Assert.Equal(10f, ai.EndTime);
-        Assert.True(Run(() => target.CurrentHP < hp, 60));
-        Assert.True(Run(() => Object.FindObjectOfType<PlayerAI>() == null, 400));
+        Assert.True(Harness.Run(() => target.CurrentHP < hp, 60));
+        Assert.True(Harness.Run(() => Object.FindObjectOfType<PlayerAI>() == null, 400));
         Assert.Equal(Global.PlayerInfo.UserID, typeof(GameResult).GetField("CallFriendID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Global.Result));
     }
 
@@ -275,7 +264,7 @@ public class BattleTests
     {
         GameStageManager stage = ToStage(10001, 1);
         Global.Result.AddKeyCount();            // what the key pick-up's effect does
-        Assert.True(Run(() =>
+        Assert.True(Harness.Run(() =>
         {
             if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
                 foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
@@ -296,7 +285,7 @@ public class BattleTests
         Assert.True(stage.WaveMng.IsSpawnSkip);
         MoveTutorial move = Object.FindObjectOfType<MoveTutorial>();
         Assert.True(move.gameObject.activeSelf);
-        Assert.True(Run(() => move.Explain_Center_UI_Btn.activeSelf, 60));   // the greeting step's dialog
+        Assert.True(Harness.Run(() => move.Explain_Center_UI_Btn.activeSelf, 60));   // the greeting step's dialog
         Assert.Equal(1, move.GetCurStepA());
         Assert.True(Global.PlayerActor().ShotSkip);
     }
@@ -315,7 +304,7 @@ public class BattleTests
         PetActor pet = stage.Pet_Actor;
         Assert.NotNull(pet);
         Assert.Equal(501, pet.Attribute_Pet.ID);
-        Assert.True(Run(() => pet.GetCurrentState() == eState.MOVE, 60));   // from its stand it looks for a target
+        Assert.True(Harness.Run(() => pet.GetCurrentState() == eState.MOVE, 60));   // from its stand it looks for a target
     }
 
     // Job 66 and the start: a first run goes through the CG frame into tutorial stage 11000; the step buttons lead MoveTutorial's
@@ -325,12 +314,12 @@ public class BattleTests
     {
         Harness.Fresh();
         GameHost.StartLogin();
-        Assert.True(Run(() => Global.GetSceneGame() != null && Global.GetSceneGame().StartPanel.activeSelf), Harness.Last());
+        Assert.True(Harness.Run(() => Global.GetSceneGame() != null && Global.GetSceneGame().StartPanel.activeSelf), Harness.Last());
         Assert.Equal(11000, GameStageManager.Get.GetStageData().ID);
         Global.GetSceneGame().OnFirendSelect();
         MoveTutorial move = Object.FindObjectOfType<MoveTutorial>();
         GameObject button = move.Explain_Center_UI_Btn.transform.Find("Button").gameObject;
-        Assert.True(Run(() => button.activeInHierarchy, 60), Harness.Last());
+        Assert.True(Harness.Run(() => button.activeInHierarchy, 60), Harness.Last());
         move.Click();                                           // the greeting's button → the move step
         Assert.Equal(MoveTutorial.TStepA_MOVE, move.GetCurStepA());
         move.Click();                                           // the move explained
@@ -345,25 +334,25 @@ public class BattleTests
         move.Click();                                           // the fight talk: shots allowed
         Assert.False(Global.PlayerActor().ShotSkip);
         GameActorManager actors = GameStageManager.Get.WaveMng.actorMng;
-        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600), Dump());
+        Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600), Dump());
         Shoot(actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE));
         move.Click(); move.Click(); move.Click();               // move-attack, reward and bubble talks
-        Assert.True(Run(() => button.activeInHierarchy, 300), Dump());   // the skill talk, gauge filled
+        Assert.True(Harness.Run(() => button.activeInHierarchy, 300), Dump());   // the skill talk, gauge filled
         move.Click();                                           // the skill button shown
         Assert.True(move.Is_Skill_Enable);
         Object.FindObjectOfType<USpecialGauge>().Click();
         Assert.True(Global.PlayerActor().IsSpecialMode());      // the skill runs, and time with it
         Assert.Equal(1f, Time.timeScale);
-        Assert.True(Run(() =>
+        Assert.True(Harness.Run(() =>
         {
             if (GameStageManager.Get.WaveMng != null && GameStageManager.Get.WaveMng.actorMng != null)
                 foreach (GameActor a in GameStageManager.Get.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
             return move.Explain_Center_UI.activeSelf;           // the clear bonus talk
         }, 3000), Dump());
         move.Click();
-        Assert.True(Run(() => button.activeInHierarchy, 600), Dump());   // the end talk
+        Assert.True(Harness.Run(() => button.activeInHierarchy, 600), Dump());   // the end talk
         move.Click();
-        Assert.True(Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
+        Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
         Assert.True(GameDataSerializeManager.GetBool("tutorialOver", false));
     }
 
@@ -374,12 +363,12 @@ public class BattleTests
     {
         GameStageManager stage = ToStage(10001, 1);
         GameActorManager actors = stage.WaveMng.actorMng;
-        Assert.True(Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600), Dump());
+        Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600), Dump());
         GameActor monster = actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE);
         int gold = Global.Result.GetCurrentGold();
         while (monster.CurrentHP > 0) Shoot(monster);
         System.Collections.Generic.List<LootItemInfo> loot = null;
-        Assert.True(Run(() => (loot = Object.FindObjectsOfType<LootItemInfo>().Where(l => l.Item_Attribute != null).ToList()).Count > 0, 60), Dump());
+        Assert.True(Harness.Run(() => (loot = Object.FindObjectsOfType<LootItemInfo>().Where(l => l.Item_Attribute != null).ToList()).Count > 0, 60), Dump());
         foreach (LootItemInfo l in loot)
             l.SendMessage("OnTriggerEnter", Global.PlayerActor().collider);   // what the physics trigger does as the loot reaches the player
         EngineHost.RunFrames(30);                                             // the pick-up effect flies to its counter

@@ -31,9 +31,7 @@ public static class EasyTouch
 
     // The host feeds touches through these, as the input layer does each frame.
     public static void RaiseTouchStart(Gesture g) { On_TouchStart?.Invoke(g); }
-    public static void RaiseTouchDown(Gesture g) { On_TouchDown?.Invoke(g); }
     public static void RaiseTouchUp(Gesture g) { On_TouchUp?.Invoke(g); }
-    public static void RaiseCancel(Gesture g) { On_Cancel?.Invoke(g); }
 }
 
 public class MovingJoystick
@@ -47,6 +45,4 @@ public static class EasyJoystick
     public static event Action<MovingJoystick> On_JoystickMove;
     public static event Action<MovingJoystick> On_JoystickMoveEnd;
 
-    public static void RaiseJoystickMove(MovingJoystick m) { On_JoystickMove?.Invoke(m); }
-    public static void RaiseJoystickMoveEnd(MovingJoystick m) { On_JoystickMoveEnd?.Invoke(m); }
 }

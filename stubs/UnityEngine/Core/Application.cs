@@ -13,7 +13,6 @@ namespace UnityEngine
         static string persistentPath = Path.Combine(Path.GetTempPath(), "UnityEngineHost");
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static string streamingAssetsPath = Path.Combine(Path.GetTempPath(), "UnityEngineHost", "StreamingAssets");
-        public static string dataPath = Path.GetTempPath();
         public static string persistentDataPath
         {
             get { return persistentPath; }
@@ -21,12 +20,9 @@ namespace UnityEngine
         }
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate = -1;
-        public static bool runInBackground;
-        public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
         public static string version = "1.0";
 
         public static string loadedLevelName { get; internal set; } = "";
-        public static int loadedLevel { get { return EngineHost.SceneIndex(loadedLevelName); } }
         public static bool isLoadingLevel { get { return EngineHost.Loading; } }
 
         public static void LoadLevel(string name) { EngineHost.QueueLoad(name, false); }
@@ -51,7 +47,6 @@ namespace UnityEngine
         public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
         public static bool autorotateToLandscapeLeft = true, autorotateToLandscapeRight = true;
         public static int sleepTimeout = SleepTimeout.SystemSetting;
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public static class SleepTimeout
@@ -66,7 +61,6 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public static string deviceUniqueIdentifier = "engine-host-device";
         public static string deviceModel = "EngineHost";
         public static string operatingSystem = Environment.OSVersion.ToString();
     }
@@ -85,7 +79,6 @@ namespace UnityEngine
             return o != null && systemTypeInstance.IsInstanceOfType(o) ? o : null;
         }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Finish(); return op; }
     }
 
     public class TextAsset : Object

@@ -84,6 +84,5 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { EngineHost.StopCoroutines(this, c => c == routine); }
         public void StopAllCoroutines() { EngineHost.StopCoroutines(this, c => true); }
 
-        public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -293,10 +293,7 @@ namespace UnityEngine
                     continue;
                 }
                 if (!op.additive)
-                {
                     foreach (GameObject g in Objects.Where(o => o.transform.parent == null && !o.dontDestroyOnLoad).ToArray()) DestroyNow(g);
-                    Time.LevelLoaded();
-                }
                 Application.loadedLevelName = op.sceneName;
                 try { build(); } catch (Exception e) { Debug.LogException(e); }
                 op.Finish();

@@ -5,18 +5,15 @@ namespace UnityEngine
 {
     public static class Time
     {
-        static float levelStart;
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float smoothDeltaTime { get { return deltaTime; } }
         public static float timeScale = 1f;
-        public static float fixedDeltaTime = 0.02f;
         public static float fixedTime { get { return time; } }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static int frameCount { get; private set; }
-        public static float timeSinceLevelLoad { get { return time - levelStart; } }
 
         internal static void Advance(float dt)
         {
@@ -26,10 +23,9 @@ namespace UnityEngine
             deltaTime = dt * timeScale;
             time += deltaTime;
         }
-        internal static void LevelLoaded() { levelStart = time; }
         internal static void ResetClock()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = levelStart = 0f;
+            time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
             frameCount = 0;
             timeScale = 1f;
         }
@@ -37,7 +33,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild { get { return true; } }
 
         static void Write(string line)
         {

@@ -80,7 +80,6 @@ namespace UnityEngine
     {
         readonly List<string> fields = new List<string>();
         public Dictionary<string, string> headers { get; } = new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } };
-        public void AddField(string fieldName, string value) { fields.Add(Uri.EscapeDataString(fieldName) + "=" + Uri.EscapeDataString(value ?? "")); }
         public byte[] data { get { return Encoding.UTF8.GetBytes(string.Join("&", fields)); } }
     }
 }

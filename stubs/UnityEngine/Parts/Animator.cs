@@ -11,7 +11,6 @@ namespace UnityEngine
         public int nameHash { get { return hash; } }
         public float normalizedTime { get { return time; } }
         public float length { get { return len; } }
-        public bool IsName(string name) { return Animator.HashOf(name) == hash; }
     }
 
     public class Animator : Behaviour
