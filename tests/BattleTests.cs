@@ -316,6 +316,8 @@ public class BattleTests
         GameHost.StartLogin();
         Assert.True(Harness.Run(() => Global.GetSceneGame() != null && Global.GetSceneGame().StartPanel.activeSelf), Harness.Last());
         Assert.Equal(11000, GameStageManager.Get.GetStageData().ID);
+        Assert.Equal(eFrame.FRAME_CG, GameFrameManager.Get.GetPrevIndex());
+        Assert.True(Global.FirstGameTutorial);
         Global.GetSceneGame().OnFirendSelect();
         MoveTutorial move = Object.FindObjectOfType<MoveTutorial>();
         GameObject button = move.Explain_Center_UI_Btn.transform.Find("Button").gameObject;

@@ -1,6 +1,5 @@
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using GameServer;
 using UnityEngine;
 using Xunit;

@@ -1,12 +1,11 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Protocol;
 using UnityEngine;
 using Xunit;
 
 // Jobs 1, 2, 4, 5, 6, 61, 62 and the frame rules (issue 7): from the login scene through ver, auth (601, join), init and friend,
-// to the lobby, the CG/tutorial branch, a stage and back.
+// to the lobby, a stage and back (the first run's CG/tutorial branch: BattleTests.AFirstRunLeadsThroughTheTutorialToTheLobby).
 public class StartTests
 {
     const string Android = "AOS12344234343";
@@ -52,23 +51,6 @@ public class StartTests
 
         Assert.Equal(777, Global.PlayerInfo.UserInfoData.Gold);
         Assert.Equal(eFrame.FRAME_LOGIN, GameFrameManager.Get.GetPrevIndex());
-    }
-
-    [Fact]
-    public void AFirstRunWithoutTutorialOverGoesThroughTheCgFrameToTheTutorialStage()
-    {
-        
-        Harness.Fresh();
-        GameHost.StartLogin();
-
-        Assert.True(Harness.Run(() => Stage() != null), Harness.Last());
-        Assert.Equal(11000, Stage().GetStageData().ID);
-        Assert.Equal(eFrame.FRAME_GAME, GameFrameManager.Get.GetCurrentIndex());
-        Assert.Equal(eFrame.FRAME_CG, GameFrameManager.Get.GetPrevIndex());
-        Assert.Equal(11000, Global.PlayerInfo.CurrentStageID);
-        Assert.True(Global.FirstGameTutorial);
-        Assert.NotNull(GameObject.Find("MapObject"));
-        Assert.Null(Global.GetLobbyScene());
     }
 
     [Fact]
