@@ -133,6 +133,9 @@ public static class GameHost
             // character tab list, weapon equip/detail/inventory pages, symbol detail/inventory pages, weapon enchant dialog and its material list, rune box summon
             " SceneLobby/CharacterListPanel/CharacterListSelectPanel:UCharacterListSelect ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid ./ListBoxItem!:UCharacterListSelectItem" +
             string.Concat("NameLabel:UILabel BackGround:UISprite BuyItemSprite:UISprite BuyPriceLabel:UILabel LoopSpriteObject BuyButtonObject SelectButtonObject ChoiceCharacterObject UnLockCharacterObject".Split(' ').Select(n => " ./ListBoxItem/" + n)) +
+            " SceneLobby/CharacterListPanel/PetListSelectPanel!:UPetListSelect ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid ./Highlight_Center ./ListBoxItem!:UPetListSelectItem" +
+            string.Concat(("NameLabel:UILabel PetSprite:UISprite BuyItemSprite:UISprite BuyPriceLabel:UILabel BuyPriceLabel2:UILabel LevelLabel:UILabel AttackLabel:UILabel BuyButton BuyButton2 " +
+            "ReinforcementButton UnLockCharacter UpgradeCharacterObject InviteButton MaxLevelCharacter StarObject ChoiceSprite LoopSpriteObject ProgressForeground EventObject").Split(' ').Select(n => " ./ListBoxItem/" + n)) +
             " SceneLobby/CharacterListPanel/WeaponPanel ./WeaponEquipPanel:UWeaponEquip ./WeaponEquipPanel/RankSprite:UISprite ./WeaponDetailPanel!:UWeaponDetail ./WeaponDetailPanel/EnchantButton" +
             " ./WeaponInvenPanel/ScrollRangePanel:UIPanel,UIScrollView ./WeaponInvenPanel/ScrollGrid:UIGrid,UICenterOnChild ./WeaponInvenPanel/CurrentPageLabel:UILabel ./WeaponInvenPanel/ListBoxItem!:UWeaponInvenPageItem" +
             string.Concat(Enumerable.Range(1, 9).Select(i => " ./WeaponInvenPanel/ListBoxItem/WeaponInvenList/Item" + i + ":UWeaponInvenItem,UIToggle")) +

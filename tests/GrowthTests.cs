@@ -280,7 +280,7 @@ public class GrowthTests
         return tab.WeaponDetailScript;
     }
 
-    // Job 45: the character tab lists the classes (VanHelsing owned and in use, Kael for sale); the weapon and symbol tabs' inventories the rifle and a granted symbol
+    // Job 45: the character tab lists the classes (VanHelsing owned and in use, Kael for sale), the pet tab the monkey for sale; the weapon and symbol tabs' inventories the rifle and a granted symbol
     // (the starting symbol has Count 0 on the client, and the inventory hides such rows).
     [Fact]
     public void TheCharacterPanelTabsShowTheOwnedRows()
@@ -294,6 +294,12 @@ public class GrowthTests
         Assert.True(rows[0].LoopSpriteObject.activeSelf);
         Assert.Equal(2, rows[1].CurrentCharData.AttributeChar.Class);
         Assert.True(rows[1].BuyButtonObject.activeSelf);
+
+        lobby.CharacterListPanelScript.OnPetToggle();
+        EngineHost.RunFrames(2);
+        UPetListSelectItem pet = lobby.CharacterListPanel.GetComponentsInChildren<UPetListSelectItem>()[0];
+        Assert.Equal("小猴", Global.GetChild(pet.gameObject, "NameLabel").GetComponent<UILabel>().text);
+        Assert.True(pet.BuyButton.activeSelf);
 
         lobby.CharacterListPanelScript.OnWeaponToggle();
         EngineHost.RunFrames(2);
