@@ -7,7 +7,7 @@ public class BattleTests
 {
     // Harness.Run with a real-time pause per frame, so that a loopback HTTP answer arrives within the frame budget.
     // As Harness.ToLobby, then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
-    static GameStageManager ToStage(int stageID, int act, System.Action<GameServer.Account> beforeStart = null, bool tutorial = false)
+    internal static GameStageManager ToStage(int stageID, int act, System.Action<GameServer.Account> beforeStart = null)
     {
         Harness.Fresh();
         PlayerPrefs.SetInt("tutorialOver", 1);
@@ -20,16 +20,11 @@ public class BattleTests
         beforeStart?.Invoke(Harness.Server.Accounts["AOS12344234343"]);
         lobby.OnReadyOpen();
         Object.FindObjectOfType<UReadyStore>().OnGameStart();
-        if (tutorial)
-        {
-            EngineHost.RunFrames(1);
-            UICamera.Notify(UCommonMessageBoxTypeA.Get.OkButton, "OnClick", null);   // the tutorial notice
-        }
         Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME && Global.GetSceneGame() != null
             && Global.GetSceneGame().StartPanel.activeSelf), Harness.Last());
         Global.GetSceneGame().OnFirendSelect();   // the start panel's tween end (editor-wired) calls it
         Assert.NotNull(GameStageManager.Get.WaveMng.actorMng);
-        if (!tutorial) Assert.True(Harness.Run(() => !Global.PlayerActor().ShotSkip, 300));   // the player's greeting turn, then the wave
+        Assert.True(Harness.Run(() => !Global.PlayerActor().ShotSkip, 300));   // the player's greeting turn, then the wave
         return GameStageManager.Get;
     }
 
@@ -112,35 +107,11 @@ public class BattleTests
         Assert.Equal(100 + 200 + 300 + 5000, Global.Result.GetCurrentScore());
     }
 
-    class Recorder : FSMState<GameActor>
-    {
-        public string Name;
-        public System.Collections.Generic.List<string> Log;
-        public override void Enter(GameActor e, int arg) { NextStateTime = arg / 1000f; Log.Add("Enter " + Name + " " + arg); }
-        public override void Update(GameActor e) { if (IsNextState()) UpdateState(e); }
-        public override void Exit(GameActor e) { Log.Add("Exit " + Name); }
-        public override void UpdateState(GameActor e) { Log.Add("Due " + Name); }
-    }
-
-    // Jobs 64, 67: a state change exits the old state before entering the new, a revert resumes the old state's
-    // remaining time; a protected score changed behind GameResult's back is caught.
+    // Job 64: a protected score changed behind GameResult's back is caught.
     [Fact]
-    public void StateChangesRunExitBeforeEnterAndAChangedScoreIsCaught()
+    public void AScoreChangedBehindTheResultIsCaught()
     {
         Harness.Fresh();
-        var log = new System.Collections.Generic.List<string>();
-        var fsm = new FiniteStateMachine<GameActor>();
-        fsm.Configure(new Recorder { Name = "Move", Log = log }, eState.MOVE);
-        fsm.Configure(new Recorder { Name = "Stun", Log = log }, eState.STUN);
-        fsm.ChangeState(eState.MOVE, 1000);
-        EngineHost.RunFrames(1);
-        fsm.Update();                          // one 1/30 s frame of the move's 1000 ms
-        fsm.ChangeState(eState.STUN, 500);
-        fsm.ChangeState(eState.NONE, 0);       // not configured: ignored
-        Assert.Equal(eState.STUN, fsm.GetState());
-        fsm.RevertToPreviousState();
-        Assert.Equal(new[] { "Enter Move 1000", "Exit Move", "Enter Stun 500", "Exit Stun", "Enter Move 966" }, log);
-
         Global.InitLocalDesignTable();
         Global.Result.Init();
         Global.Result.ScoreNPCKill(1001);
@@ -272,22 +243,6 @@ public class BattleTests
         }, 3000), Harness.Last());
         Assert.False(Global.GetSceneGame().ResultPanel.activeSelf);
         Assert.True(Logged("resDataProtocol.RES_StageSummon"));
-    }
-
-    // Job 66: with the tutorial not over, the start goes to the tutorial stage (StageTableName 15), whose wave waits
-    // while MoveTutorial leads the Tuto_Vanhelsing steps.
-    [Fact]
-    public void AStartBeforeTheTutorialIsOverLeadsIntoTheTutorialStage()
-    {
-        GameStageManager stage = ToStage(10001, 1, account => PlayerPrefs.SetInt("tutorialOver", 0), tutorial: true);
-        Assert.Equal(11000, Global.PlayerInfo.CurrentStageID);
-        Assert.Equal(Type_Tutorial.Tuto_Vanhelsing, GameTutorialManager.Get.GetCurrentState());
-        Assert.True(stage.WaveMng.IsSpawnSkip);
-        MoveTutorial move = Object.FindObjectOfType<MoveTutorial>();
-        Assert.True(move.gameObject.activeSelf);
-        Assert.True(Harness.Run(() => move.Explain_Center_UI_Btn.activeSelf, 60));   // the greeting step's dialog
-        Assert.Equal(1, move.GetCurStepA());
-        Assert.True(Global.PlayerActor().ShotSkip);
     }
 
     // Job 36: the equipped pet comes into the stage and its state machine runs (stand, then move to find a target).

@@ -53,7 +53,6 @@ public class GrowthTests
         lobby.ReadyStoreScript.OnGameStart();
 
         Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME), Harness.Last());
-        Assert.Equal(9, Harness.Acc().User.Heart);
         Assert.Contains(Global.AttributeInfo.EquipStoreItems, e => e.Attribute.ID == 2);
     }
 

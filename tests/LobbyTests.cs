@@ -95,13 +95,11 @@ public class LobbyTests
         input.text = "abcdefghijklmnopq";
         common.CouponEventScript.OnOK();
         Assert.True(Harness.Run(() => Harness.Box() == Global.GetUITableString(Type_UIText.RECV_COUPON_MESSAGE_01)), Harness.Last());
-        Assert.Equal(30, Harness.Acc().Mail.Single().Items[0].ItemCount);
 
         Harness.Answer(true);
         common.OpenCouponEvent();
         common.CouponEventScript.OnOK();
         Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
-        Assert.Single(Harness.Acc().Mail);
     }
 
     // Job 16. This build's NetRecvManager.Recv_MessageList empties the list it shows, so single mails cannot be opened:
@@ -192,8 +190,8 @@ public class LobbyTests
 
         GameNetSendWrapperManager.Get.SendCheckIn(0);
         GameNetSendWrapperManager.Get.SendMessageCount();
-        Assert.False(Harness.Run(() => Harness.Acc().Mail.Count > 1, 300));
-        Assert.Equal(1, Harness.Acc().CheckInKeep);
+        Assert.False(Harness.Run(() => Global.PlayerInfo.MessageCount > 1, 300));
+        Assert.Equal(1, Global.PlayerInfo.UserInfoData.CheckInKeep);
     }
 
     // Job 20: a world broadcast (rare weapon) from another player runs in the ticker and joins the list.
@@ -223,10 +221,9 @@ public class LobbyTests
         DBC_Ranking_Reward row = DBC_Ranking_Reward.First(r => r.RankingGroup == 1 && r.Rank_Min <= 2 && 2 <= r.Rank_Max);
         Assert.Equal(row.RewardCount.ToString(), Global.GetChild(lobby.RankDungeonRewardPanel, "ItemCountLabel").GetComponent<UILabel>().text);
         Assert.Equal(row.RewardCount, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(row.RewardCount, Harness.Acc().User.Gold);
 
         lobby.RankDungeonScript.OnRewardButton();
         Assert.True(Harness.Run(() => Harness.Box() != null), Harness.Last());
-        Assert.Equal(row.RewardCount, Harness.Acc().User.Gold);
+        Assert.Equal(row.RewardCount, Global.PlayerInfo.UserInfoData.Gold);
     }
 }

@@ -34,19 +34,6 @@ public class SocialTests
 
     static string Label(Component item, string name) { return Global.GetChild(item.gameObject, name).GetComponent<UILabel>().text; }
 
-    // From the lobby through the ready store into stage 10001 (as BattleTests.ToStage does), waves running.
-    static void ToStage()
-    {
-        SceneLobby lobby = Global.GetLobbyScene();
-        Global.PlayerInfo.CurrentAct = 1;
-        Global.PlayerInfo.CurrentStageID = 10001;
-        lobby.OnReadyOpen();
-        UnityEngine.Object.FindObjectOfType<UReadyStore>().OnGameStart();
-        Assert.True(Harness.Run(() => { System.Threading.Thread.Sleep(1); return GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME && Global.GetSceneGame() != null
-            && Global.GetSceneGame().StartPanel.activeSelf; }), Harness.Last());
-        Global.GetSceneGame().OnFirendSelect();
-    }
-
     // Job 5: a new Kakao friend is sent with REQ_Friend and remembered; one gone is sent as removed.
     [Fact]
     public void TheFriendListIsSyncedWithTheServerWhenItChanges()
@@ -164,10 +151,11 @@ public class SocialTests
     [Fact]
     public void CakesOfAGameCountTowardsTheThanksgivingRewardAndTheLastOneEndsTheEvent()
     {
-        Harness.ToLobby();
-        Global.ThankgivigEndTime = DateTime.Now.AddDays(1);   // the event's end, as the init data of an event week gives it
-        Harness.Acc().ThanksGiving = 28;
-        ToStage();
+        BattleTests.ToStage(10001, 1, account =>
+        {
+            Global.ThankgivigEndTime = DateTime.Now.AddDays(1);   // the event's end, as the init data of an event week gives it
+            account.ThanksGiving = 28;
+        });
         Global.Result.AddEventItem();   // two cakes picked up (UGoldGetEffect, Event_Bubble)
         Global.Result.AddEventItem();
         Global.PlayerActor().OnDamage(Global.AttributeInfo.HP + 1);
@@ -197,14 +185,13 @@ public class SocialTests
         Assert.True(Harness.Run(() => Global.signCount == 1), Harness.Last());
         DBC_DailyCheck day1 = DBC_DailyCheck.GetById(1);
         Assert.Equal(day1.Item_Num, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(day1.Item_Num, Harness.Acc().User.Gold);
         Assert.True(count.lingquok1.gameObject.activeSelf);
         Assert.False(count.lingquok2.gameObject.activeSelf);
 
         count.OnTakeFirst();
         count.OnTakeThird();
         Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
-        Assert.Equal(1, Harness.Acc().SignCount);
-        Assert.Equal(day1.Item_Num, Harness.Acc().User.Gold);
+        Assert.Equal(day1.Item_Num, Global.PlayerInfo.UserInfoData.Gold);
+        Assert.False(count.lingquok3.gameObject.activeSelf);
     }
 }

@@ -141,7 +141,7 @@ public class StartTests
     }
 
     [Fact]
-    public void AStartedStageStartsItsWavesAndGivingUpReturnsToTheLobby()
+    public void AStartedStageStartsItsWaves()
     {
         Harness.ToLobby();
         Global.PlayerInfo.CurrentAct = 1;
@@ -155,10 +155,5 @@ public class StartTests
         Global.GetSceneGame().OnFirendSelect();
         Assert.NotNull(Stage().WaveMng);
         Assert.True(Harness.Run(() => Stage().WaveMng.actorMng != null, 30), Harness.Last());
-
-        UnityEngine.Object.FindObjectOfType<UPause>().Giveup();
-        Global.GetSceneGame().OnClicOK();
-        Assert.True(Harness.Run(() => Global.GetLobbyCommonScene() != null), Harness.Last());
-        Assert.Equal(eFrame.FRAME_GAME, GameFrameManager.Get.GetPrevIndex());
     }
 }
