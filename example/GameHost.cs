@@ -88,6 +88,8 @@ public static class GameHost
             "CharacterBuyResult:UCharacterBuyResult CharacterLevelUpResult:UCharacterLevelUpResult RubyGiftFriendListPanel:URubyGiftFriendList " +
             "EventStorePanel:UEventStore EventStore1Panel:UEventStore1 DailyEventPanel:UDailyEvent FriendInfoPanel:UFriendInfo " +
             "EveryDayLoginPanel:UEveryDayLogin RewardPanel:URewardLobby,UIGrid SymbolChangeSlotDlg:Transform";
+        // the character and pet lists scroll by drag (UIScrollView.Scroll)
+        string listScroll = " SceneLobby/CharacterListPanel/CharacterListSelectPanel/ScrollRangePanel:UIScrollView SceneLobby/CharacterListPanel/PetListSelectPanel!/ScrollRangePanel:UIScrollView";
         // The widgets the top bar, user info/setup and coupon panels look up by name.
         string setup = string.Concat("BGM_obj Effect_Sound_obj Push_obj Screen_obj Vibration_Obj".Split(' ')
             .SelectMany(o => new[] { " ./UserInfoPanel/SetupPanel/" + o + "/OnToggle:UIToggle", " ./UserInfoPanel/SetupPanel/" + o + "/OffToggle:UIToggle" }));
@@ -122,6 +124,7 @@ public static class GameHost
             " ./NoticeEventInvitePanel!:UNoticeEventInvite ./NoticeEventPanel!:UNoticeEvent ./CouponEventPanel!:UCouponEvent" + lobbyWidgets +
             string.Concat("Ruby Gold Heart RubyGift".Split(' ').Select(t => " SceneLobby/StoreListPanel/" + t + "Toggle ./bg ./check")) +
             string.Concat("Character Pet Symbol Weapon".Split(' ').Select(t => " SceneLobby/CharacterListPanel/" + t + "Toggle ./bg ./check")) +
+            listScroll +
             " SceneLobby/CharacterListPanel/WeaponPanel!:UWeapon ./WeaponInvenPanel:UWeaponInven SceneLobby/CharacterListPanel/SymbolPanel!:USymbol SceneLobby/WeaponRecallResultDlg ./ResultDelayObject" +
             " ./ResultSuccesObject ./ResultSuccesObject/ResultItemSprite:UISprite,TweenAlpha ./ResultSuccesObject/BoxSprite:TweenAlpha" +
             " ./ResultSuccesObject/RatingLabel:UILabel ./ResultSuccesObject/ItemNameLabel:UILabel ./UIEffectObject! ./UIEffectObject01! SceneLobby/StoryActStageListPanel/MapBoxJL:UMapBoxJL ./guan:UILabel ./startnum:UILabel" +

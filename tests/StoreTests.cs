@@ -33,27 +33,70 @@ public class StoreTests
         Assert.DoesNotContain(AppStore.Owned, r => r.ProductId == row.ProductID);
     }
 
-    // Job 57: the gold row is paid in crystals on the server; with too few the server refuses and NetRevcFailManager shows it.
+    // Both the client and the server account hold the crystals, as after a reward that gave them.
+    static void Crystal(int crystal) { Harness.Acc().User.Crystal = crystal; Global.PlayerInfo.UserInfoData.Crystal = crystal; }
+
+    // Job 57: a gold row priced in crystals goes straight to buy_gold, no app store; with too few crystals the client refuses.
     [Fact]
-    public void AGoldRowCostsCrystalsAndIsRefusedWithTooFew()
+    public void AGoldRowIsPaidInCrystalsAndRefusedWithTooFew()
     {
         SceneLobby lobby = Harness.ToLobby();
         lobby.OnGoldShopOpen();
         Assert.True(Harness.Run(() => Global.PlayerInfo.GoldStoreDataList.Count > 0), Harness.Last());
         DBC_Store_List row = Global.PlayerInfo.GoldStoreDataList[0].AttributeStore;
+        Crystal((int)row.Price - 1);
+        GameBillingManager.Get.PurchaseProduct(row.ID);
+        Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_47), Harness.Box());
+        EngineHost.RunFrames(30);
+        Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
+        Assert.Equal((int)row.Price - 1, Harness.Acc().User.Crystal);
+
+        Harness.Answer(false);
+        Crystal((int)row.Price);
+        GameBillingManager.Get.PurchaseProduct(row.ID);
+        Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == row.Count01), Harness.Last());
+        Assert.Equal(0, Global.PlayerInfo.UserInfoData.Crystal);
+        Assert.DoesNotContain("AppStore purchase", Harness.Last());
+    }
+
+    // Job 57: a heart row priced in crystals goes to buy_heart and adds its hearts.
+    [Fact]
+    public void AHeartRowIsPaidInCrystals()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        lobby.OnHeartShopOpen();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.HeartStoreDataList.Count > 0), Harness.Last());
+        DBC_Store_List row = Global.PlayerInfo.HeartStoreDataList[0].AttributeStore;
+        int heart = Global.PlayerInfo.UserInfoData.Heart;
+        Crystal((int)row.Price);
+        GameBillingManager.Get.PurchaseProduct(row.ID);
+        Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Heart == heart + row.Count01), Harness.Last());
+        Assert.Equal(0, Global.PlayerInfo.UserInfoData.Crystal);
+    }
+
+    // Job 47: 但丁 is bought with real money (SceneLobby.toPay): unpaid nothing is granted; paid, cash_buy brings the character.
+    [Fact]
+    public void ARealMoneyCharacterIsGrantedOnlyWhenTheAppStorePays()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        lobby.OnCharacterListOpen();
+        EngineHost.RunFrames(2);
+        lobby.CharacterListPanel.GetComponentInChildren<UIScrollView>().Scroll(-1200);   // dragged to the last rows
+        EngineHost.RunFrames(2);
+        UCharacterListSelectItem dante = lobby.CharacterListPanel.GetComponentsInChildren<UCharacterListSelectItem>().Single(r => r.CurrentCharData.AttributeChar.Name == "但丁");
+        dante.OnBuyButton();
+        Assert.True(Harness.Run(() => Harness.Box() != null), Harness.Last());
+        Assert.Equal("购买但丁失败", Harness.Box());
+        Assert.DoesNotContain(7101, Global.PlayerInfo.CharInfoData.CharDataList.Keys);
+
+        Harness.Answer(true);
         AppStore.PayForTests = true;
         try
         {
-            GameBillingManager.Get.PurchaseProduct(row.ID);
-            Assert.True(Harness.Run(() => Harness.Box() != null), Harness.Last());
-            Assert.Equal(0, Harness.Acc().User.Gold);
-
-            UCommonMessageBoxTypeA.Get.Receive(true);
-            Harness.Acc().User.Crystal = (int)row.Price;
-            GameBillingManager.Get.PurchaseProduct(row.ID);
-            Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == row.Count01), Harness.Last());
+            dante.OnBuyButton();
+            Assert.True(Harness.Run(() => Global.PlayerInfo.CharInfoData.CharDataList.ContainsKey(7101)), Harness.Last());
         }
         finally { AppStore.PayForTests = false; AppStore.Owned.Clear(); }
-        Assert.Equal(0, Harness.Acc().User.Crystal);
+        Assert.True(lobby.CharacterBuyResult.activeSelf);
     }
 }

@@ -751,6 +751,9 @@ INSERT INTO "Type_Class" ("ID", "Name", "Name_Ref", "OrderNum", "WeaponType", "B
 (4, 'Zaha', 'Zaha', 4, 'Type_4', 255, 160, 0),
 (5, 'Eri', 'Eri', 5, 'Type_5', 255, 200, 0),
 (6, 'Zyden', 'Zyden', 6, 'Type_6', 255, 240, 0);
+INSERT INTO "Type_Class" ("ID", "Name", "Name_Ref", "OrderNum", "WeaponType", "BarColor_Red", "BarColor_Green", "BarColor_Blue") VALUES
+(7, 'Dante', 'Dante', 7, 'Type_2', 255, 255, 40),
+(8, 'Sanzang', 'Sanzang', 8, 'Type_2', 255, 255, 80);
 INSERT INTO "Type_WeaponType" ("ID", "Name", "Name_Ref") VALUES
 (0, 'None', 'None'),
 (1, 'Rifle', 'Rifle'),
@@ -1005,6 +1008,9 @@ INSERT INTO "Type_RankingGroup" ("ID", "Name", "Name_Ref") VALUES
 INSERT INTO "Type_Pet" ("ID", "Name", "Name_Ref", "OrderNum") VALUES
 (1, 'Monkey', 'Monkey', 1),
 (2, 'Cat', 'Cat', 2);
+INSERT INTO "Type_Pet" ("ID", "Name", "Name_Ref", "OrderNum") VALUES
+(3, 'Doraemon', 'Doraemon', 3),
+(4, 'Maruko', 'Maruko', 4);
 INSERT INTO "Type_Tutorial" ("ID", "Name", "Name_Ref", "Tutorial_Script") VALUES
 (0, 'None', 'None', 'None'),
 (1, 'Tuto_Vanhelsing', 'Tuto Vanhelsing', 'Tuto Vanhelsing'),
@@ -1089,6 +1095,11 @@ INSERT INTO "Item" ("ID", "Item_Type", "Item_Name", "Item_Type_Eng", "RefID", "I
 (25004, 5, '生命提升', 'StoreItem', 2, 'Icon_StoreItem', 'StoreItem_4', ''),
 (25005, 5, '暴击提升', 'StoreItem', 3, 'Icon_StoreItem', 'StoreItem_5', ''),
 (25006, 5, '闪光弹', 'StoreItem', 6, 'Icon_StoreItem', 'StoreItem_6', '');
+-- real-money characters and pet
+INSERT INTO "Item" ("ID", "Item_Type", "Item_Name", "Item_Type_Eng", "RefID", "Icon2", "Icon", "Prefab_Name") VALUES
+(21701, 1, '但丁', 'Character', 7101, 'Icon_Character', 'Icon_21701', ''),
+(21801, 1, '三藏', 'Character', 8101, 'Icon_Character', 'Icon_21801', ''),
+(20702, 2, '叮当猫', 'Pet', 702, 'Icon_Pet', 'Icon_20702', '');
 -- characters (1101 = default VanHelsing level 1)
 INSERT INTO "Attribute_Char" ("ID", "Class", "Name", "WeaponType", "Level", "Damage", "Skill_Damage", "HeadShot_Bouns", "Client_BasicWeapon", "BasicWeapon", "FullLevel_Artifact", "MaxHP", "Matching_PetID", "Matching_SkillID", "PriceType", "Price", "Buy_Char", "Upgrade_Gold", "Upgrade_Diamond", "Upgrade_Point", "Acq_Condition", "Buy_Benefit", "Char_Script", "Weapon_Name", "Weapon_Script", "Prefab_Name", "Icon", "Upgrade_ID", "Special_Skill", "MainTarget_StunChance", "MainTarget_StunTime", "SubTarget_MaxCount", "SubTarget_Damage", "SubAttack_Length", "BulletCount", "Icon_Name", "Icon_Name2", "Victoria_ForceMax", "Victoria_ForceHitUse", "Victoria_ForceTimeUse", "Victoria_Recharge", "Start_Comment", "Message_Script", "Quality", "Fighting") VALUES
 (1100, 1, '范海辛', 1, 0, 10, 30, 1.5, 24001, 4001, 7104, 100, 501, 101, 3001, 0, 1, 500, 5, 0, '', '', '范海辛的故事', '', '', 'Player_1', 'Char_1', 1101, 101, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_1', 'Char_Icon2_1', 0, 0, 0, 0, '出发！', '范海辛', 1, 100),
@@ -1112,6 +1123,12 @@ INSERT INTO "Attribute_Char" ("ID", "Class", "Name", "WeaponType", "Level", "Dam
 (6100, 6, '泽登', 6, 0, 10, 30, 1.5, 24006, 4006, 7104, 100, 501, 106, 3002, 100, 1, 500, 5, 0, '', '', '泽登的故事', '', '', 'Player_6', 'Char_6', 6101, 106, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_6', 'Char_Icon2_6', 0, 0, 0, 0, '出发！', '泽登', 1, 100),
 (6101, 6, '泽登', 6, 1, 15, 40, 1.5, 24006, 4006, 7104, 120, 501, 106, 3002, 100, 21601, 1000, 10, 1, '', '', '泽登的故事', '', '', 'Player_6', 'Char_6', 6102, 106, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_6', 'Char_Icon2_6', 0, 0, 0, 0, '出发！', '泽登', 1, 110),
 (6102, 6, '泽登', 6, 2, 20, 50, 1.5, 24006, 4006, 7104, 140, 501, 106, 3002, 100, 1, 1500, 15, 2, '', '', '泽登的故事', '', '', 'Player_6', 'Char_6', 0, 106, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_6', 'Char_Icon2_6', 0, 0, 0, 0, '出发！', '泽登', 1, 120);
+-- real-money characters (SceneLobby.toPay)
+INSERT INTO "Attribute_Char" ("ID", "Class", "Name", "WeaponType", "Level", "Damage", "Skill_Damage", "HeadShot_Bouns", "Client_BasicWeapon", "BasicWeapon", "FullLevel_Artifact", "MaxHP", "Matching_PetID", "Matching_SkillID", "PriceType", "Price", "Buy_Char", "Upgrade_Gold", "Upgrade_Diamond", "Upgrade_Point", "Acq_Condition", "Buy_Benefit", "Char_Script", "Weapon_Name", "Weapon_Script", "Prefab_Name", "Icon", "Upgrade_ID", "Special_Skill", "MainTarget_StunChance", "MainTarget_StunTime", "SubTarget_MaxCount", "SubTarget_Damage", "SubAttack_Length", "BulletCount", "Icon_Name", "Icon_Name2", "Victoria_ForceMax", "Victoria_ForceHitUse", "Victoria_ForceTimeUse", "Victoria_Recharge", "Start_Comment", "Message_Script", "Quality", "Fighting") VALUES
+(7100, 7, '但丁', 2, 0, 10, 30, 1.5, 24002, 4002, 7104, 100, 501, 102, 3004, 30, 1, 500, 5, 0, '', '', '但丁的故事', '', '', 'Player_7', 'Char_7', 7101, 102, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_7', 'Char_Icon2_7', 0, 0, 0, 0, '出发！', '但丁', 1, 100),
+(7101, 7, '但丁', 2, 1, 15, 40, 1.5, 24002, 4002, 7104, 120, 501, 102, 3004, 30, 21701, 1000, 10, 1, '', '', '但丁的故事', '', '', 'Player_7', 'Char_7', 0, 102, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_7', 'Char_Icon2_7', 0, 0, 0, 0, '出发！', '但丁', 1, 110),
+(8100, 8, '三藏', 2, 0, 10, 30, 1.5, 24002, 4002, 7104, 100, 501, 102, 3004, 25, 1, 500, 5, 0, '', '', '三藏的故事', '', '', 'Player_8', 'Char_8', 8101, 102, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_8', 'Char_Icon2_8', 0, 0, 0, 0, '出发！', '三藏', 1, 100),
+(8101, 8, '三藏', 2, 1, 15, 40, 1.5, 24002, 4002, 7104, 120, 501, 102, 3004, 25, 21801, 1000, 10, 1, '', '', '三藏的故事', '', '', 'Player_8', 'Char_8', 0, 102, 10, 1, 2, 0.5, 3.0, 12, 'Char_Icon_8', 'Char_Icon2_8', 0, 0, 0, 0, '出发！', '三藏', 1, 110);
 -- character special skills 101-106, flare skill 201
 INSERT INTO "Attribute_Skill" ("ID", "Name", "Name_Eng", "Skill_Type", "Skill_ContinueTime", "Skill_Factor", "SkillEffect_Oper", "SkillEffect_Value", "Cool_Time", "MainTarget_Oper", "MainTarget_Dmg", "SubTarget_Oper", "SubTarget_Dmg", "Skill_Effect_Description") VALUES
 (101, '范海辛技能', 'Skill1', 1, 3000.0, 5, 1, 10.0, 10.0, 1, 50.0, 1, 20.0, '范海辛的特殊技能'),
@@ -1146,6 +1163,12 @@ INSERT INTO "Attribute_Pet" ("ID", "Class", "Name", "Level", "RunSpeed", "Stamin
 (503, 1, '小猴', 2, 5, 20000, 3000, 20, 3.0, 10000, 1, 1, 3001, 3000, 3000, 10, 2, '', '灵猴神击  Lv2', '小猴是你的好伙伴', 'Pet_1', 'Pet_1', 0, '', '', '确定购买小猴吗？', '', 1, 1, 2, 1, 60),
 (601, 2, '小猫', 0, 5, 100, 10, 10, 3.0, 10, 2, 1, 3001, 6000, 1000, 10, 0, '', '灵猫神爪  Lv0', '小猫是你的好伙伴', 'Pet_2', 'Pet_2', 602, '', '', '确定购买小猫吗？', '', 1, 1, 2, 1, 20),
 (602, 2, '小猫', 1, 5, 100, 10, 15, 3.0, 10, 2, 1, 3001, 6000, 2000, 10, 1, '', '灵猫神爪  Lv1', '小猫是你的好伙伴', 'Pet_2', 'Pet_2', 0, '', '', '确定购买小猫吗？', '', 1, 1, 2, 1, 40);
+-- real-money pets (叮当猫 by SceneLobby.toPay, 小丸子 in the event pack)
+INSERT INTO "Attribute_Pet" ("ID", "Class", "Name", "Level", "RunSpeed", "Stamina", "Recovery_Time", "Dmg", "Attack_Range", "Skill_Time", "SkillID01", "GiveType", "PriceType", "Price", "Upgrade_Gold", "Upgrade_Diamond", "Upgrade_Point", "Acq_Condition", "Script_Shot", "Script", "Prefab_Name", "Icon", "Upgrade_ID", "Attack_Effect", "Hit_Effect", "Message_Script1", "Attack_Sound", "Attack_Contime", "AttackType", "Attack_Cooltime", "Quality", "Fighting") VALUES
+(701, 3, '叮当猫', 0, 5, 100, 10, 10, 3.0, 10, 2, 1, 3004, 30, 1000, 10, 0, '', '灵猫神爪  Lv0', '叮当猫是你的好伙伴', 'Pet_3', 'Pet_3', 702, '', '', '确定购买叮当猫吗？', '', 1, 1, 2, 1, 20),
+(702, 3, '叮当猫', 1, 5, 100, 10, 15, 3.0, 10, 2, 1, 3004, 30, 2000, 10, 1, '', '灵猫神爪  Lv1', '叮当猫是你的好伙伴', 'Pet_3', 'Pet_3', 0, '', '', '确定购买叮当猫吗？', '', 1, 1, 2, 1, 40),
+(801, 4, '小丸子', 0, 5, 100, 10, 10, 3.0, 10, 2, 1, 3004, 29, 1000, 10, 0, '', '灵猫神爪  Lv0', '小丸子是你的好伙伴', 'Pet_4', 'Pet_4', 802, '', '', '确定购买小丸子吗？', '', 1, 1, 2, 1, 20),
+(802, 4, '小丸子', 1, 5, 100, 10, 15, 3.0, 10, 2, 1, 3004, 29, 2000, 10, 1, '', '灵猫神爪  Lv1', '小丸子是你的好伙伴', 'Pet_4', 'Pet_4', 0, '', '', '确定购买小丸子吗？', '', 1, 1, 2, 1, 40);
 INSERT INTO "Attribute_PetSkill" ("ID", "Name", "Level", "Skill_ContinueTime", "Skill_Factor", "Skill_Value", "Dmg", "Dmg_Radius") VALUES
 (1, '投掷香蕉', 1, '3', 2, 20, 20, 2.0),
 (2, '猫爪', 1, '3', 3, 30, 30, 3.0);
@@ -1169,6 +1192,9 @@ INSERT INTO "Store_List" ("ID", "Name", "OS", "Tab", "ProductID", "RateDiscount"
 (74, '10体力', 1, 3, 'heart_10', '0', 3003, 10, 0, 0, 0, 0, 3002, 9.0, 'Store_74', 0, 0, 1),
 (75, '20体力', 1, 3, 'heart_20', '0', 3003, 20, 0, 0, 0, 0, 3002, 16.0, 'Store_75', 0, 0, 1),
 (91, '赠送10钻石', 1, 5, 'aos_crystal_gift_10', '0', 3002, 10, 0, 0, 0, 0, 3004, 6.0, 'Store_91', 0, 0, 1);
+-- beginner pack (SceneLobbyCommon.UpdateBeginerSetStore)
+INSERT INTO "Store_List" ("ID", "Name", "OS", "Tab", "ProductID", "RateDiscount", "ItemID01", "Count01", "ItemID02", "Count02", "ItemID03", "Count03", "Price_Type", "Price", "Icon", "SurpriseFlag", "OnlyoneFlag", "Enable") VALUES
+(52, '新手礼包', 1, 0, 'aos_beginner_set', '', 3002, 30, 3001, 5000, 3003, 10, 3004, 6.0, 'Store_52', 0, 1, 1);
 -- lottery prices: symbols 1-4, rune box 5-6, weapons 7-10
 INSERT INTO "Lottery_Price" ("ID", "Lottery_Type", "PriceType", "Price") VALUES
 (1, 2, 3001, 1000),

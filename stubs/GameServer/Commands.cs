@@ -308,6 +308,28 @@ namespace GameServer
                 a.Pets.EquipPetID = r.PetID;
                 return new RES_SelectPet { EquipPetID = r.PetID };
             });
+            // real money (SceneLobby.toPay, once the app store was paid): buytype 3 a character, 4 a pet, buyID its Item row; receipts are not checked
+            On<REQ_CashBuy>((a, r) =>
+            {
+                DBC_Item item = Row<DBC_Item>(r.buyID);
+                DBC_Attribute_Char attr = item != null && r.buytype == 3 ? Row<DBC_Attribute_Char>(item.RefID) : null;
+                DBC_Attribute_Pet pet = item != null && r.buytype == 4 ? Row<DBC_Attribute_Pet>(item.RefID) : null;
+                RES_CashBuy res = new RES_CashBuy { goods = r.buyID };
+                if (attr != null && !a.Chars.CharDataList.Values.Any(c => Row<DBC_Attribute_Char>(c.ID)?.Class == attr.Class))
+                {
+                    WeaponDetail weapon = attr.BasicWeapon != 0 ? AddWeapon(a, attr.BasicWeapon) : null;
+                    a.Chars.CharDataList[attr.ID] = new CharacterData { ID = attr.ID, EquipWeaponDetail = weapon != null ? weapon.UID : 0, RegDate = DateTime.Now };
+                    res.res_char = new RES_BuyCharacter { CharacterID = attr.ID, Gold = a.User.Gold, Crystal = a.User.Crystal, CharDataList = a.Chars.CharDataList, SlotList = a.Artifacts.SlotList, AddWeaponDetail = weapon };
+                }
+                else if (pet != null && !a.Pets.PetDataList.ContainsKey(pet.ID))
+                {
+                    a.Pets.PetDataList[pet.ID] = new PetData { ID = pet.ID };
+                    res.res_pet = new RES_BuyPet { PetID = pet.ID, Gold = a.User.Gold, Crystal = a.User.Crystal, PetDataList = a.Pets.PetDataList, RewardItems = new List<RewardItem>() };
+                }
+                else throw new Refusal(ErrInvalid, "Unknown or owned goods");
+                res.Crystal = a.User.Crystal; res.Gold = a.User.Gold; res.Heart = a.User.Heart;
+                return res;
+            });
             On<REQ_UpgradePet>((a, r) =>
             {
                 PetData p;

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's controls (UIButton, UIToggle, UISlider, UIGrid, UICenterOnChild, SpringPanel, UICamera): plain, on the GameObject tree.
+// Stand-in for NGUI's controls (UIButton, UIToggle, UISlider, UIGrid, UIScrollView, UICenterOnChild, SpringPanel, UICamera): plain, on the GameObject tree.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -135,6 +135,13 @@ public class UIGrid : UIWidgetContainer
 
 public class UIScrollView : MonoBehaviour
 {
+	// A drag of delta along the list: the panel moves and its clip offset follows, as NGUI's MoveRelative does.
+	public void Scroll(float delta)
+	{
+		UIPanel panel = GetComponent<UIPanel>();
+		panel.clipOffset = new Vector2(panel.clipOffset.x - delta, panel.clipOffset.y);
+		transform.localPosition += new Vector3(delta, 0f, 0f);
+	}
 }
 
 public class UICenterOnChild : MonoBehaviour

@@ -43,6 +43,22 @@ public class GameBillingManager : MonoBehaviour
             return;
         }
 
+        // 아이템(수정)으로 사는 상품은 앱 스토어를 거치지 않고 탭에 따라 바로 서버로
+        DBC_Item priceItem = DBC_Item.GetById(storeData.Price_Type);
+        if (null != priceItem && priceItem.ID != 3004)
+        {
+            if (Global.IsBuyItem(priceItem, (int)storeData.Price) == false)
+            {
+                Global.ItemLackMessageBox(priceItem);
+                return;
+            }
+            if ((Type_StoreTab)storeData.Tab == Type_StoreTab.Heart)
+                GameNetSendWrapperManager.Get.SendBuyHeart(storeID);
+            else
+                GameNetSendWrapperManager.Get.SendBuyGold(storeID);
+            return;
+        }
+
         AppStore.Purchase(storeData.ProductID, delegate(AppStoreReceipt receipt, string error)
         {
             if (null == receipt)

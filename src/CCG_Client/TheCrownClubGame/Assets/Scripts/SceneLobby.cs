@@ -752,7 +752,7 @@ public class SceneLobby : BaseScene
     #endregion
 
     #region Pay / Exit
-    // 현금 결제 "itemID#가격(分)#이름#개수#설명": buyID 의 상점 상품을 결제한다
+    // 현금 결제 "itemID#가격(分)#이름#개수#설명": 앱 스토어에서 결제되면 buytype/buyID 를 서버에 보낸다
     public void toPay(string payInfo)
     {
         string[] info = payInfo.Split('#');
@@ -761,14 +761,19 @@ public class SceneLobby : BaseScene
 
         Debug.Log(string.Format("toPay type:{0} id:{1} price:{2} name:{3} count:{4}", buytype, buyID, info[1], info[2], info[3]));
 
-        int itemID = buyID;
-        DBC_Store_List store = DBC_Store_List.First(d => d.ItemID01 == itemID);
-        if (store == null)
+        REQ_CashBuy req = new REQ_CashBuy();
+        req.buytype = buytype;
+        req.buyID = buyID;
+        AppStore.Purchase(info[0], delegate(AppStoreReceipt receipt, string error)
         {
-            UCommonMessageBoxTypeA.Get.SendMsg("购买" + info[2] + "失败", UCommonMessageBoxTypeA.eMessageType.Message_OK);
-            return;
-        }
-        GameBillingManager.Get.PurchaseProduct(store.ID);
+            if (null == receipt)
+            {
+                Debug.Log("toPay fail [" + info[0] + "] " + error);
+                UCommonMessageBoxTypeA.Get.SendMsg("购买" + info[2] + "失败", UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                return;
+            }
+            GameNetSendWrapperManager.Get.SendCashBuy(req);
+        });
     }
 
     // 더 많은 게임 (스토어 페이지)
