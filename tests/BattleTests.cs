@@ -78,9 +78,14 @@ public class BattleTests
         Assert.Equal(100 + 200 + 300, Global.Result.GetCurrentScore());
         Assert.Equal(1600, Harness.Server.Accounts["AOS12344234343"].HighScore);
         Assert.Contains(Global.PlayerInfo.StageList, d => d.StageID == 10001);
+        // the first clear's OneTime_Reward* columns, for the lobby's reward popups (OneTime_RewardItemID 3002 is a crystal)
+        DBC_Attribute_Stage row = DBC_Attribute_Stage.GetById(10001);
+        Assert.Equal(new[] { row.OneTime_RewardGold, row.OneTime_RewardCrystal, 1 }, Global.FinishRewards.Select(r => r.RewardGold + r.RewardCrystal + r.RewardItemCount));
+        Assert.Equal(row.OneTime_RewardCrystal + 1, Global.PlayerInfo.UserInfoData.Crystal);
 
         GameClearManager.Get.OnGameResultOK();
         Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
+        Assert.True(Harness.Run(() => Global.GetLobbyScene().RewardPanel.activeSelf), Harness.Last());
     }
 
     // Jobs 38, 40: once stage 10003's monsters are gone, its BossKill condition (5) brings the boss through the alarm;

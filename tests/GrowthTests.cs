@@ -76,15 +76,21 @@ public class GrowthTests
         Assert.Equal(string.Format("'{0}'", DBC_Type_Weapon.GetById(got.WeaponSort).Name), Global.FindChild(lobby.WeaponRecallResultDlg, "ItemNameLabel").GetComponent<UILabel>().text);
     }
 
-    // Job 27: two cleared stages give 6 of box 1's 15 stars: its first star (5) is taken through treasureboxopen/treasureget, the second (10) is not ready.
+    // Job 27: box 1 counts its story stages' stars as the client does; at 5 its first star is taken through treasureboxopen/treasureget, the second (10) is not ready.
     [Fact]
     public void TheFirstStageChestGivesItsFirstStarRewardOnly()
     {
         SceneLobby lobby = StoryMap();
-        Harness.Acc().Stages.Add(new Protocol.StageData { StageID = 10001 });
-        Harness.Acc().Stages.Add(new Protocol.StageData { StageID = 10002 });
+        Harness.Acc().Stages.Add(new Protocol.StageData { StageID = 10001, Score = 3000 });
+        Harness.Acc().Stages.Add(new Protocol.StageData { StageID = 10002, Score = 3000 });
         lobby.StoryActStageListScript.OpenBaoxiang1();
         Assert.True(Harness.Run(() => UMapBoxJL.state.Count == 3 && UMapBoxJL.UMapBoxJLObj.gameObject.activeSelf), Harness.Last());
+        Assert.Equal(new[] { 0, 0, 0 }, UMapBoxJL.state);   // 3 + 1 stars (PlayerInfo.GetStarCount): short of 5
+
+        Harness.Acc().Stages[1].Score = 4000;                // 3 + 2
+        UMapBoxJL.state.Clear();
+        lobby.StoryActStageListScript.OpenBaoxiang1();
+        Assert.True(Harness.Run(() => UMapBoxJL.state.Count == 3), Harness.Last());
         Assert.Equal(new[] { 1, 0, 0 }, UMapBoxJL.state);
         Assert.Equal("金币X500", UMapBoxJL.UMapBoxJLObj.jianglistr[0]);
 

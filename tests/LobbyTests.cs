@@ -25,7 +25,8 @@ public class LobbyTests
     public void TopBarFollowsTickAndMailCountAndHeartsRegenerate()
     {
         Harness.ToLobby();
-        Harness.Acc().User.Heart = 7;
+        Harness.Acc().User.Heart = 6;
+        Harness.Acc().HeartTime = DateTime.Now.AddSeconds(-700);   // one heart back since, the next 500 s away
         Harness.Acc().Mail.Add(Mail(3001, 100));
         Harness.Acc().Mail.Add(Mail(3002, 5));
         GameNetSendWrapperManager.Get.SendTick();
@@ -34,7 +35,7 @@ public class LobbyTests
         EngineHost.RunFrames(2);
         Assert.Equal("7", Obj<UILabel>("SceneLobbyCommon/HeartCountLabel").text);
         Assert.Equal("2", Obj<UILabel>("SceneLobbyCommon/MailCountLabel").text);
-        Assert.Matches(@"^(9:5\d|10:00)$", Obj<UILabel>("SceneLobbyCommon/HeartCountTimeLabel").text);
+        Assert.Matches(@"^(8:19|8:20)$", Obj<UILabel>("SceneLobbyCommon/HeartCountTimeLabel").text);
 
         // job 8: the timer runs out: one heart more, the next one 600 s away; a full bar shows no timer
         Global.GetLobbyCommonScene().TopInfoScript.SetHeartRemainTime(0);
@@ -83,7 +84,9 @@ public class LobbyTests
     public void ACouponCodeIsSentOnceAndItsRewardComesAsMail()
     {
         Harness.ToLobby();
-        Harness.Server.Coupons["ABCDEFGHIJKLMNOPQ"] = new Annex { ItemID = 3002, ItemCount = 30 };
+        string settings = System.IO.Path.Combine(Application.persistentDataPath, "settings.txt");   // the operator's coupon line
+        System.IO.File.WriteAllText(settings, "# coupons\ncoupon = abcdefghijklmnopq | 3002 | 30\n");
+        Harness.Server.LoadSettings(settings);
         SceneLobbyCommon common = Global.GetLobbyCommonScene();
         UILabel input = Obj<UILabel>("SceneLobbyCommon/CouponInputLabel");
 
@@ -156,24 +159,27 @@ public class LobbyTests
         Assert.Null(Harness.Box());
     }
 
-    // Job 15: the task list from the server; a finished daily task's reward is collected once.
+    // Job 15: a weapon summon in the weapon tab does the day's summon task; the task list shows it done, its reward is collected once.
     [Fact]
     public void AFinishedDailyTaskCountsItsPointsAndItsRewardIsCollected()
     {
         SceneLobby lobby = Harness.ToLobby();
-        Harness.Acc().Activities.Add(new ActivityData { ActivityID = ActivityDaily.Story_PVE, FinishCount = 3 });
+        Harness.Acc().User.Gold = Global.PlayerInfo.UserInfoData.Gold = DBC_Lottery_Price.GetById(7).Price;
+        lobby.OnWeaponListOpen();
+        lobby.CharacterListPanelScript.WeaponScript.OnWeaponRecall();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.WeaponInfoData.WeaponDetailList.Count == 2), Harness.Last());
         NGUITools.SetActive(lobby.TaskViewPanel, true);
         GameNetSendWrapperManager.Get.SendTask();
         Transform grid = lobby.taskViewManagerscript.uiGrid.transform;
         Assert.True(Harness.Run(() => grid.childCount > 0), Harness.Last());
-        Assert.Equal(30, UTaskViewManager.huoyuedu);
-        Assert.Equal("30", lobby.taskViewManagerscript.huoyuelabel.text);
+        Assert.Equal(10, UTaskViewManager.huoyuedu);
+        Assert.Equal("10", lobby.taskViewManagerscript.huoyuelabel.text);
 
         UTaskItem done = grid.Cast<Transform>().Select(t => t.GetComponent<UTaskItem>()).Single(t => t.lingqu.activeSelf);
         done.onAwardGet();
         Assert.True(Harness.Run(() => lobby.taskViewManagerscript.TaskLingquok.activeSelf), Harness.Last());
-        Assert.Equal(200, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal("x200", lobby.taskViewManagerscript.TaskLingquok.GetComponent<UTaskLingquOK>().num[1].text);
+        Assert.Equal(300, Global.PlayerInfo.UserInfoData.Gold);
+        Assert.Equal("x300", lobby.taskViewManagerscript.TaskLingquok.GetComponent<UTaskLingquOK>().num[1].text);
         Assert.True(Harness.Acc().Activities[0].HasGet);
     }
 

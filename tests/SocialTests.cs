@@ -182,7 +182,7 @@ public class SocialTests
         Assert.Equal(last.Reward_Count, reward.ItemCount);
     }
 
-    // Job 11: the first lobby of a run opens the sign-in; the 7-day count's first day is taken once, its DailyCheck reward
+    // Job 11: the first lobby of a run opens the sign-in; the 7-day count's first day is taken once, its Continuous_Check reward
     // granted; a second day on the same day is refused by the server.
     [Fact]
     public void TheFirstLobbyOpensTheSignInAndADayIsTakenOnce()
@@ -195,9 +195,10 @@ public class SocialTests
 
         count.OnTakeFirst();
         Assert.True(Harness.Run(() => Global.signCount == 1), Harness.Last());
-        DBC_DailyCheck day1 = DBC_DailyCheck.GetById(1);
-        Assert.Equal(day1.Item_Num, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal(day1.Item_Num, Harness.Acc().User.Gold);
+        DBC_Continuous_Check day1 = DBC_Continuous_Check.First(d => d.consecutive_days == 1);   // the 7-day card's own row: hearts
+        GameNetSendWrapperManager.Get.SendTick();   // RecvDaily takes no hearts: the next tick brings them
+        Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Heart == 10 + day1.Item_Num), Harness.Last());
+        Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
         Assert.True(count.lingquok1.gameObject.activeSelf);
         Assert.False(count.lingquok2.gameObject.activeSelf);
 
@@ -205,6 +206,6 @@ public class SocialTests
         count.OnTakeThird();
         Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
         Assert.Equal(1, Harness.Acc().SignCount);
-        Assert.Equal(day1.Item_Num, Harness.Acc().User.Gold);
+        Assert.Equal(10 + day1.Item_Num, Harness.Acc().User.Heart);
     }
 }

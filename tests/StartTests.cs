@@ -120,7 +120,7 @@ public class StartTests
     }
 
     [Fact]
-    public void ANicknameWithAForbiddenWordIsRefusedAndAValidOneReachesTheServer()
+    public void ANicknameWithAForbiddenWordOrTakenIsRefusedAndAValidOneReachesTheServer()
     {
         Harness.ToLobby();
         GameFrameManager.Get.ChangeFrame(eFrame.FRAME_LOGIN);
@@ -132,6 +132,12 @@ public class StartTests
         input.text = "GM007";
         login.NickPanel.GetComponent<UNickName>().OnOK();
         Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_27), Harness.Box());
+
+        Harness.Server.GetAccount("Other").User.NickName = "Taken";
+        input.text = "Taken";
+        login.NickPanel.GetComponent<UNickName>().OnOK();
+        Assert.True(Harness.Run(() => Harness.Box() == DBC_Message_Error.GetById(GameServer.GameServerHost.ErrNickTaken).Context), Harness.Last());
+        Harness.Answer(true);
 
         input.text = "Hero7";
         login.NickPanel.GetComponent<UNickName>().OnOK();

@@ -51,7 +51,6 @@ CREATE TABLE "Type_CharLevel" ("ID" integer primary key not null, "Name" varchar
 CREATE TABLE "Type_Cash" ("ID" integer primary key not null, "Name" varchar default '', "Name_Ref" varchar default '');
 CREATE TABLE "NPC_Spawn_Vanhelsing" ("ID" integer primary key not null, "WorldID" integer default 0, "StageID" integer default 0, "Spawn_Time" integer default 0, "ApproachID" integer default 0, "SpawnPause" integer default 0, "NameKOR" varchar default '', "NPCAbility_ID" integer default 0, "NPCAI_ID" integer default 0, "BossID" integer default 0, "Attack_Add_Value" integer default 0, "Speed_Add_Value" float default 0, "HP_Add_Value" integer default 0, "DropCountID" integer default 0, "DropMarkID" integer default 0, "HalloweenChild" integer default 0, "Door_Num" integer default 0, "Stand_Ani" integer default 0, "Approach_Time" integer default 0, "Knock_Time" integer default 0, "Tutorial_Type" integer default 0);
 CREATE TABLE "Type_Class" ("ID" integer primary key not null, "Name" varchar default '', "Name_Ref" varchar default '', "OrderNum" integer default 0, "WeaponType" varchar default '', "BarColor_Red" integer default 0, "BarColor_Green" integer default 0, "BarColor_Blue" integer default 0);
-CREATE TABLE "GuestLogin_Setup" ("ID" integer primary key not null, "Open_Char01" integer default 0, "Open_Weapon01" integer default 0, "Open_Char02" integer default 0, "Open_Weapon02" integer default 0, "Open_Char03" integer default 0, "Open_Weapon03" integer default 0, "Stage_Max" integer default 0, "GoldCount" integer default 0, "CrystalCount" integer default 0, "Heart" integer default 0);
 CREATE TABLE "Type_Linenotice" ("ID" integer primary key not null, "Name" varchar default '', "Name_Ref" varchar default '');
 CREATE TABLE "NPC_Spawn_Fri" ("ID" integer primary key not null, "WorldID" integer default 0, "StageID" integer default 0, "Spawn_Time" integer default 0, "ApproachID" integer default 0, "SpawnPause" integer default 0, "NameKOR" varchar default '', "NPCAbility_ID" integer default 0, "NPCAI_ID" integer default 0, "BossID" integer default 0, "Attack_Add_Value" integer default 0, "Speed_Add_Value" float default 0, "HP_Add_Value" integer default 0, "DropCountID" integer default 0, "DropMarkID" integer default 0, "HalloweenChild" integer default 0, "Door_Num" integer default 0, "Stand_Ani" integer default 0, "Approach_Time" integer default 0, "Knock_Time" integer default 0, "Tutorial_Type" integer default 0, "HP" integer default 0, "Attack" integer default 0);
 CREATE TABLE "Type_Item" ("ID" integer primary key not null, "Name" varchar default '', "Name_Ref" varchar default '');
@@ -114,8 +113,6 @@ CREATE TABLE "Attribute_lottery_Diamond" ("ID" integer primary key not null, "At
 CREATE TABLE "Weapon_lottery_Gold" ("ID" integer primary key not null, "Weapon_id" integer default 0, "Chance" integer default 0);
 CREATE TABLE "Type_ArtifactGrade" ("ID" integer primary key not null, "Name" varchar default '', "Name_Ref" varchar default '');
 CREATE TABLE "Attribute_Stage" ("ID" integer primary key not null, "WorldID" integer default 0, "StageTitle" varchar default '', "StageTableName" integer default 0, "StageGrade" integer default 0, "Map_Level" integer default 0, "Door_Count" integer default 0, "Disable_Fence" integer default 0, "Firewall" integer default 0, "Firewall_Count" integer default 0, "Firewall_Time" integer default 0, "Firewall_Damage" integer default 0, "Firewall_Radius" float default 0, "Firewall_ReadyEffect" varchar default '', "Firewall_Effect" varchar default '', "Map_Resource" varchar default '', "WorldTicketID" integer default 0, "Limited_Time" float default 0, "Fury_Time" integer default 0, "ItemSpeed" float default 0, "Clear_Score" integer default 0, "Damage" integer default 0, "ClearCondition01" integer default 0, "ConditionValue01" integer default 0, "ConditionItem01" integer default 0, "ConditionMonster01" integer default 0, "ClearCondition02" integer default 0, "ConditionValue02" integer default 0, "ConditionItem02" integer default 0, "ConditionMonster02" integer default 0, "BossID" integer default 0, "WithBossID" integer default 0, "BossID02" integer default 0, "WithBossID02" integer default 0, "GoldLimit" integer default 0, "OneTime_RewardItemID" integer default 0, "OneTime_RewardGold" integer default 0, "OneTime_RewardCrystal" integer default 0, "RewardClassID" integer default 0, "AlternativeReward" integer default 0, "RuneLimitCount" integer default 0, "GoldRuneLimitCount" integer default 0, "OneTime_RewardWeapon" integer default 0, "MinLootingCount" integer default 0, "MaxLootingCount" integer default 0, "Legend_Chance" integer default 0, "Unique_Chance" integer default 0, "Extra_Chance" integer default 0, "Normal_Chance" integer default 0, "SummonGold" integer default 0, "MissonScript" varchar default '', "SyonpScript" varchar default '', "FailedScript" varchar default '', "PerfectScore" integer default 0, "Bonus_Count" integer default 0, "Bonus_DropCountID" integer default 0, "Bonus_DropID" integer default 0, "Bonus_ItemSpeed" float default 0, "GoldCastle_Chance" integer default 0, "GoldCastle_DropCount" integer default 0, "UI_Tutorial" integer default 0, "Check_Stage" integer default 0, "Gold" integer default 0, "Fighting" integer default 0, "Relay_1" integer default 0, "Relay_2" integer default 0, "Relay_3" integer default 0, "Relay_4" integer default 0);
-CREATE TABLE "Weapon_Summon" ("ID" integer primary key not null, "Type" integer default 0, "Count1_Chance" integer default 0, "Count2_Chance" integer default 0, "Count3_Chance" integer default 0, "Count4_Chance" integer default 0, "Legend_Chance" integer default 0, "Unique_Chance" integer default 0, "Extra_Chance" integer default 0, "Normal_Chance" integer default 0);
-CREATE TABLE "RuneBox_Lottery" ("ID" integer primary key not null, "RuneType" integer default 0, "ItemCount_Min" integer default 0, "ItemCount_Max" integer default 0, "Item_Chance" integer default 0);
 CREATE TABLE "StoreEvent_List" ("ID" integer primary key not null, "StoreID" integer default 0, "ItemID01" integer default 0, "Count01" integer default 0, "ItemID02" integer default 0, "Count02" integer default 0, "ItemID03" integer default 0, "Count03" integer default 0, "ItemID04" integer default 0, "Count04" integer default 0, "Price_ItemID" integer default 0, "Price" integer default 0, "Event" integer default 0, "StartDate" integer default 0, "EndDate" integer default 0, "Always" integer default 0, "WeekDay" integer default 0);
 CREATE TABLE "Attribute_NPCAbility" ("ID" integer primary key not null, "Name" varchar default '', "DisplayName" varchar default '', "Entity_Type" integer default 0, "Level" float default 0, "MaxHP" integer default 0, "Melee_Damage" integer default 0, "Shot_Damage" integer default 0, "Skill01" integer default 0, "Skill_Prob" integer default 0, "SkillCount_Max" integer default 0, "SkillAni_Time" integer default 0, "Atk_Type" integer default 0, "Score" integer default 0, "DropCountID" integer default 0, "DropID" integer default 0, "prefab_Name" varchar default '', "prefab_Scale" float default 0, "Attack_Effect" varchar default '', "Death_Effect" varchar default '', "Attack_Sound" varchar default '', "Hit_Sound" varchar default '', "Death_Sound" varchar default '', "Charging_Time" integer default 0, "Charging_Effect" varchar default '', "Attack_Contime" integer default 0);
 CREATE TABLE "Attribute_Weapon" ("ID" integer primary key not null, "NameKOR" varchar default '', "WeaponSort" integer default 0, "WeaponType" integer default 0, "UsageClass" integer default 0, "RankType" integer default 0, "WeaponStart_Effect" varchar default '', "Weapon_Effect" varchar default '', "Grade" integer default 0, "Basic_Damage" integer default 0, "Skill_Damage" integer default 0, "Reload_Time" integer default 0, "HeadShot_Bonus" float default 0, "BonusAttackType" integer default 0, "BonusAttackValue" integer default 0, "Power_Material_ID" integer default 0, "Powerup_Material_Count" integer default 0, "EnchantPoint" integer default 0, "EnchantSuccessPoint" integer default 0, "Powerup_Probability" integer default 0, "Powerup_PriceType01" integer default 0, "Powerup_PriceType01_Price" integer default 0, "Powerup_PriceType02" integer default 0, "Powerup_PriceType02_Price" integer default 0, "Powerup_Result_ID" integer default 0, "Specialty_Script" varchar default '', "Icon_Name" varchar default '', "IconBG_Name" varchar default '', "Summons_Script1" varchar default '', "Ballon_Script" varchar default '', "Powerup_Exp" integer default 0, "Powerup_Power" integer default 0, "Fighting" integer default 0, "Powerup_Sale" float default 0);
@@ -663,6 +660,8 @@ INSERT INTO "Message_Error" ("ID", "Name", "Context") VALUES
 (603, 'Money', 'Not enough currency'),
 (604, 'Heart', 'Not enough hearts'),
 (605, 'Version', 'Please update the game');
+INSERT INTO "Message_Error" ("ID", "Name", "Context") VALUES
+(606, 'NickNameUsed', 'This nickname is already taken');
 INSERT INTO "Message_Loading" ("ID", "Script") VALUES
 (1, 'Loading 1'),
 (2, 'Loading 2'),
@@ -1194,17 +1193,6 @@ INSERT INTO "Artifact_Lottery" ("ID", "Artifact_Lottery_Type", "Artifact_Grade",
 (2, 2, 2, 30),
 (3, 3, 3, 70),
 (4, 3, 4, 30);
-INSERT INTO "Weapon_Summon" ("ID", "Type", "Count1_Chance", "Normal_Chance", "Extra_Chance") VALUES
-(1, 4, 100, 80, 20);
-INSERT INTO "Weapon_Summon" ("ID", "Type", "Count1_Chance", "Legend_Chance", "Unique_Chance", "Extra_Chance") VALUES
-(2, 5, 100, 10, 30, 60);
-INSERT INTO "RuneBox_Lottery" ("ID", "RuneType", "ItemCount_Min", "ItemCount_Max", "Item_Chance") VALUES
-(1, 15, 1, 3, 17),
-(2, 16, 1, 3, 17),
-(3, 17, 1, 3, 17),
-(4, 18, 1, 3, 17),
-(5, 19, 1, 3, 17),
-(6, 20, 1, 3, 17);
 -- 30-day sign-in
 INSERT INTO "DailyCheck" ("Day_time", "Item_ID", "Item_Type", "Item_Num") VALUES
 (1, 3001, 7, 500),
@@ -1307,8 +1295,8 @@ INSERT INTO "TreasureBox_DropItems" ("ID", "Award_Stars", "Awards") VALUES
 INSERT INTO "Drop_AfterFight" ("ID", "Dorp_Id", "ItemType", "ItemId", "DropRate") VALUES
 (1, 1, 3, 7101, 30),
 (2, 1, 26, 4002, 20);
-INSERT INTO "GuestLogin_Setup" ("ID", "Open_Char01", "Open_Weapon01", "Stage_Max", "GoldCount", "CrystalCount", "Heart") VALUES
-(1, 1101, 4001, 3, 1000, 10, 5);
+INSERT INTO "Drop_AfterFight" ("ID", "Dorp_Id", "ItemType", "ItemId", "DropRate") VALUES
+(3, 1, 7, 3001, 50);
 INSERT INTO "Friend_List" ("ID", "AccountID", "Profile") VALUES
 (1, 'guide', '');
 -- worlds: story 1, tutorial 2, endless 5, weekday 6-11 (SpawnTableType = Type_SpawnScript)

@@ -13,7 +13,7 @@ namespace GameServer
         static readonly string[] StoreItemCounters = { null, "ItemCount_CallFriend", "ItemCount_Magnetic", "ItemCount_Special", "ItemCount_HP", "ItemCount_FenceUp", "ItemCount_Atk" };
         const int GoldItem = 3001, CrystalItem = 3002, HeartItem = 3003;
         const int ChargePowerPrice = 10; // the crystals USpecialGauge asks for a full special gauge
-        const int NextHeartSec = 600;
+        const int NextHeartSec = 600, MaxHeart = 10; // as UTopInfo counts them
         const int RankGroup = 1; // every player ranks in the first Ranking_Reward group
         string token;
 
@@ -22,6 +22,8 @@ namespace GameServer
         public List<NoticeInfo> Notices = new List<NoticeInfo>();
         public string Maintenance;
         public DateTime MaintenanceEnd = DateTime.Now;
+        public List<KeyValuePair<string, RewardData>> Waiting = new List<KeyValuePair<string, RewardData>>(); // rewards for the check answer, by KakaoID ("*": every player)
+        static readonly PlayerInfo StarRule = new PlayerInfo(); // the client's own star count
 
         void Register()
         {
@@ -43,7 +45,7 @@ namespace GameServer
             On<REQ_Option>((a, r) => { a.Option.PushAlarm = r.PushAlarm; a.Option.ReceiveHeart = r.ReceiveHeart; return new RES_Option(); });
             On<REQ_Nick>((a, r) =>
             {
-                if (Accounts.Values.Any(o => o != a && o.User.NickName == r.NickName)) throw new Refusal(602, "Nickname already in use");
+                if (Accounts.Values.Any(o => o != a && o.User.NickName == r.NickName)) throw new Refusal(ErrNickTaken, "Nickname already in use");
                 a.User.NickName = r.NickName;
                 return new RES_Nick { NickName = r.NickName };
             });
@@ -58,7 +60,7 @@ namespace GameServer
                 if (r.HelloGhostID == null || !Accounts.TryGetValue(r.HelloGhostID, out o)) throw new Refusal(ErrUnknownAccount, "Unknown account");
                 return new RES_UserDetail { HelloGhostID = o.KakaoID, HighScore = o.HighScore, CharacterCount = o.Chars.CharDataList.Count };
             });
-            On<REQ_Tick>((a, r) => new RES_Tick { Heart = a.User.Heart, NextHeartSec = NextHeartSec, DailyEvent = DailyEvent });
+            On<REQ_Tick>((a, r) => { int next = Hearts(a); return new RES_Tick { Heart = a.User.Heart, NextHeartSec = next, DailyEvent = DailyEvent }; });
             On<REQ_Maintenance>((a, r) => new RES_Maintenance { MaintenanceTime = MaintenanceEnd, Message = Maintenance ?? string.Empty }, false);
 
             // friends and mail
@@ -136,10 +138,11 @@ namespace GameServer
             {
                 if (!a.Chars.CharDataList.ContainsKey(r.CharacterID)) throw new Refusal(ErrInvalid, "Character not owned");
                 UserInfo u = a.User;
+                Hearts(a);
                 u.Heart = Take(u.Heart, 1);
                 a.Chars.EquipCharacterID = r.CharacterID;
                 a.Pets.EquipPetID = r.PetID;
-                RES_Start res = new RES_Start { CharacterID = r.CharacterID, PetID = r.PetID, NextHeartSec = NextHeartSec, relayList = new List<int>(), Use_Heart = 1 };
+                RES_Start res = new RES_Start { CharacterID = r.CharacterID, PetID = r.PetID, NextHeartSec = Hearts(a), relayList = new List<int>(), Use_Heart = 1 };
                 res.Use_Magnetic = u.ItemCount_Magnetic > 0 ? 1 : 0; u.ItemCount_Magnetic -= res.Use_Magnetic;
                 res.Use_Special = u.ItemCount_Special > 0 ? 1 : 0; u.ItemCount_Special -= res.Use_Special;
                 res.Use_HP = u.ItemCount_HP > 0 ? 1 : 0; u.ItemCount_HP -= res.Use_HP;
@@ -161,10 +164,17 @@ namespace GameServer
                     a.Mail.Add(new MessageData { Id = NewUID().ToString(), MsgType = (int)global::Type_Message.System, SendTime = DateTime.Now, Items = new List<Annex> { new Annex { ItemID = cake.Reward_Item, ItemCount = cake.Reward_Count } } });
                 a.ThanksGiving += r.ThanksGivingCount;
                 int stageScore = r.PlayScore;
+                List<RewardItem> rewards = new List<RewardItem>();
+                DBC_Attribute_Stage stage = Row<DBC_Attribute_Stage>(r.StageID);
+                DBC_Attribute_World world = stage == null ? null : Row<DBC_Attribute_World>(stage.WorldID);
+                // the daily task of the stage's kind: a story stage cleared, a weekday dungeon or an endless game played
+                if (world != null && world.SpawnTableType == (int)Type_StageSection.Rift && r.IsStageComplete) Done(a, ActivityDaily.Story_PVE);
+                if (world != null && world.Weekday > 0) Done(a, ActivityDaily.Infinity_DungeonCount);
+                if (world != null && world.SpawnTableType == (int)Type_SpawnScript.NPC_Spawn_Special) Done(a, ActivityDaily.Challenge_DungeonCount);
                 if (r.IsStageComplete)
                 {
                     StageData s = a.Stages.Find(d => d.StageID == r.StageID);
-                    if (s == null) a.Stages.Add(s = new StageData { StageID = r.StageID });
+                    if (s == null) { a.Stages.Add(s = new StageData { StageID = r.StageID }); if (stage != null) rewards = OneTimeRewards(a, stage); }
                     if (r.PlayScore >= s.Score) { s.Score = r.PlayScore; s.Character = r.PlayCharacter; }
                     stageScore = s.Score;
                 }
@@ -179,7 +189,7 @@ namespace GameServer
                     RuneTicket = u.RuneTicket, NormalArtifactTicket = u.NormalArtifactTicket, RareArtifactTicket = u.RareArtifactTicket,
                     NormalWeaponTicket = u.NormalWeaponTicket, RareWeaponTicket = u.RareWeaponTicket,
                     DailyEventList = new List<KeyValuePair<DailyEvent.Type_DailyEvent, int>>(), extraDropType = new List<int>(), extraDropId = new List<int>(),
-                    TotalThanksGivingCount = a.ThanksGiving, RewardItems = new List<RewardItem>()
+                    TotalThanksGivingCount = a.ThanksGiving, RewardItems = rewards
                 };
             });
             On<REQ_CallFriend>((a, r) =>
@@ -191,10 +201,11 @@ namespace GameServer
             On<REQ_ChargePower>((a, r) => { a.User.Crystal = Take(a.User.Crystal, ChargePowerPrice); return new RES_ChargePower { Crystal = a.User.Crystal }; });
             On<REQ_StageSummon>((a, r) =>
             {
-                List<DBC_Attribute_Weapon> weapons = Rows<DBC_Attribute_Weapon>();
-                a.Summon = Enumerable.Range(0, 3).Select(i => random.Next(2) == 0 || weapons.Count == 0
-                    ? new GameStageSummonItem { Gold = 100 * random.Next(1, 6) }
-                    : new GameStageSummonItem { WeaponID = Pick(weapons).ID }).ToList();
+                // each card draws a Drop_AfterFight row by its DropRate: a weapon row gives that weapon, a gold row the stage's SummonGold
+                List<DBC_Drop_AfterFight> drops = Rows<DBC_Drop_AfterFight>().Where(d => d.ItemType == (int)Type_Item.Weapon || d.ItemType == (int)Type_Item.Gold).ToList();
+                int summonGold = Row<DBC_Attribute_Stage>(r.StageID)?.SummonGold ?? 0;
+                a.Summon = Enumerable.Range(0, 3).Select(i => Draw(drops)).Select(d => d.ItemType == (int)Type_Item.Weapon
+                    ? new GameStageSummonItem { WeaponID = d.ItemId } : new GameStageSummonItem { Gold = summonGold }).ToList();
                 return new RES_StageSummon { StageID = r.StageID, SummonItems = a.Summon };
             });
             On<REQ_StageSummonItem>((a, r) =>
@@ -206,7 +217,7 @@ namespace GameServer
                 return new RES_StageSummonItem { WeaponDetail = card.WeaponID != 0 ? AddWeapon(a, card.WeaponID) : null, TotalGold = a.User.Gold, TotalCrystal = a.User.Crystal };
             });
 
-            // stage boxes: box n is filled by the stars (3 per cleared stage) of cleared stages 5n-4..5n
+            // stage boxes: box n is filled by the stars of story stages 5n-4..5n
             On<REQ_TreasureBox>((a, r) => new RES_TreasureBox { TreasureBoxState = Rows<DBC_TreasureBox_DropItems>().OrderBy(b => b.ID).Select(b => BoxStates(a, b).Contains(1) ? 1 : BoxStates(a, b).All(s => s == 2) ? 2 : 0).ToList() });
             On<REQ_TreasureBoxOpen>((a, r) => new RES_TreasureBoxOpen { TreasureBoxState = BoxStates(a, Box(r.boxId)) });
             On<REQ_TreasureGet>((a, r) =>
@@ -238,7 +249,7 @@ namespace GameServer
                 UserInfo u = a.User;
                 return new RES_BuyStoreItem { ItemID = r.ItemID, Gold = u.Gold, Crystal = u.Crystal, ItemCount_CallFriend = u.ItemCount_CallFriend, ItemCount_HP = u.ItemCount_HP, ItemCount_FenceUp = u.ItemCount_FenceUp, ItemCount_Special = u.ItemCount_Special, ItemCount_Magnetic = u.ItemCount_Magnetic, ItemCount_Atk = u.ItemCount_Atk };
             });
-            On<REQ_BuyGold>((a, r) => { BuyStoreList(a, r.StoreID); return new RES_BuyGold { StoreID = r.StoreID, Gold = a.User.Gold, Crystal = a.User.Crystal }; });
+            On<REQ_BuyGold>((a, r) => { BuyStoreList(a, r.StoreID); Done(a, ActivityDaily.Gold_Buy_Count); return new RES_BuyGold { StoreID = r.StoreID, Gold = a.User.Gold, Crystal = a.User.Crystal }; });
             On<REQ_BuyHeart>((a, r) => { BuyStoreList(a, r.StoreID); return new RES_BuyHeart { StoreID = r.StoreID, Gold = a.User.Gold, Crystal = a.User.Crystal, Heart = a.User.Heart }; });
             // receipts are not checked: a cash-priced Store_List row is granted as sent
             On<REQ_BuyCrystal>((a, r) => { BuyStoreList(a, r.StoreID); return new RES_BuyCrystal { StoreID = r.StoreID, FriendID = r.FriendID, Crystal = a.User.Crystal, Gold = a.User.Gold, Heart = a.User.Heart, Rune_Ticket = a.User.RuneTicket }; });
@@ -271,6 +282,7 @@ namespace GameServer
                 Pay(a, attr.PriceType, attr.Price);
                 WeaponDetail weapon = attr.BasicWeapon != 0 ? AddWeapon(a, attr.BasicWeapon) : null;
                 a.Chars.CharDataList[attr.ID] = new CharacterData { ID = attr.ID, EquipWeaponDetail = weapon != null ? weapon.UID : 0, RegDate = DateTime.Now };
+                Done(a, ActivityDaily.summon_CharCount);
                 return new RES_BuyCharacter { CharacterID = attr.ID, Gold = a.User.Gold, Crystal = a.User.Crystal, CharDataList = a.Chars.CharDataList, SlotList = a.Artifacts.SlotList, AddWeaponDetail = weapon };
             });
             On<REQ_SelectCharacter>((a, r) =>
@@ -290,6 +302,7 @@ namespace GameServer
                 c.ID = attr.Upgrade_ID;
                 a.Chars.CharDataList[c.ID] = c;
                 if (a.Chars.EquipCharacterID == r.CharID) a.Chars.EquipCharacterID = c.ID;
+                Done(a, ActivityDaily.Upgrade_CharCount);
                 return new RES_UpgradeCharacter { OldCharID = r.CharID, NewCharID = c.ID, ItemID = priceItem, InfoData = a.Chars, SlotList = a.Artifacts.SlotList, Gold = a.User.Gold, Crystal = a.User.Crystal };
             });
             On<REQ_BuyPet>((a, r) =>
@@ -319,6 +332,7 @@ namespace GameServer
                 p.ID = attr.Upgrade_ID;
                 a.Pets.PetDataList[p.ID] = p;
                 if (a.Pets.EquipPetID == r.PetID) a.Pets.EquipPetID = p.ID;
+                Done(a, ActivityDaily.Upgrade_PetCount);
                 return new RES_UpgradePet { OldPetID = r.PetID, NewPetID = p.ID, ItemID = priceItem, InfoData = a.Pets, Gold = a.User.Gold, Crystal = a.User.Crystal };
             });
 
@@ -328,6 +342,7 @@ namespace GameServer
                 PayLottery(a, r.LotteryPriceID);
                 List<DBC_Attribute_Weapon> pool = db.Table<DBC_Attribute_Weapon>().ToList().Where(w => r.WeaponType == 0 || w.WeaponType == (int)r.WeaponType).ToList();
                 WeaponDetail w0 = AddWeapon(a, Pick(pool).ID);
+                Done(a, ActivityDaily.Summon_WeaponCount);
                 UserInfo u = a.User;
                 return new RES_BuyNewWeapon { Gold = u.Gold, Crystal = u.Crystal, NormalWeaponTicket = u.NormalWeaponTicket, RareWeaponTicket = u.RareWeaponTicket, LotteryWeaponDetailList = new List<WeaponDetail> { w0 }, AllWeaponDeatilList = a.Weapons.WeaponDetailList };
             });
@@ -354,6 +369,7 @@ namespace GameServer
                     target.Point -= attr.Powerup_Exp;
                     target.ID = attr.Powerup_Result_ID;
                 }
+                Done(a, ActivityDaily.Upgrade_WeaponCount);
                 return new RES_NewWeaponEnchant { ResultWeapon = target, WeaponDetailList = a.Weapons.WeaponDetailList, Gold = a.User.Gold };
             });
 
@@ -375,6 +391,7 @@ namespace GameServer
                     target.Point -= attr.Powerup_Exp;
                     target.ID = (int)attr.Powerup_Result_ID;
                 }
+                Done(a, ActivityDaily.upgrade_SymbolCount);
                 return new RES_NewSymbulEnchant { ResultWeapon = target, ElementWeaponUID = r.ElementWeaponUID, WeaponDetailList = owned, Gold = a.User.Gold };
             }, true, "symbol_enchant");
             On<REQ_BuyArtifact>((a, r) =>
@@ -451,7 +468,10 @@ namespace GameServer
                     day.isDraw = true;
                 }
                 Dictionary<int, string> items = new Dictionary<int, string>();
-                foreach (DBC_DailyCheck row in db.Table<DBC_DailyCheck>().Where(d => d.Day_time == r.dayCount).ToList()) items[row.Item_ID] = Grant(a, row.Item_ID, row.Item_Num);
+                if (r.type == 2)
+                    foreach (DBC_Continuous_Check row in db.Table<DBC_Continuous_Check>().Where(d => d.consecutive_days == r.dayCount).ToList()) items[row.Item_ID] = Grant(a, row.Item_ID, row.Item_Num);
+                else
+                    foreach (DBC_DailyCheck row in db.Table<DBC_DailyCheck>().Where(d => d.Day_time == r.dayCount).ToList()) items[row.Item_ID] = Grant(a, row.Item_ID, row.Item_Num);
                 return new RES_DailySign { dayRewards = a.DayRewards, conRewards = con, signCount = a.SignCount, day = r.dayCount, Items = items };
             });
             // the event rewards waiting for the player are handed out once
@@ -493,6 +513,42 @@ namespace GameServer
                 }
                 return new RES_RankReward { RankPos = pos, GroupGrade = RankGroup, reward = reward };
             });
+        }
+
+        // One heart per NextHeartSec since the last was used, up to MaxHeart; returns the seconds left to the next one.
+        int Hearts(Account a)
+        {
+            DateTime now = DateTime.Now;
+            int n = (int)((now - a.HeartTime).TotalSeconds / NextHeartSec);
+            if (a.User.Heart < MaxHeart) a.User.Heart = Math.Min(MaxHeart, a.User.Heart + n);
+            a.HeartTime = a.User.Heart >= MaxHeart ? now : a.HeartTime.AddSeconds(n * NextHeartSec);
+            return NextHeartSec - (int)(now - a.HeartTime).TotalSeconds;
+        }
+
+        // A daily task (ActivityDaily row) done once more.
+        static void Done(Account a, int activityID)
+        {
+            ActivityData task = a.Activities.Find(d => d.ActivityID == activityID);
+            if (task == null) a.Activities.Add(task = new ActivityData { ActivityID = activityID });
+            task.FinishCount++;
+        }
+
+        // A first clear's OneTime_Reward* columns, granted, as the post-game popups show them.
+        List<RewardItem> OneTimeRewards(Account a, DBC_Attribute_Stage stage)
+        {
+            List<RewardItem> rewards = new List<RewardItem>();
+            if (stage.OneTime_RewardGold > 0) { a.User.Gold += stage.OneTime_RewardGold; rewards.Add(new RewardItem { RewardType = ItemRewardType.Stage, RewardGold = stage.OneTime_RewardGold }); }
+            if (stage.OneTime_RewardCrystal > 0) { a.User.Crystal += stage.OneTime_RewardCrystal; rewards.Add(new RewardItem { RewardType = ItemRewardType.Stage, RewardCrystal = stage.OneTime_RewardCrystal }); }
+            if (stage.OneTime_RewardItemID > 0) { Grant(a, stage.OneTime_RewardItemID, 1); rewards.Add(new RewardItem { RewardType = ItemRewardType.Stage, RewardItemId = stage.OneTime_RewardItemID, RewardItemCount = 1 }); }
+            if (stage.OneTime_RewardWeapon > 0) rewards.Add(new RewardItem { RewardType = ItemRewardType.Stage, RewardWeaponDetail = AddWeapon(a, stage.OneTime_RewardWeapon) });
+            return rewards;
+        }
+
+        DBC_Drop_AfterFight Draw(List<DBC_Drop_AfterFight> rows)
+        {
+            int roll = random.Next(Math.Max(1, rows.Sum(d => d.DropRate)));
+            foreach (DBC_Drop_AfterFight d in rows) if ((roll -= d.DropRate) < 0) return d;
+            return Pick(rows);
         }
 
         List<Account> Ranked(Account a)
@@ -588,7 +644,13 @@ namespace GameServer
         // Per star of the box: 0 not reached, 1 ready, 2 taken (as MapBoxJL shows them).
         List<int> BoxStates(Account a, DBC_TreasureBox_DropItems box)
         {
-            int stars = Math.Max(0, Math.Min(15, a.Stages.Count * 3 - (box.ID - 1) * 15));
+            int stars = a.Stages.Sum(s =>
+            {
+                DBC_Attribute_Stage stage = Row<DBC_Attribute_Stage>(s.StageID);
+                DBC_Attribute_World world = stage == null ? null : Row<DBC_Attribute_World>(stage.WorldID);
+                bool inBox = world != null && world.SpawnTableType == (int)Type_StageSection.Rift && (stage.Map_Level - 1) / 5 == box.ID - 1;
+                return inBox ? StarRule.GetStarCount(s.Score, stage.PerfectScore) : 0;
+            });
             string[] need = (box.Award_Stars ?? string.Empty).Split(',');
             return need.Select((n, i) => Claims(a, box.ID).Contains(i + 1) ? 2 : stars >= int.Parse(n) ? 1 : 0).ToList();
         }

@@ -44,6 +44,7 @@ namespace GameServer
         public int SignCount;
         public DateTime LastSign;
         public int HighScore;
+        public DateTime HeartTime = DateTime.Now; // since when the next heart is counting
         public int ThanksGiving;
         public HashSet<string> Coupons = new HashSet<string>();
         public List<RewardData> EventRewards = new List<RewardData>();
@@ -54,7 +55,7 @@ namespace GameServer
 
     public partial class GameServerHost
     {
-        public const int ErrUnknownAccount = 601, ErrNoSession = 501, ErrShort = 603, ErrInvalid = 611, ErrUnknownCommand = 404, ErrMaintenance = 10002;
+        public const int ErrUnknownAccount = 601, ErrNoSession = 501, ErrShort = 603, ErrInvalid = 611, ErrUnknownCommand = 404, ErrMaintenance = 10002, ErrNickTaken = 606;
 
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         public readonly Dictionary<string, Annex> Coupons = new Dictionary<string, Annex>();
@@ -193,6 +194,7 @@ namespace GameServer
             a.Weapons.WeaponDetailList.Add(new WeaponDetail(DateTime.Now) { ID = 4001, UID = 66554433 });
             a.Weapons.Converted = true;
             a.Artifacts.ArtifactDataList.Add(new ArtifactData { ID = 7101, Count = 1, UID = 645789456743, RegDate = DateTime.Now });
+            a.EventRewards.AddRange(Waiting.Where(w => w.Key == "*" || w.Key == kakaoID).Select(w => w.Value));
             return a;
         }
 
@@ -284,13 +286,41 @@ namespace GameServer
             return relative;
         }
 
-        // GameServer [port] [DesignData.sql]; the port also comes from GAME_SERVER_PORT (default 7350).
+        // The operator's settings file: "key = value" lines, '#' starts a comment; notice, coupon and reward may repeat (README).
+        public void LoadSettings(string path)
+        {
+            foreach (string line in File.ReadAllLines(path).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")))
+            {
+                int eq = line.IndexOf('=');
+                string key = line.Substring(0, eq).Trim(), value = line.Substring(eq + 1).Trim();
+                string[] f = value.Split('|').Select(x => x.Trim()).ToArray();
+                switch (key)
+                {
+                    case "version": ClientVersion = value; break;
+                    case "maintenance": Maintenance = value; break;
+                    case "maintenance_end": MaintenanceEnd = DateTime.Parse(value); break;
+                    case "notice":
+                        Notices.Add(new NoticeInfo { ID = f[0], Type = Enum.Parse<Type_Notice>(f[1]), Show = Enum.Parse<Type_NoticeShow>(f[2]),
+                            StartTime = DateTime.Parse(f[3]), EndTime = DateTime.Parse(f[4]), Message = f[5] });
+                        break;
+                    case "coupon": Coupons[f[0].ToUpper()] = new Annex { ItemID = int.Parse(f[1]), ItemCount = int.Parse(f[2]) }; break;
+                    case "reward":
+                        Waiting.Add(new KeyValuePair<string, RewardData>(f[0], new RewardData { ItemID = int.Parse(f[1]), ItemCount = int.Parse(f[2]),
+                            DailyEvent = f.Length > 3 ? Enum.Parse<global::DailyEvent.Type_DailyEvent>(f[3]) : global::DailyEvent.Type_DailyEvent.NONE }));
+                        break;
+                    default: throw new InvalidDataException("Unknown setting " + key);
+                }
+            }
+        }
+
+        // GameServer [port] [settings file]; the port also comes from GAME_SERVER_PORT (default 7350), the settings file from GAME_SERVER_SETTINGS.
         public static void Main(string[] args)
         {
             string env = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
             int port = args.Length > 0 ? int.Parse(args[0]) : (string.IsNullOrEmpty(env) ? 7350 : int.Parse(env));
-            string sql = args.Length > 1 ? args[1] : FindUp(Path.Combine("src", "Resources", "DesignData.sql"));
-            GameServerHost host = new GameServerHost(port, sql);
+            string settings = args.Length > 1 ? args[1] : Environment.GetEnvironmentVariable("GAME_SERVER_SETTINGS");
+            GameServerHost host = new GameServerHost(port, FindUp(Path.Combine("src", "Resources", "DesignData.sql")));
+            if (!string.IsNullOrEmpty(settings)) host.LoadSettings(settings);
             host.Start();
             Console.WriteLine("[GameServer] listening on http://127.0.0.1:{0}/ (Ctrl+C to stop)", port);
             ManualResetEvent quit = new ManualResetEvent(false);
