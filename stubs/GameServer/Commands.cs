@@ -28,11 +28,7 @@ namespace GameServer
         void Register()
         {
             // account
-            On<REQ_Ver>((a, r) =>
-            {
-                if (Maintenance != null) throw new Refusal(ErrMaintenance, "Maintenance");
-                return new RES_Ver { ClientVersion = ClientVersion ?? r.ClientVersion, DataVersion = r.DataVersion, ServerVersion = "1.0", PatchUrl = string.Empty, Notices = Notices };
-            }, false);
+            On<REQ_Ver>((a, r) => new RES_Ver { ClientVersion = ClientVersion ?? r.ClientVersion, DataVersion = r.DataVersion, ServerVersion = "1.0", PatchUrl = string.Empty, Notices = Notices }, false);
             On<REQ_Join>((a, r) => { Account acc = GetAccount(r.KakaoID); sessions[token] = acc; return new RES_Join { KakaoID = acc.KakaoID, Token = token }; }, false);
             On<REQ_Auth>((a, r) =>
             {

@@ -164,6 +164,8 @@ namespace GameServer
         {
             Func<Account, string, object> handler;
             if (!commands.TryGetValue(command, out handler)) throw new Refusal(ErrUnknownCommand, "Unknown command " + command);
+            // during maintenance every command but the maintenance message is refused
+            if (Maintenance != null && command != "maintenance") throw new Refusal(ErrMaintenance, "Maintenance");
             this.token = token;
             Account account = null;
             if (!noSession.Contains(command) && !sessions.TryGetValue(token, out account))
