@@ -120,7 +120,7 @@ public class StartTests
     }
 
     [Fact]
-    public void ANicknameWithAForbiddenWordIsRefusedAndAValidOneReachesTheServer()
+    public void ANicknameWithAForbiddenWordOrTakenIsRefusedAndAValidOneReachesTheServer()
     {
         Harness.ToLobby();
         GameFrameManager.Get.ChangeFrame(eFrame.FRAME_LOGIN);
@@ -133,6 +133,18 @@ public class StartTests
         login.NickPanel.GetComponent<UNickName>().OnOK();
         Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_27), Harness.Box());
 
+        Harness.Server.GetAccount("Other").User.NickName = "Taken";
+        input.text = "Taken";
+        login.NickPanel.GetComponent<UNickName>().OnOK();
+        Assert.True(Harness.Run(() => Harness.Box() == DBC_Message_Error.GetById(GameServer.GameServerHost.ErrNickTaken).Context), Harness.Last());
+
+        // the login frame's own start goes on to the lobby meanwhile: the name is given again on a new login frame
+        Assert.True(Harness.Run(() => Global.GetLobbyScene() != null), Harness.Last());
+        GameFrameManager.Get.ChangeFrame(eFrame.FRAME_LOGIN);
+        EngineHost.RunFrames(1);
+        login = Global.GetLoginScene();
+        login.SetNickName();
+        input = login.NickPanel.transform.Find("InputLabel").GetComponent<UILabel>();
         input.text = "Hero7";
         login.NickPanel.GetComponent<UNickName>().OnOK();
         Assert.True(Harness.Run(() => Harness.Box() == string.Format(Global.GetUITableString(Type_UIText.UI_TEXT_01), "Hero7")), Harness.Last());
