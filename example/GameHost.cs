@@ -59,6 +59,9 @@ public static class GameHost
             " ./jinduLabel:UILabel ./jinduSprite:UISprite ./lingqu ./qianwang ./ook");
         Prefab("UI/Lobby/RewardItem", "RewardItem ./num:UILabel ./name:UILabel ./icon:UISprite ./bg:UISprite");
         Prefab("UI/Lobby/WeaponEnchantSelectListItem", "WeaponEnchantSelectListItem:UWeaponEnchantSelectListItem ./uitoggle:UIToggle ./GradeLabel:UILabel ./ItemNameLabel:UILabel");
+        Prefab("UI/Lobby/EveryDayAwardItem", "EveryDayAwardItem:UEveryDayAwardItem,UIPanel ./AlreadyTake ./CanTake ./Pass ./loopSprite ./itemSprite:UISprite ./DayLabel:UILabel ./NumberLabel:UILabel");
+        Prefab("UI/Lobby/MailItem", "MailItem:UMailListPageItem ./MailTitle:UILabel ./ItemIsRead:UILabel ./MailDate:UILabel ./MailItemSprite:UISprite");
+        Prefab("UI/Lobby/MailAttachment", "MailAttachment:UISprite ./AttachmentCount:UILabel");
         Prefab("UI/Lobby/RankDungeonRewardItem", "RankDungeonRewardItem ./ItemSprite:UISprite ./ItemCountLabel:UILabel ./ItemNameLabel:UILabel");
 
         string msgBox = "UICommonAnchor/CommonMsgBoxTypeA:UCommonMessageBoxTypeA ./BackPanel ./MBMessageBox/Message:UILabel " +
@@ -67,7 +70,7 @@ public static class GameHost
         Scene(SceneData.Scenes[eScene.SCENE_LOGIN], msgBox + "ResolutionMng:ResolutionManager SceneLogin:SceneLogin ./TermsPanel!:UTerms " +
             "./NickPanel!:UNickName ./NickPanel/InputLabel:UILabel ./RecommendationNamePanel!:URecommendationName ./LoginPCPanel!:ULoginPC ./LoginAndroidPanel!:ULoginAndroid " +
             "./LoginIOSPanel!:ULoginIOS ./TouchPanel! ./InitStateObject/InitStateLabel:UILabel ./LogoPanel");
-        Scene(SceneData.Scenes[eScene.SCENE_LOAD], "SceneLoad:SceneLoad LoadPanel:ULoad ./LoadTypeList/LoadType01! ./MissionSuccessLoadType! " +
+        Scene(SceneData.Scenes[eScene.SCENE_LOAD], msgBox + "SceneLoad:SceneLoad LoadPanel:ULoad ./LoadTypeList/LoadType01! ./MissionSuccessLoadType! " +
             "./TipObject! ./TipObject/Label_TipTitle:UILabel ./TipObject/Label_TipScript:UILabel");
         Scene(SceneData.Scenes[eScene.SCENE_CG], "CG:UCG ./btnPass:UIButton");
 
@@ -109,10 +112,30 @@ public static class GameHost
             " SceneLobby/RankDungeonRewardPanel ./grid:UIGrid SceneLobby/TaskViewPanel ./uiGrid:UIGrid ./huoyuelabel:UILabel ./huoyueSprite:UISprite ./sprite1:UISprite ./label1:UILabel ./sprite2:UISprite" +
             " ./label2:UILabel ./sprite3:UISprite ./label3:UILabel ./TaskLingquok!:UTaskLingquOK ./TaskLingquok/titilebg" +
             string.Concat(Enumerable.Range(0, 3).Select(i => " ./TaskLingquok/itemobj/" + i + " ./TaskLingquok/icon/" + i + ":UISprite ./TaskLingquok/num/" + i + ":UILabel"));
+        // The lobby panels' own children: the main character panel (active) with its Thanksgiving button and panel, the store tabs' lists,
+        // the weapon recall type grid, the event stores, symbol slots, the level-up result's tweens, mail, the attendance card result, the 30-day calendar.
+        string lobbyMain = " SceneLobby/CharacterStatePanel ./ThanksgivingDayEvent/ThanksgivingDayButton" + string.Concat(Enumerable.Range(0, 3).Select(i => " ./ArtifactSlotList/" + i + ":UArtifactSlotItem{SlotIndex=" + i + "}")) +
+            " SceneLobby/ThanksgivingDayPanel!:UThanksgivingDay ./ItemCountLabel:UILabel ./PeriodDescLabel:UILabel" +
+            string.Concat(Enumerable.Range(1, 3).Select(i => " ./RewardItemDescLabel_0" + i + ":UILabel ./RewardItemCountLabel_0" + i + ":UILabel ./RewardItemSprite_0" + i + ":UISprite"));
+        string lobbyStores = string.Concat(new[] { "Ruby:URubyStore:URubyStoreItem", "Gold:UGoldStore:UGoldStoreItem", "Heart:UHeartStore:UHeartStoreItem" }.Select(t => t.Split(':')).Select(t =>
+            " SceneLobby/StoreListPanel/" + t[0] + "ListPanel:" + t[1] + " ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid ./ListBoxItem!:" + t[2] +
+            " ./ListBoxItem/NameLabel:UILabel ./ListBoxItem/PriceLabel:UILabel ./ListBoxItem/EventDescLabel:UILabel ./ListBoxItem/ItemSprite:UISprite ./ListBoxItem/PriceItemSprite:UISprite ./ListBoxItem/EventSpriteObject"));
+        string lobbyDialogs = " SceneLobby/WeaponRecallTypeSelectDlg ./WeaponRecallTypeSelectGrid:UIGrid ./WeaponRecallTypeSelectRangePanel:UIPanel ./WeaponRecallTypeSelectItem!:UWeaponRecallTypeSelectItem" +
+            " ./WeaponRecallTypeSelectItem/WeaponTypeNameLabel:UILabel ./WeaponRecallTypeSelectItem/WeaponSprite:UISprite ./WeaponRecallTypeSelectItem/CharSprite:UISprite" +
+            " SceneLobby/EventStorePanel ./role ./pet ./bairong ./roleobj ./petobj" + string.Concat(Enumerable.Range(1, 3).Select(i => " ./btn" + i + ":UIButton ./BuyButton" + i + ":UIButton")) +
+            " SceneLobby/EventStore1Panel ./role ./pet" + string.Concat(Enumerable.Range(1, 2).Select(i => " ./btn" + i + ":UIButton ./BuyButton" + i + ":UIButton")) +
+            " SceneLobby/SymbolChangeSlotDlg:USymbolChangeSlotDlg SceneLobby/CharacterListPanel/SymbolPanel/SymbolEquipPanel:USymbolEquip" +
+            string.Concat("One Two Three".Split(' ').Select(n => " ./" + n + "Slot:UISprite ./OpenSlot" + n + " ./" + n + "Name")) +
+            " SceneLobby/CharacterLevelUpResult ./LevelSprite:TweenScale ./LevelLabelObject/LevelLabel:UILabel,TweenScale ./AttributeChar:TweenScale ./AttributePet:TweenScale ./OKButton ./Effect" +
+            " SceneLobby/MailListPanel:UMailListNew{mailItemPrefab=@UI/Lobby/MailItem} ./mailItemParent ./MailItemPanel:UMailItemPanel{attachmentPrefab=@UI/Lobby/MailAttachment} ./MailItemPanel/parentObj ./MailItemPanel/mailContent:UILabel" +
+            " SceneLobby/NoticeAttendanceCardEventResult:UIPanel ./ResultObject ./ResultEffectObject ./UIEffectObject ./GoldObject ./ItemObject ./CardSprite:UISprite ./EffectCardSprite:UISprite";
+        string lobbyCalendar = " SceneLobby/EveryDayLoginPanel:UEveryDayLogin{awardItem=@UI/Lobby/EveryDayAwardItem} ./CountDay:UILabel ./ReinforcementProgressBar:UISlider ./scrollPanel:UIPanel ./parentObject" +
+            string.Concat(Enumerable.Range(1, 3).Select(i => " ./cLabel" + i + ":UILabel ./cSprite" + i + ":UISprite ./Box" + i)) +
+            " ./takePanel!:EveryDayLoginTake ./takePanel/ItemSprite:UISprite ./takePanel/NumberLabel:UILabel";
         Scene(SceneData.Scenes[eScene.SCENE_LOBBY], msgBox + "UILobbyRoot/Camera:Camera RewardChracterCamera/Pos " +
             "GameConditionUpgradeManager:GameConditionUpgradeManager GamePetConditionBuyManager:GamePetConditionBuyManager " +
             "GameStartTutorial:GameStartTutorial GameWeaponTutorial:GameWeaponTutorial GameImageDownloadManager:GameImageDownloadManager " +
-            "AssetBundleResourceList:AssetBundleResourceList SceneLobby:SceneLobby " + string.Join(" ", lobbyPanels.Split(' ').Select(p => "./" + p.Replace(":", "!:"))) +
+            "AssetBundleResourceList:AssetBundleResourceList SceneLobby:SceneLobby " + string.Join(" ", lobbyPanels.Split(' ').Select(p => "./" + (p.StartsWith("CharacterStatePanel:") ? p : p.Replace(":", "!:")))) +
             string.Concat(Enumerable.Range(1, 6).Select(i => " ./ReadyStorePanel/ItemBuyCheckbox_" + i + ":UBuySlotItem{SlotIndex=" + i + "},UIToggle ./ReadyStorePanel/ItemBuyCheckbox_" + i + "/mianfei:UISprite ./ReadyStorePanel/ItemBuyCheckbox_" + i + "/mianfeiBuy:UILabel")) +
             " ./ReadyStorePanel/MissionDescLabel:UILabel ./ReadyStorePanel/floorNumberLabel:UILabel ./ReadyStorePanel/word1Label:UILabel" +
             " ./ReadyStorePanel/word2Label:UILabel" + stageItems + string.Concat(chars.Select(ch => " ./StoryActStageListPanel/OwnedCharacterList/" +
@@ -146,7 +169,7 @@ public static class GameHost
             " SceneLobby/WeaponEnchantSelectListPanel:UWeaponEnchantSelectList{WeaponEnchantSelectListItem=@UI/Lobby/WeaponEnchantSelectListItem} ./WeaponEnchantSelectListRangePanel:UIPanel" +
             " ./WeaponEnchantSelectListGrid:UIGrid ./xiaohao:UILabel ./chushou:UILabel ./onekeybutton ./OnEnter" +
             " SceneLobby/RuneSummonPanel!:URuneSummon SceneLobby/RuneSummonResultDlg ./RuneRotationObjec ./EffectPanelObject:UIPanel,TweenAlpha ./ResultPanelObject ./DelayMessageLabelObject" +
-            " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")));
+            " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")) + lobbyMain + lobbyStores + lobbyDialogs + lobbyCalendar);
 
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))

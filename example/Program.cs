@@ -6,7 +6,7 @@ using System.Threading;
 using UnityEngine;
 
 // The start: does Unity's part (GameHost), loads the login scene, runs frames printing the log, then takes commands:
-//   frames N | call <object> <Component> <method> [args...] | click <object> | log | quit
+//   frames N | call <object> <Component> <method> [args...] | click <object> | show <path> | log | quit
 public static class Program
 {
     static int printed;
@@ -33,9 +33,10 @@ public static class Program
                 {
                     case "frames": Frames(w.Length > 1 ? int.Parse(w[1]) : 1); break;
                     case "call": Call(w); break;
-                    case "click": UICamera.Notify(Target(w[1]), "OnClick", null); break;
+                    case "click": Click(w[1]); break;
+                    case "show": AtPath(w[1]).SetActive(true); break;
                     case "log": break;
-                    default: output.WriteLine("commands: frames N | call <object> <Component> <method> [args] | click <object> | log | quit"); break;
+                    default: output.WriteLine("commands: frames N | call <object> <Component> <method> [args] | click <object> | show <path> | log | quit"); break;
                 }
             }
             catch (Exception e) { output.WriteLine("! " + string.Join("\n", (e.InnerException ?? e).ToString().Split('\n').Take(4))); }
@@ -68,6 +69,25 @@ public static class Program
         return go;
     }
 
+    // The object at a full path from its scene root, active or not.
+    static GameObject AtPath(string path)
+    {
+        string[] p = path.Split('/', 2);
+        GameObject root = GameObject.Find("/" + p[0]);
+        Transform t = root == null || p.Length == 1 ? root?.transform : root.transform.Find(p[1]);
+        if (t == null) throw new ArgumentException("no object '" + path + "'");
+        return t.gameObject;
+    }
+
+    // As NGUI's camera: an inactive object, or one whose collider is off, is not hit.
+    static void Click(string path)
+    {
+        GameObject go = GameObject.Find(path) ?? AtPath(path);
+        Collider c = go.GetComponent<Collider>();
+        if (!go.activeInHierarchy || (c != null && !c.enabled)) output.WriteLine("click: nothing hit (" + path + " is inactive or its collider is off)");
+        else UICamera.Notify(go, "OnClick", null);
+    }
+
     static void Call(string[] w)
     {
         Component c = Target(w[1]).GetComponent(w[2]);
@@ -76,7 +96,7 @@ public static class Program
         MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
             .FirstOrDefault(x => x.Name == w[3] && x.GetParameters().Length == a.Length);
         if (m == null) throw new ArgumentException("no public " + w[2] + "." + w[3] + " taking " + a.Length + " arguments");
-        object r = m.Invoke(c, m.GetParameters().Select((p, i) => GameHost.Arg(a[i], p.ParameterType)).ToArray());
+        object r = m.Invoke(c, m.GetParameters().Select((p, i) => p.ParameterType == typeof(GameObject) ? AtPath(a[i]) : GameHost.Arg(a[i], p.ParameterType)).ToArray());
         if (r is System.Collections.IEnumerator routine) ((MonoBehaviour)c).StartCoroutine(routine);
         else if (r != null) output.WriteLine("= " + r);
     }

@@ -73,6 +73,10 @@ public static class Harness
         PlayerPrefs.SetInt("tutorialOver", 1);
         GameHost.StartLogin();
         Assert.True(Run(() => Global.GetLobbyScene() != null && GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY), Last());
+        // the entry's check-in (attendance card) mails its reward: taken away, so each test starts with an empty mailbox
+        Assert.True(Run(() => Global.PlayerInfo.MessageCount == 1), Last());
+        Acc().Mail.Clear();
+        Global.PlayerInfo.MessageCount = 0;
         EngineHost.RunFrames(5);
         return Global.GetLobbyScene();
     }

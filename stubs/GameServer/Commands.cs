@@ -437,14 +437,16 @@ namespace GameServer
             });
             On<REQ_DailySign>((a, r) =>
             {
-                if (a.DayRewards.Count == 0) a.DayRewards = Enumerable.Range(1, 30).Select(d => new DayRewards { day = d, rewards = new List<SignRewardItem>() }).ToList();
+                // type 0 only asks: the 30-day calendar with each day's DailyCheck reward, and today = the first day not taken
+                if (a.DayRewards.Count == 0) a.DayRewards = Rows<DBC_DailyCheck>().Select(d => new DayRewards { day = d.Day_time,
+                    rewards = new List<SignRewardItem> { new SignRewardItem { RewardItemId = d.Item_ID, RewardItemCount = d.Item_Num, RewardType = (global::Type_Item)d.Item_Type } } }).ToList();
                 List<ConRewards> con = Enumerable.Range(1, 7).Select(d => new ConRewards { dayCount = d, isDraw = d <= a.SignCount, rewards = new List<SignRewardItem>() }).ToList();
                 if (r.type == 2)
                 {
                     if (r.dayCount != a.SignCount + 1 || a.LastSign.Date == DateTime.Now.Date) throw new Refusal(ErrInvalid, "Already signed");
                     a.SignCount = r.dayCount; a.LastSign = DateTime.Now; con[r.dayCount - 1].isDraw = true;
                 }
-                else
+                else if (r.type == 1)
                 {
                     DayRewards day = a.DayRewards.Find(d => d.day == r.dayCount);
                     if (day == null || day.isDraw) throw new Refusal(ErrInvalid, "Already signed");
@@ -452,7 +454,8 @@ namespace GameServer
                 }
                 Dictionary<int, string> items = new Dictionary<int, string>();
                 foreach (DBC_DailyCheck row in db.Table<DBC_DailyCheck>().Where(d => d.Day_time == r.dayCount).ToList()) items[row.Item_ID] = Grant(a, row.Item_ID, row.Item_Num);
-                return new RES_DailySign { dayRewards = a.DayRewards, conRewards = con, signCount = a.SignCount, day = r.dayCount, Items = items };
+                return new RES_DailySign { dayRewards = a.DayRewards, conRewards = con, signCount = a.SignCount, Items = items,
+                    day = r.type == 0 ? (a.DayRewards.Find(d => !d.isDraw) ?? a.DayRewards.Last()).day : r.dayCount };
             });
             // the event rewards waiting for the player are handed out once
             On<REQ_Check>((a, r) =>

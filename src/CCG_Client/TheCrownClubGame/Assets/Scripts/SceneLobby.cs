@@ -139,6 +139,15 @@ public class SceneLobby : BaseScene
         {
             Global.qiandaobool = false;
             NGUITools.SetActive(EveryDayLoginPanel, true);
+            // 30일 달력: 서버가 알려주는 오늘(Global.day)과 보상으로 채운다 (OnUpdateDailySign)
+            GameNetSendWrapperManager.Get.SendDailySign(0, 0);
+        }
+
+        // 오늘 출석 카드를 아직 안 뽑았으면
+        if (Global.PlayerInfo.UserInfoData.CheckInDone == false)
+        {
+            Global.PlayerInfo.UserInfoData.CheckInDone = true;
+            GameNetSendWrapperManager.Get.SendCheckIn(0);
         }
 
         if (ToSelect)
@@ -381,6 +390,13 @@ public class SceneLobby : BaseScene
             RankDungeonRewardScript.SetInfo(rank, grade, reward);
     }
 
+    // 일일 임무: 열면 서버에 목록을 요청 (RecvTask → onTaskRes)
+    public void openTaskView()
+    {
+        NGUITools.SetActive(TaskViewPanel, true);
+        GameNetSendWrapperManager.Get.SendTask();
+    }
+
     public void closeTaskView()
     {
         NGUITools.SetActive(TaskViewPanel, false);
@@ -428,7 +444,7 @@ public class SceneLobby : BaseScene
         if (item == null)
             return false;
 
-        if (DailyEventScript != null)
+        if (DailyEventScript != null && Global.DailyEvent != DailyEvent.Type_DailyEvent.NONE)
         {
             NGUITools.SetActive(DailyEventPanel, true);
             DailyEventScript.OnShow();
@@ -746,7 +762,11 @@ public class SceneLobby : BaseScene
     public void OnUpdateDailySign()
     {
         if (EveryDayLoginScript != null)
+        {
+            if (NGUITools.GetActive(EveryDayLoginPanel))
+                EveryDayLoginScript.Init();
             EveryDayLoginScript.updateCountDayGetState();
+        }
         GameManager.Get.UpdateTopInfo();
     }
     #endregion
