@@ -186,6 +186,9 @@ public class GrowthTests
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
         Assert.Equal(0, Harness.Acc().User.Gold);
         Assert.True(lobby.CharacterLevelUpResult.activeSelf);
+        EngineHost.RunFrames(70);   // the result's tweens play in, then its OK button
+        Assert.True(lobby.CharacterLevelUpResult.GetComponent<UCharacterLevelUpResult>().OKButton.activeSelf);
+        Assert.DoesNotContain("Exception", Harness.Last(60));
     }
 
     // Job 53: the symbol tab's normal summon spends a normal ticket first (price 2), then gold (price 1), each coming back through OnServerResultSymbolRecall.

@@ -156,14 +156,24 @@ public class LobbyTests
         Assert.Null(Harness.Box());
     }
 
+    // Job 13: on a day with no event the event reward still pops up, without the day's event panel.
+    [Fact]
+    public void AnEventRewardOnADayWithoutEventShowsNoEventPanel()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        Assert.Equal(DailyEvent.Type_DailyEvent.NONE, Global.DailyEvent);
+        Assert.True(lobby.OnShowDailyEvent(new RewardData { ItemID = 3001, ItemCount = 300 }));
+        Assert.Equal("金币 x300", Harness.Box());
+        Assert.False(lobby.DailyEventPanel.activeSelf);
+    }
+
     // Job 15: the task list from the server; a finished daily task's reward is collected once.
     [Fact]
     public void AFinishedDailyTaskCountsItsPointsAndItsRewardIsCollected()
     {
         SceneLobby lobby = Harness.ToLobby();
         Harness.Acc().Activities.Add(new ActivityData { ActivityID = ActivityDaily.Story_PVE, FinishCount = 3 });
-        NGUITools.SetActive(lobby.TaskViewPanel, true);
-        GameNetSendWrapperManager.Get.SendTask();
+        lobby.openTaskView();
         Transform grid = lobby.taskViewManagerscript.uiGrid.transform;
         Assert.True(Harness.Run(() => grid.childCount > 0), Harness.Last());
         Assert.Equal(30, UTaskViewManager.huoyuedu);
@@ -177,22 +187,23 @@ public class LobbyTests
         Assert.True(Harness.Acc().Activities[0].HasGet);
     }
 
-    // Job 12: one check-in a day; the card panel shows the consecutive days, the reward arrives as mail.
+    // Job 12: entering the lobby checks in once a day; the card panel shows the consecutive days, a picked card opens the result, the reward arrives as mail.
     [Fact]
     public void CheckInOnceADayShowsTheCardAndMailsTheReward()
     {
         SceneLobby lobby = Harness.ToLobby();
         SceneLobbyCommon common = Global.GetLobbyCommonScene();
-        GameNetSendWrapperManager.Get.SendCheckIn(0);
-        Assert.True(Harness.Run(() => Global.PlayerInfo.MessageCount == 1), Harness.Last());
         Assert.True(common.NoticeAttendanceCardEvent.activeSelf);
+        Assert.True(Global.PlayerInfo.UserInfoData.CheckInDone);
         Assert.Equal(1, Global.PlayerInfo.UserInfoData.CheckInKeep);
         Assert.Equal("1", Obj<UILabel>("SceneLobbyCommon/DayLabel").text);
         Assert.Equal("第1天", Obj<UILabel>("SceneLobbyCommon/ResultDescLabel").text);
+        common.NoticeAttendanceCardEventScript.OnFirstCard();
+        Assert.True(Harness.Run(() => lobby.NoticeAttendanceCardEventResult.activeSelf && Global.FindChild(lobby.NoticeAttendanceCardEventResult, "ResultObject").activeSelf, 200), Harness.Last());
 
         GameNetSendWrapperManager.Get.SendCheckIn(0);
         GameNetSendWrapperManager.Get.SendMessageCount();
-        Assert.False(Harness.Run(() => Harness.Acc().Mail.Count > 1, 300));
+        Assert.False(Harness.Run(() => Harness.Acc().Mail.Count > 0, 300));
         Assert.Equal(1, Harness.Acc().CheckInKeep);
     }
 

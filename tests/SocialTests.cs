@@ -207,4 +207,31 @@ public class SocialTests
         Assert.Equal(1, Harness.Acc().SignCount);
         Assert.Equal(day1.Item_Num, Harness.Acc().User.Gold);
     }
+
+    // Job 11: the first lobby also fills the 30-day calendar from the server's answer; today's day is taken once, its reward shown.
+    [Fact]
+    public void TheCalendarFillsAndTodaysRewardIsTaken()
+    {
+        Global.qiandaobool = true;
+        SceneLobby lobby = Harness.ToLobby();
+        UEveryDayLogin calendar = lobby.EveryDayLoginPanel.GetComponent<UEveryDayLogin>();
+        Assert.True(Harness.Run(() => calendar.parentObject.transform.childCount == 30), Harness.Last());
+        calendar.OnTakeEveryDay();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == DBC_DailyCheck.GetById(1).Item_Num), Harness.Last());
+        Assert.Equal("x" + DBC_DailyCheck.GetById(1).Item_Num, calendar.takePanel.GetComponent<EveryDayLoginTake>().NumberLabel.GetComponent<UILabel>().text);
+        Assert.True(Harness.Acc().DayRewards[0].isDraw);
+    }
+
+    // Job 22: the Thanksgiving panel shows the cakes so far and the first reward's count.
+    [Fact]
+    public void TheThanksgivingPanelShowsTheCakesAndRewards()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        Global.ThankgivingEvent_Item_Count = 7;
+        GameObject panel = lobby.transform.Find("ThanksgivingDayPanel").gameObject;
+        panel.SetActive(true);
+        EngineHost.RunFrames(1);
+        Assert.Equal("x7", Global.FindChild(panel, "ItemCountLabel").GetComponent<UILabel>().text);
+        Assert.Equal("x" + DBC_ThanksGiving_EventReward.GetById(1).Reward_Count, Global.FindChild(panel, "RewardItemCountLabel_01").GetComponent<UILabel>().text);
+    }
 }

@@ -56,4 +56,22 @@ public class StoreTests
         finally { AppStore.PayForTests = false; AppStore.Owned.Clear(); }
         Assert.Equal(0, Harness.Acc().User.Crystal);
     }
+
+    // Job 57: each store tab lists its rows from the store list (name of the first row shown).
+    [Fact]
+    public void EachStoreTabListsItsRows()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        lobby.OnRubyShopOpen();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.HeartStoreDataList.Count > 0), Harness.Last());
+        UStoreList store = lobby.StoreListPanelScript;
+        foreach (System.Action tab in new System.Action[] { store.OnGoldToggle, store.OnHeartToggle, store.OnRubyToggle })
+        {
+            tab();
+            EngineHost.RunFrames(2);
+            UILabel name = lobby.StoreListPanel.GetComponentsInChildren<UILabel>().First(l => l.name == "NameLabel");
+            Assert.Contains(name.text, Global.PlayerInfo.RubyStoreDataList.Concat(Global.PlayerInfo.GoldStoreDataList).Concat(Global.PlayerInfo.HeartStoreDataList).Select(d => d.AttributeStore.Name));
+        }
+        Assert.Equal(Global.PlayerInfo.RubyStoreDataList[0].AttributeStore.Name, lobby.StoreListPanel.GetComponentsInChildren<URubyStoreItem>()[0].GetComponentsInChildren<UILabel>().First(l => l.name == "NameLabel").text);
+    }
 }
