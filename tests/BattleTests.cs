@@ -6,15 +6,10 @@ using Xunit;
 public class BattleTests
 {
     // Harness.Run with a real-time pause per frame, so that a loopback HTTP answer arrives within the frame budget.
-    // As Harness.ToLobby, then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
+    // Harness.ToLobby, then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
     internal static GameStageManager ToStage(int stageID, int act, System.Action<GameServer.Account> beforeStart = null)
     {
-        Harness.Fresh();
-        PlayerPrefs.SetInt("tutorialOver", 1);
-        GameHost.StartLogin();
-        Assert.True(Harness.Run(() => Global.GetLobbyScene() != null && GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY), Harness.Last());
-        EngineHost.RunFrames(5);
-        SceneLobby lobby = Global.GetLobbyScene();
+        SceneLobby lobby = Harness.ToLobby();
         Global.PlayerInfo.CurrentAct = act;
         Global.PlayerInfo.CurrentStageID = stageID;
         beforeStart?.Invoke(Harness.Server.Accounts["AOS12344234343"]);

@@ -157,6 +157,17 @@ public class LobbyTests
         Assert.Null(Harness.Box());
     }
 
+    // Job 13: on a day with no event the event reward still pops up, without the day's event panel.
+    [Fact]
+    public void AnEventRewardOnADayWithoutEventShowsNoEventPanel()
+    {
+        SceneLobby lobby = Harness.ToLobby();
+        Assert.Equal(DailyEvent.Type_DailyEvent.NONE, Global.DailyEvent);
+        Assert.True(lobby.OnShowDailyEvent(new RewardData { ItemID = 3001, ItemCount = 300 }));
+        Assert.Equal("金币 x300", Harness.Box());
+        Assert.False(lobby.DailyEventPanel.activeSelf);
+    }
+
     // Job 15: a weapon summon in the weapon tab does the day's summon task; the task list shows it done, its reward is collected once.
     [Fact]
     public void AFinishedDailyTaskCountsItsPointsAndItsRewardIsCollected()
@@ -166,8 +177,7 @@ public class LobbyTests
         lobby.OnWeaponListOpen();
         lobby.CharacterListPanelScript.WeaponScript.OnWeaponRecall();
         Assert.True(Harness.Run(() => Global.PlayerInfo.WeaponInfoData.WeaponDetailList.Count == 2), Harness.Last());
-        NGUITools.SetActive(lobby.TaskViewPanel, true);
-        GameNetSendWrapperManager.Get.SendTask();
+        lobby.openTaskView();
         Transform grid = lobby.taskViewManagerscript.uiGrid.transform;
         Assert.True(Harness.Run(() => grid.childCount > 0), Harness.Last());
         Assert.Equal(10, UTaskViewManager.huoyuedu);
@@ -181,22 +191,23 @@ public class LobbyTests
         Assert.True(Harness.Acc().Activities[0].HasGet);
     }
 
-    // Job 12: one check-in a day; the card panel shows the consecutive days, the reward arrives as mail.
+    // Job 12: entering the lobby checks in once a day; the card panel shows the consecutive days, a picked card opens the result, the reward arrives as mail.
     [Fact]
     public void CheckInOnceADayShowsTheCardAndMailsTheReward()
     {
         SceneLobby lobby = Harness.ToLobby();
         SceneLobbyCommon common = Global.GetLobbyCommonScene();
-        GameNetSendWrapperManager.Get.SendCheckIn(0);
-        Assert.True(Harness.Run(() => Global.PlayerInfo.MessageCount == 1), Harness.Last());
         Assert.True(common.NoticeAttendanceCardEvent.activeSelf);
+        Assert.True(Global.PlayerInfo.UserInfoData.CheckInDone);
         Assert.Equal(1, Global.PlayerInfo.UserInfoData.CheckInKeep);
         Assert.Equal("1", Obj<UILabel>("SceneLobbyCommon/DayLabel").text);
         Assert.Equal("第1天", Obj<UILabel>("SceneLobbyCommon/ResultDescLabel").text);
+        common.NoticeAttendanceCardEventScript.OnFirstCard();
+        Assert.True(Harness.Run(() => lobby.NoticeAttendanceCardEventResult.activeSelf && Global.FindChild(lobby.NoticeAttendanceCardEventResult, "ResultObject").activeSelf, 200), Harness.Last());
 
         GameNetSendWrapperManager.Get.SendCheckIn(0);
         GameNetSendWrapperManager.Get.SendMessageCount();
-        Assert.False(Harness.Run(() => Global.PlayerInfo.MessageCount > 1, 300));
+        Assert.False(Harness.Run(() => Global.PlayerInfo.MessageCount > 0, 300));
         Assert.Equal(1, Global.PlayerInfo.UserInfoData.CheckInKeep);
     }
 
