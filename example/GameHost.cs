@@ -9,7 +9,7 @@ using UnityEngine;
 
 // Unity's part of the start: the data folder, the "DesignData" asset, blank prefabs, and each scene's root objects.
 // A spec is a list of entries "path:Comp,Comp{field=value}" separated by spaces ('~' is a space inside a name):
-// '!' after a name = created inactive, '#Tag' = tag, "./x" = under the last full path. A public field (GameObject,
+// '!' after a name = created inactive, '#Tag' = tag, '@x,y,z' = local position, "./x" = under the last full path. A public field (GameObject,
 // component, List<GameObject>, GameObject[] or List<component>: its children) is given the direct child named like the field, as the editor's
 // serialized reference would be (also inside [Serializable] field objects such as list-box infos), else the ancestor so named; "{Field=@path}" gives it a registered prefab. Roots wake in spec order, so the objects others look up by name come first.
 public static class GameHost
@@ -22,7 +22,7 @@ public static class GameHost
         Application.persistentDataPath = dataDir;
         Application.streamingAssetsPath = dataDir;
         byte[] db = DesignDatabase.Build(sqlPath);
-        List<string> maps, chars, pets, actors, items;
+        List<string> maps, chars, pets, actors, items, effects;
         string tmp = Path.Combine(Path.GetTempPath(), "GameHost_" + Guid.NewGuid().ToString("N") + ".db");
         File.WriteAllBytes(tmp, db);
         using (SQLiteConnection c = new SQLiteConnection(tmp))
@@ -31,28 +31,33 @@ public static class GameHost
             chars = c.QueryScalars<string>("SELECT DISTINCT Prefab_Name || ':' || Class FROM Attribute_Char WHERE Prefab_Name <> ''");
             pets = c.QueryScalars<string>("SELECT DISTINCT Prefab_Name FROM Attribute_Pet WHERE Prefab_Name <> ''");
             items = c.QueryScalars<string>("SELECT DISTINCT Prefab FROM Attribute_IngameItem WHERE Prefab <> ''");
-            actors = c.QueryScalars<string>("SELECT DISTINCT prefab_Name || ':MonsterActor,Animator ./Body:ActorPart,SkinnedMeshRenderer' FROM Attribute_NPCAbility WHERE prefab_Name <> '' " +
-                "UNION SELECT DISTINCT prefab_Name || ':BossActor,Animator' FROM Attribute_Boss WHERE prefab_Name <> ''");
+            actors = c.QueryScalars<string>("SELECT DISTINCT prefab_Name || ':MonsterActor,Animator ./Body:ActorPart,SkinnedMeshRenderer ./Head:ActorPart{bHead=true}' FROM Attribute_NPCAbility WHERE prefab_Name <> '' " +
+                "UNION SELECT DISTINCT prefab_Name || ':BossActor,Animator ./Body:BossPartInfo' FROM Attribute_Boss WHERE prefab_Name <> ''");
+            effects = c.QueryScalars<string>("SELECT Death_Effect FROM Attribute_NPCAbility UNION SELECT Death_Effect FROM Attribute_Boss UNION SELECT Get_Effect FROM Attribute_IngameItem");
         }
         File.Delete(tmp);
 
         DesignData data = Prefab("DesignData", "DesignData:DesignData").GetComponent<DesignData>();
         data.DatabaseFile = new TextAsset("DesignData", db);
         data.Password = "";
-        string[] playerScripts = { "PlayerActor", "PlayerActor", "PlayerActor", "PlayerVictoria", "PlayerZaha", "PlayerEri", "PlayerZyden" };
+        string[] playerScripts = { "PlayerGunner", "PlayerGunner", "PlayerGunner", "PlayerVictoria", "PlayerZaha", "PlayerEri", "PlayerZyden" };
         foreach (string[] ch in chars.Select(x => x.Split(':')))
             Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator,Collider");
         foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator"); }
         foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
             Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
-        foreach (string item in "ElementText:ElementText MonsterGauge:UISlider BossGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
+        foreach (string item in "ElementText:ElementText MonsterGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
-        foreach (string item in items) Prefab("Pool/GameItemPool/" + item, item + ":LootItemInfo,Collider");
+        Prefab("Pool/GameItemPool/BossGauge", "BossGauge:UBossUI ./Portait:UISprite ./HP_1:UISprite,UBossGaugeDirect ./HP_2:UISprite,UBossGaugeDirect ./HP_3:UISprite,UBossGaugeDirect");
+        foreach (string item in items) Prefab("Pool/GameItemPool/" + item, item + ":LootItemInfo,Collider{isTrigger=true}");
         for (int i = 1; i < 8; i++) Prefab("Pool/GameItemPool/Formation_" + i, "Formation_" + i + " ./Pos_1 ./Pos_2 ./Pos_3");   // GameStageManager.Drop_Formation_Max
         Prefab("Pool/GameItemPool/PetSpeech", "PetSpeech ./Label:UILabel");
         Prefab("Prefabs/Player/AI_Player", "AI_Player:PlayerAI");
-        Prefab("Pool/GameParticlePool", "GameParticlePool:SpawnPool ./ExclamationMark! ./AllGhost_Death_Gold!:UGoldGetEffect ./AllGhost_Death_Score!:UGoldGetEffect ./AllGhost_Death_Rune!:UGoldGetEffect");
+        // blank placeholders for the other effects the code and the design rows spawn
+        string blankEffects = string.Concat(("AllGhost_Headshot AllGhost_Slow Character_Gethit ClearItem_Complete Collect_Item Firework_Curtain Friend_Appear GiftBox_Death " +
+            "Item_bubble_Crash Popup_Star STAR_ORange Sheild Special_Button_Start StarFanatique_02_v1").Split(' ').Concat(effects.Where(e => e != "")).Select(e => " ./" + e + "!"));
+        Prefab("Pool/GameParticlePool", "GameParticlePool:SpawnPool ./ExclamationMark! ./AllGhost_Death_Gold!:UGoldGetEffect ./AllGhost_Death_Score!:UGoldGetEffect ./AllGhost_Death_Rune!:UGoldGetEffect" + blankEffects);
         Prefab("Pool/PreviewActorPool", "PreviewActorPool:SpawnPool");
         Prefab("Prefabs/NewTask/NewtaskPanel", "NewtaskPanel:NewTask");
         Prefab("Prefabs/taskItem/taskItem", "taskItem:UTaskItem ./iconSprite:UISprite ./numLabel:UILabel ./srcLabel:UILabel ./srchuoyueLabel:UILabel" +
@@ -150,7 +155,9 @@ public static class GameHost
 
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
-            Scene(map[0], "Main~Camera#MainCamera:Camera,MoveCamera ./PlayerStartPosition ./PlayerEndPostion MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i)));
+            Scene(map[0], "Main~Camera#MainCamera@0,1,-6:Camera,MoveCamera ./PlayerStartPosition@-2,-1,3 ./PlayerEndPostion@2,-1,3 MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i)));
+        // the reload gauge over the player, the joystick and the auto-attack toggle
+        string battleUI = " SceneGame/CharacterStatePanel/Reload:UReload UIGameRoot/Joystick:UJoystick UIGameRoot/AutoAttack:UAutoAttackBtn,UIToggle ./AutoAttackLabel:UILabel";
         Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
@@ -165,7 +172,7 @@ public static class GameHost
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
             "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Move_Indicate/Left ./MoveTutorial_UI/Move_Indicate/Right ./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
             "./Talk_Imgae_UI! ./MinimapHighlight_UI! ./Indicate_UI! ./HandUI! ./GameActorIndicate_UI! ./PlayerMoveIndicate_UI! ./Indicate_Hand_UI! " +
-            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge");
+            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge" + battleUI);
     }
 
     public static void StartLogin()
@@ -205,8 +212,8 @@ public static class GameHost
         string last = "";
         foreach (string entry in spec.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
-            string[] parts = entry.Replace('~', ' ').Split(':');
-            string path = parts[0].StartsWith("./") ? last + parts[0].Substring(1) : (last = parts[0]);
+            string[] parts = entry.Replace('~', ' ').Split(':'), at = parts[0].Split('@');
+            string path = at[0].StartsWith("./") ? last + at[0].Substring(1) : (last = at[0]);
             GameObject go = null;
             foreach (string seg in path.Split('/'))
             {
@@ -222,6 +229,11 @@ public static class GameHost
                     found = n.transform;
                 }
                 go = found.gameObject;
+            }
+            if (at.Length > 1)
+            {
+                float[] p = at[1].Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                go.transform.localPosition = new Vector3(p[0], p[1], p[2]);
             }
             foreach (string tok in parts.Length > 1 ? parts[1].Split(',') : new string[0])
             {

@@ -34,6 +34,7 @@ public static class Program
                     case "frames": Frames(w.Length > 1 ? int.Parse(w[1]) : 1); break;
                     case "call": Call(w); break;
                     case "click": UICamera.Notify(Target(w[1]), "OnClick", null); break;
+                    case "touch": Touch(Target(w[1])); break;
                     case "log": break;
                     default: output.WriteLine("commands: frames N | call <object> <Component> <method> [args] | click <object> | log | quit"); break;
                 }
@@ -66,6 +67,14 @@ public static class Program
         GameObject go = GameObject.Find(path);
         if (go == null) throw new ArgumentException("no active object '" + path + "'");
         return go;
+    }
+
+    // A finger put down on the object and lifted: EasyTouch hands the object it picked to the game's touch handlers.
+    static void Touch(GameObject go)
+    {
+        Gesture g = new Gesture { fingerIndex = 0, pickObject = go, position = Camera.main.WorldToScreenPoint(go.transform.position) };
+        EasyTouch.RaiseTouchStart(g);
+        EasyTouch.RaiseTouchUp(g);
     }
 
     static void Call(string[] w)

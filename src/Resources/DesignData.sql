@@ -1133,6 +1133,8 @@ INSERT INTO "Attribute_Weapon" ("ID", "NameKOR", "WeaponSort", "WeaponType", "Us
 (4006, '散弹枪', 1, 6, 6, 2, 1, 20, 40, '1.5', 1.5, 0, 3001, 500, 3002, 5, 'Weapon_4006', 'WeaponBG_2', '', '散弹枪', '散弹枪', 200, 2, 100, 100.0),
 (4101, '传说步枪', 1, 1, 1, 4, 1, 40, 80, '1.5', 1.5, 0, 3001, 500, 3002, 5, 'Weapon_4101', 'WeaponBG_4', '', '传说步枪', '传说步枪', 400, 4, 200, 100.0),
 (4102, '唯一双枪', 1, 2, 2, 3, 1, 30, 60, '1.5', 1.5, 0, 3001, 500, 3002, 5, 'Weapon_4102', 'WeaponBG_3', '', '唯一双枪', '唯一双枪', 300, 3, 150, 100.0);
+-- Reload_Time is in milliseconds (PlayerActor.Reload divides it by 1000)
+UPDATE "Attribute_Weapon" SET "Reload_Time" = 1500 WHERE "Reload_Time" = 1.5;
 -- artifacts/symbols (7101 default)
 INSERT INTO "Attribute_Artifact" ("ID", "Name", "Name_Eng", "Grade", "Artifact_SkillFactor01", "Oper01", "Skill_Value01", "Artifact_SkillFactor02", "Oper02", "Skill_Value02", "SkillID", "ApplyChar", "Icon", "Icon_Name", "Summons_script", "Balloon_script", "IsSummon", "Powerup_Exp", "Powerup_Gold", "Powerup_Power", "ArtifactSort", "RankType") VALUES
 (7101, '力量符文', 'Symbol7101', 1, 6, 4, 5, 0, 0, 0, 0, 0, 'Symbol_7101', 'Symbol_7101', '（力量符文）效果+5%', '力量符文', '1', 100, 200, 1, 1.0, 1.0),

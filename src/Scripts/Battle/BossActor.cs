@@ -232,7 +232,8 @@ public class BossActor : GameActor
 		if (null != move)
 			move.DoShake();
 
-		CurrentHP -= Dmg;
+		// 크리티컬은 음수로 온다
+		CurrentHP -= Mathf.Abs(Dmg);
 
 		Vector3 pos = dmgPos;
 		pos.z -= 3;

@@ -141,7 +141,7 @@ public class PlayerGaugeSkill : MonoBehaviour
 }
 
 // 치세: 맞춘 몬스터를 매혹하고 한번에 터뜨린다
-public class PlayerZaha : PlayerActor
+public class PlayerZaha : PlayerGunner
 {
 	public int Charm_Time = 3000;
 	private List<GameActor> Charm_List = new List<GameActor>();

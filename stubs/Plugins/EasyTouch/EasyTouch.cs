@@ -45,4 +45,6 @@ public static class EasyJoystick
     public static event Action<MovingJoystick> On_JoystickMove;
     public static event Action<MovingJoystick> On_JoystickMoveEnd;
 
+    // The host feeds the stick's moves through this, as the joystick does each frame it is held (an axis of 0 lets go).
+    public static void RaiseJoystickMove(MovingJoystick m) { On_JoystickMove?.Invoke(m); }
 }

@@ -70,6 +70,7 @@ namespace UnityEngine
             FinishLoads();
             foreach (MonoBehaviour mb in Live()) if (!mb.started && mb.isActiveAndEnabled) { mb.started = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "FixedUpdate");
+            Physics.SendTriggers(Objects.ToList());
             foreach (MonoBehaviour mb in Live()) if (mb.started) Call(mb, "Update");
             ResumeCoroutines(false);
             foreach (InvokeEntry e in invokes.ToArray())

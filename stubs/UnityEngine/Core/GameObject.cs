@@ -97,7 +97,9 @@ namespace UnityEngine
             if (name.Contains("/"))
             {
                 string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-                foreach (GameObject root in EngineHost.Objects.Where(o => o.transform.parent == null && o.name == parts[0] && o.activeInHierarchy))
+                // as in Unity, a path without a leading '/' may start below a root (roots are tried first)
+                foreach (GameObject root in EngineHost.Objects.Where(o => (o.transform.parent == null || !name.StartsWith("/")) && o.name == parts[0] && o.activeInHierarchy)
+                    .OrderBy(o => o.transform.parent != null).ToList())
                 {
                     Transform t = parts.Length > 1 ? root.transform.Find(parts[1]) : root.transform;
                     if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;

@@ -1432,6 +1432,7 @@ public class PlayerActor : MonoBehaviour
         {
             critical_rate += (EquipWeapon.HeadShot_Bonus / 1000f);
         }
+        if (bHeadShot) critical_rate += Attribute.HeadShot_Bouns;
 
         int rate = Random.Range(1, 100);
 
