@@ -40,6 +40,19 @@ public class BattleTests
         Global.PlayerActor().SendDamage(part.gameObject, monster.transform.position);
     }
 
+    // A finger put down on the object (null: on nothing) and lifted, as EasyTouch reports it.
+    static void Touch(GameObject picked)
+    {
+        EasyTouch.RaiseTouchStart(new Gesture { fingerIndex = 0, pickObject = picked });
+        EasyTouch.RaiseTouchUp(new Gesture { fingerIndex = 0 });
+    }
+
+    static GameActor NextMonster(GameActorManager actors)
+    {
+        Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE), 600), Dump());
+        return actors.GetAllActors().First(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE);
+    }
+
     static string Dump()
     {
         var m = GameStageManager.Get?.WaveMng?.actorMng;
@@ -358,24 +371,56 @@ public class BattleTests
         Assert.True(GameDataSerializeManager.GetBool("tutorialOver", false));
     }
 
-    // Job 39: a killed monster's drop flies out of the item pool; picked up (the loot's trigger on the player), each gold
-    // item lands in GameResult's gold and each rune in its rune count.
+    // Job 39: a monster killed by touches drops from the item pool; the drop flies to the player, whose collider its
+    // trigger meets, and each gold item lands in GameResult's gold and each rune in its rune count.
     [Fact]
     public void AMonstersDropPickedUpLandsInTheResult()
     {
         GameStageManager stage = ToStage(10001, 1);
-        GameActorManager actors = stage.WaveMng.actorMng;
-        Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600), Dump());
-        GameActor monster = actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE);
+        GameActor monster = NextMonster(stage.WaveMng.actorMng);
         int gold = Global.Result.GetCurrentGold();
-        while (monster.CurrentHP > 0) Shoot(monster);
+        Assert.True(Harness.Run(() => { Touch(monster.transform.Find("Body").gameObject); return monster.CurrentHP <= 0; }, 60), Dump());
         System.Collections.Generic.List<LootItemInfo> loot = null;
         Assert.True(Harness.Run(() => (loot = Object.FindObjectsOfType<LootItemInfo>().Where(l => l.Item_Attribute != null).ToList()).Count > 0, 60), Dump());
-        foreach (LootItemInfo l in loot)
-            l.SendMessage("OnTriggerEnter", Global.PlayerActor().collider);   // what the physics trigger does as the loot reaches the player
+        Assert.True(Harness.Run(() => loot.All(l => !l.collider.enabled), 300), Dump());
         EngineHost.RunFrames(30);                                             // the pick-up effect flies to its counter
         Assert.Equal(gold + loot.Where(l => l.Item_Attribute.Item_Type == (int)Type_ItemType.Gold).Sum(l => l.Item_Attribute.Get_Value), Global.Result.GetCurrentGold());
         Assert.Equal(loot.Count(l => l.Item_Attribute.Item_Type == (int)Type_ItemType.Rune), Global.Result.GetRunCount((int)Type_Item.Rune_Red));
-        Assert.DoesNotContain(Object.FindObjectsOfType<LootItemInfo>(), l => l.Item_Attribute != null && l.collider.enabled);   // all taken
+        Assert.NotEqual(0f, Global.PlayerActor().Pre_LootEffect_Time);      // taken by the player, not let go
+    }
+
+    // Job 32: a touch on a monster's head hurts more than the player's damage; the clip's last shot starts the reload,
+    // during which touches do not shoot; the joystick moves the player as far as its end positions.
+    [Fact]
+    public void TouchShotsHurtAHeadMoreAndAnEmptyClipReloads()
+    {
+        GameStageManager stage = ToStage(10001, 1);
+        PlayerActor player = Global.PlayerActor();
+        int damage = player.GetBaseDamage();
+        GameActor monster = NextMonster(stage.WaveMng.actorMng);
+        int hp = monster.CurrentHP;
+        Touch(monster.transform.Find("Head").gameObject);
+        Assert.True(hp - monster.CurrentHP > damage, hp + " -> " + monster.CurrentHP);
+        monster = NextMonster(stage.WaveMng.actorMng);
+        GameObject body = monster.transform.Find("Body").gameObject;
+        hp = monster.CurrentHP;
+        Touch(body);
+        Assert.True(hp - monster.CurrentHP >= damage);
+        for (int i = 2; i < player.Attribute.BulletCount; i++) Touch(null);  // the rest of the clip into the air
+        UISprite reload = Global.GetSceneGame().CharacterStatePanel.transform.Find("Reload").GetComponent<UISprite>();
+        Assert.Equal(0f, reload.fillAmount);
+        hp = monster.CurrentHP;
+        Touch(body);
+        Assert.Equal(hp, monster.CurrentHP);
+        Assert.True(Harness.Run(() => reload.fillAmount == 1f, 60));
+        Touch(body);
+        Assert.True(monster.CurrentHP < hp);
+
+        EasyJoystick.RaiseJoystickMove(new MovingJoystick { joystickAxis = new Vector2(-1, 0) });
+        EngineHost.RunFrames(60);
+        Assert.Equal(Global.GetChild(Camera.main.gameObject, "PlayerStartPosition").transform.position.x, player.transform.position.x);
+        EasyJoystick.RaiseJoystickMove(new MovingJoystick { joystickAxis = new Vector2(1, 0) });
+        EngineHost.RunFrames(60);
+        Assert.Equal(Global.GetChild(Camera.main.gameObject, "PlayerEndPostion").transform.position.x, player.transform.position.x);
     }
 }
