@@ -49,8 +49,10 @@ public static class GameHost
         foreach (string item in "ElementText:ElementText MonsterGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
-        Prefab("Pool/GameItemPool/BossGauge", "BossGauge:UBossUI ./Portait:UISprite ./HP_1:UISprite,UBossGaugeDirect ./HP_2:UISprite,UBossGaugeDirect ./HP_3:UISprite,UBossGaugeDirect");
         foreach (string item in items) Prefab("Pool/GameItemPool/" + item, item + ":LootItemInfo,Collider{isTrigger=true}");
+        // the bar of a boss a spawn row brings
+        string bossBar = "BossGauge:UBossUI ./Portait:UISprite ./HP_1:UISprite,UBossGaugeDirect ./HP_2:UISprite,UBossGaugeDirect ./HP_3:UISprite,UBossGaugeDirect";
+        Prefab("Pool/GameItemPool/BossGauge", bossBar);
         for (int i = 1; i < 8; i++) Prefab("Pool/GameItemPool/Formation_" + i, "Formation_" + i + " ./Pos_1 ./Pos_2 ./Pos_3");   // GameStageManager.Drop_Formation_Max
         Prefab("Pool/GameItemPool/PetSpeech", "PetSpeech ./Label:UILabel");
         Prefab("Prefabs/Player/AI_Player", "AI_Player:PlayerAI");
@@ -156,8 +158,9 @@ public static class GameHost
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
             Scene(map[0], "Main~Camera#MainCamera@0,1,-6:Camera,MoveCamera ./PlayerStartPosition@-2,-1,3 ./PlayerEndPostion@2,-1,3 MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i)));
-        // the reload gauge over the player, the joystick and the auto-attack toggle
-        string battleUI = " SceneGame/CharacterStatePanel/Reload:UReload UIGameRoot/Joystick:UJoystick UIGameRoot/AutoAttack:UAutoAttackBtn,UIToggle ./AutoAttackLabel:UILabel";
+        // the reload gauge over the player, the joystick, the auto-attack toggle, and the bar of a boss the alarm brings (BossUI)
+        string battleUI = " SceneGame/CharacterStatePanel/Reload:UReload UIGameRoot/Joystick:UJoystick UIGameRoot/AutoAttack:UAutoAttackBtn,UIToggle ./AutoAttackLabel:UILabel" +
+            " UIGameRoot/" + bossBar.Replace("BossGauge:", "BossUI:").Replace(":UISprite", "!:UISprite");
         Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
