@@ -6,7 +6,7 @@ using System.Threading;
 using UnityEngine;
 
 // The start: does Unity's part (GameHost), loads the login scene, runs frames printing the log, then takes commands:
-//   frames N | call <object> <Component> <method> [args...] | click <object> | show <path> | log | quit
+//   frames N | call <object> <Component> <method> [args...] | click <object> | show <path> | touch <object> | log | quit
 public static class Program
 {
     static int printed;
@@ -35,8 +35,9 @@ public static class Program
                     case "call": Call(w); break;
                     case "click": Click(w[1]); break;
                     case "show": AtPath(w[1]).SetActive(true); break;
+                    case "touch": Touch(Target(w[1])); break;
                     case "log": break;
-                    default: output.WriteLine("commands: frames N | call <object> <Component> <method> [args] | click <object> | show <path> | log | quit"); break;
+                    default: output.WriteLine("commands: frames N | call <object> <Component> <method> [args] | click <object> | show <path> | touch <object> | log | quit"); break;
                 }
             }
             catch (Exception e) { output.WriteLine("! " + string.Join("\n", (e.InnerException ?? e).ToString().Split('\n').Take(4))); }
@@ -86,6 +87,14 @@ public static class Program
         Collider c = go.GetComponent<Collider>();
         if (!go.activeInHierarchy || (c != null && !c.enabled)) output.WriteLine("click: nothing hit (" + path + " is inactive or its collider is off)");
         else UICamera.Notify(go, "OnClick", null);
+    }
+
+    // A finger put down on the object and lifted: EasyTouch hands the object it picked to the game's touch handlers.
+    static void Touch(GameObject go)
+    {
+        Gesture g = new Gesture { fingerIndex = 0, pickObject = go, position = Camera.main.WorldToScreenPoint(go.transform.position) };
+        EasyTouch.RaiseTouchStart(g);
+        EasyTouch.RaiseTouchUp(g);
     }
 
     static void Call(string[] w)
