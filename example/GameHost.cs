@@ -187,10 +187,10 @@ public static class GameHost
         // the reload gauge over the player, the joystick, the auto-attack toggle, and the bar of a boss the alarm brings (BossUI)
         string battleUI = " SceneGame/CharacterStatePanel/Reload:UReload UIGameRoot/Joystick:UJoystick UIGameRoot/AutoAttack:UAutoAttackBtn,UIToggle ./AutoAttackLabel:UILabel" +
             " UIGameRoot/" + bossBar.Replace("BossGauge:", "BossUI:").Replace(":UISprite", "!:UISprite");
-        Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton ./FlareButton/CoolTime_Sprite:UISprite " +
+        Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton,Collider ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
-            "./SpecialGauge/spriteJindu:UISprite ./SpecialGauge/spritebg ./SpecialGauge/BuyBishaPanel! ./CallFriend:UCallFriend ./MiniMap:UMiniMap " +
+            "./SpecialGauge/spriteJindu:UISprite ./SpecialGauge/spritebg ./SpecialGauge/BuyBishaPanel! ./CallFriend:UCallFriend,Collider ./MiniMap:UMiniMap " +
             "./MiniMap/Indicate ./MiniMap/Start ./MiniMap/CrossRoad" + string.Concat(Enumerable.Range(3, Math.Max(doors - 2, 1))
             .SelectMany(n => Enumerable.Range(1, n).Select(i => " ./MiniMap/MiniMaps/Map" + n + "/Door" + i))) +
             " SceneGame:SceneGame ./BoastDlgPanel!:UBoastBtnEvent ./MsgDlgOneBtnPanel! ./MsgDlgTwoBtnPanel! ./MsgDlgThreeBtnPanel! ./MsgImgBtnPanel! " +
