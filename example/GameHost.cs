@@ -49,6 +49,10 @@ public static class GameHost
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
         foreach (string item in items) Prefab("Pool/GameItemPool/" + item, item + ":LootItemInfo,Collider");
+        // the pick-ups that are not thrown loot: the key bubble DropSystem spawns, the item the recovery condition drops
+        string bubbleItems = "Item_Key:BubbleItem,Collider Item_Recovery:RecoveryItem,Collider";
+        foreach (string item in bubbleItems.Split(' ')) Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
+        Prefab("UI/Game/CharacterSelectItem", "CharacterSelectItem:UCharacterSelectItem ./CurrentCharacterObject ./SelectButtonObject:UIButton,Collider ./SelectButtonObject/SelectButtonLabel:UILabel ./CharSprite:UISprite");
         for (int i = 1; i < 8; i++) Prefab("Pool/GameItemPool/Formation_" + i, "Formation_" + i + " ./Pos_1 ./Pos_2 ./Pos_3");   // GameStageManager.Drop_Formation_Max
         Prefab("Pool/GameItemPool/PetSpeech", "PetSpeech ./Label:UILabel");
         Prefab("Prefabs/Player/AI_Player", "AI_Player:PlayerAI");
@@ -151,6 +155,14 @@ public static class GameHost
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
             Scene(map[0], "Main~Camera#MainCamera:Camera,MoveCamera ./PlayerStartPosition ./PlayerEndPostion MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i)));
+        // the key-card summon's three boxes and buttons; endless mode's relay pick and rank orders
+        string summonCards = " SceneGame/SummonCardPanel ./ReSummon_Btn ./ReSummon_Btn/SummonLabel:UILabel ./Cofirm_Btn ./Cofirm_Btn/Label:UILabel ./Ment_Obj ./Ment_Obj/Label:UILabel" +
+            " ./Key_Count_Obj ./Key_Count_Obj/Label:UILabel ./Event_Obj ./Event_Obj/Label:UILabel" + string.Concat(Enumerable.Range(1, 3).Select(i => " ./GamebleBox_List/GamebleBox_" + i + ":UGamebleBox" +
+            string.Concat("Close_Obj Open_Obj OpenItem_Obj GamebleItem:UGamebleItem GamebleItem/HighlightObj GamebleItem/ItemSpriteObj:UISprite GamebleItem/ItemNameObj:UILabel GamebleItem/ItemGradeObj:UISprite GamebleItem/ItemLabelObj:UILabel GamebleItem/ItemHilightObj"
+            .Split(' ').Select(n => " ./GamebleBox_List/GamebleBox_" + i + "/" + n))));
+        string endlessPanels = " SceneGame/Special_RelayPanel:UCharacterSelect{CharacterSelectItem=@UI/Game/CharacterSelectItem} ./CharacterSelectGrid:UIGrid ./CharacterSelectRangePanel:UIPanel" +
+            " SceneGame/SpecialResultPanel ./Icon:UISprite ./RewardItems:UIGrid ./HighScore! SceneGame/SpecialOrderPanel/Orders ./MyOrder:USpecialMyOrderItem,TweenPosition ./MyOrder/Label:UILabel ./MyOrder/Medal:UISprite" +
+            " ./MyOrder/Picture:UISprite ./ResultOrder! ./ResultOrder/Label:UILabel" + string.Concat(Enumerable.Range(1, 6).Select(i => " ./Orders_Items/Item" + i + ":USpecialOrderItem,TweenPosition ./Orders_Items/Item" + i + "/Label:UILabel ./Orders_Items/Item" + i + "/Medal:UISprite ./Orders_Items/Item" + i + "/Picture:UISprite"));
         Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
@@ -165,7 +177,7 @@ public static class GameHost
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
             "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Move_Indicate/Left ./MoveTutorial_UI/Move_Indicate/Right ./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
             "./Talk_Imgae_UI! ./MinimapHighlight_UI! ./Indicate_UI! ./HandUI! ./GameActorIndicate_UI! ./PlayerMoveIndicate_UI! ./Indicate_Hand_UI! " +
-            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge");
+            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge" + summonCards + endlessPanels);
     }
 
     public static void StartLogin()
@@ -177,6 +189,7 @@ public static class GameHost
     {
         if (t == typeof(string)) return s;
         if (s.StartsWith("@")) return Resources.Load(s.Substring(1)); // a prefab asset registered under that path
+        if (t == typeof(GameObject)) return GameObject.Find(s);   // an object of the scene, as a button hands itself over
         if (t.IsEnum) return Enum.Parse(t, s, true);
         return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }

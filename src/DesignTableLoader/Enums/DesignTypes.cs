@@ -54,7 +54,7 @@ public enum Type_WeaponType
 
 public enum Type_ItemType
 {
-    Gold = 7, Rune = 15, Score = 23, ScoreNumber = 23, DashAttackUp = 5,   // as Type_Item (UGoldGetEffect reads Item_Type so)
+    Gold = 7, Rune = 15, Score = 23, ScoreNumber = 23, DashAttackUp = 27,   // as Type_Item (UGoldGetEffect reads Item_Type so; 27 = SummonKey, the bubble it turns into a key)
 }
 
 public enum Type_EquipItem
