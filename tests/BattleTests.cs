@@ -258,20 +258,29 @@ public class BattleTests
         Assert.Equal(Global.PlayerInfo.UserID, typeof(GameResult).GetField("CallFriendID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Global.Result));
     }
 
-    // Job 44: a key found in the stage turns the clear into a key-card summon instead of the plain result.
+    // Job 44: a key-carrying monster of stage 10001 drops the key bubble (item 21); taken, it turns the clear into the
+    // key-card summon instead of the plain result, and the box opened brings its card to the player.
     [Fact]
     public void AKeyFoundInTheStageOpensTheSummonAfterTheClear()
     {
         GameStageManager stage = ToStage(10001, 1);
-        Global.Result.AddKeyCount();            // what the key pick-up's effect does
         Assert.True(Harness.Run(() =>
         {
             if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
                 foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+            foreach (BubbleItem key in Object.FindObjectsOfType<BubbleItem>()) key.OnTakeItem();   // what a touch on the bubble does (PlayerAttributr.IsShot)
             return Global.GetSceneGame().SummonCardPanel.activeSelf;
         }, 3000), Harness.Last());
         Assert.False(Global.GetSceneGame().ResultPanel.activeSelf);
-        Assert.True(Logged("resDataProtocol.RES_StageSummon"));
+
+        UGamebleMng cards = Global.GetSceneGame().SummonCardPanel.GetComponent<UGamebleMng>();
+        Protocol.GameStageSummonItem won = Global.SummonItems[0];
+        cards.OnBoxClick(cards.GamebleBox_List[1].gameObject);
+        Assert.True(Harness.Run(() => Logged("resDataProtocol.RES_StageSummonItem"), 300), Harness.Last());
+        Assert.True(cards.GamebleBox_List[1].OpenItem_Obj.activeSelf);
+        Assert.True(cards.Cofirm_Btn.activeSelf);
+        if (won.WeaponID != 0) Assert.Contains(Global.PlayerInfo.WeaponInfoData.WeaponDetailList, w => w.ID == won.WeaponID);
+        else Assert.Equal(won.Gold, Global.PlayerInfo.UserInfoData.Gold);
     }
 
     // Job 66: with the tutorial not over, the start goes to the tutorial stage (StageTableName 15), whose wave waits

@@ -140,8 +140,9 @@ public class GrowthTests
         Assert.Equal(5, DBC_Attribute_Stage.GetById(Global.PlayerInfo.CurrentStageID).StageTableName);
 
         lobby.ReadyStoreScript.OnGameStart();
-        Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_GAME), Harness.Last());
+        Assert.True(Harness.Run(() => GameStageManager.Get != null && GameStageManager.Get.SpecialMng != null && Global.PlayerActor() != null), Harness.Last());
         Assert.Equal(9, Harness.Acc().User.Heart);
+        Assert.Equal(5, GameStageManager.Get.SpecialMng.GetCurrentStageData().StageTableName);   // the 20 drawn stages (3/7/10 by grade) start
     }
 
     // Jobs 47, 46: Kael refused without gold, bought for gold through UCharBuyDlg (buy_character), then picked on the stage map's owned-character button.

@@ -1425,7 +1425,7 @@ INSERT INTO "Attribute_Rune" ("ID", "Name", "Prefab", "Get_Value", "Get_Sound", 
 (6, 'Rune_Gold', 'Rune_Rune_Gold', '1', '', '', 1);
 -- story stages 10004-10008: collect (7) with a rescued child, score (4) with a firewall, survive (2), time limit (6), recovery (10)
 INSERT INTO "Attribute_Stage" ("ID", "WorldID", "StageTitle", "StageTableName", "StageGrade", "Map_Level", "Door_Count", "Map_Resource", "Limited_Time", "Fury_Time", "ItemSpeed", "Clear_Score", "Damage", "ClearCondition01", "ConditionValue01", "ConditionItem01", "Firewall", "Firewall_Count", "Firewall_Time", "Firewall_Damage", "Firewall_Radius", "Firewall_ReadyEffect", "Firewall_Effect", "GoldLimit", "OneTime_RewardItemID", "OneTime_RewardGold", "OneTime_RewardCrystal", "RuneLimitCount", "GoldRuneLimitCount", "MinLootingCount", "MaxLootingCount", "Legend_Chance", "Unique_Chance", "Extra_Chance", "Normal_Chance", "SummonGold", "MissonScript", "SyonpScript", "FailedScript", "PerfectScore", "Gold", "Fighting") VALUES
-(10004, 1, '第四关', 16, 1, 4, 3, 'Stage_Story02', 180.0, 10, 1.0, 4000, 10, 7, 3, 1, 0, 0, 0, 0, 0.0, '', '', 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '收集3个金钥匙碎片', '第四关', '挑战失败', 12000, 400, 400),
+(10004, 1, '第四关', 16, 1, 4, 3, 'Stage_Story02', 180.0, 10, 1.0, 4000, 10, 7, 2, 1, 0, 0, 0, 0, 0.0, '', '', 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '收集2个金钥匙碎片', '第四关', '挑战失败', 12000, 400, 400),
 (10005, 1, '第五关', 16, 1, 5, 3, 'Stage_Story01', 180.0, 10, 1.0, 5000, 10, 4, 500, 0, 1, 2, 3000, 5, 1.0, 'Firewall_Ready', 'Firewall', 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '获得500分', '第五关', '挑战失败', 15000, 500, 500),
 (10006, 1, '第六关', 16, 1, 6, 3, 'Stage_Story02', 180.0, 10, 1.0, 6000, 10, 2, 20, 0, 0, 0, 0, 0, 0.0, '', '', 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '坚持20秒', '第六关', '挑战失败', 18000, 600, 600),
 (10007, 1, '第七关', 16, 1, 7, 3, 'Stage_Story01', 180.0, 10, 1.0, 7000, 10, 6, 30, 0, 0, 0, 0, 0, 0.0, '', '', 5000, 3002, 500, 5, 10, 3, 1, 2, 5, 15, 30, 50, 1000, '30秒内消灭所有怪物', '第七关', '挑战失败', 21000, 700, 700),
@@ -1527,3 +1527,5 @@ INSERT INTO "Item" ("ID", "Item_Type", "Item_Name", "Item_Type_Eng", "RefID", "I
 (2500, 7, '2500金币', 'Gold', 0, 'Icon_Gold', 'Icon_3001', ''),
 (3000, 7, '3000金币', 'Gold', 0, 'Icon_Gold', 'Icon_3001', '');
 UPDATE "Attribute_Pet" SET "PriceChange_ConditionType" = 1, "ConditionValue01" = 1, "ConditionValue02" = 3 WHERE "Level" = 1;
+-- the tutorial stage carries no key (its steps lead no bubble pick-up)
+UPDATE "Attribute_Stage" SET "MinLootingCount" = 0, "MaxLootingCount" = 0 WHERE "ID" = 11000;
