@@ -225,7 +225,6 @@ public static class GameHost
     {
         if (t == typeof(string)) return s;
         if (s.StartsWith("@")) return Resources.Load(s.Substring(1)); // a prefab asset registered under that path
-        if (t == typeof(GameObject)) return GameObject.Find(s);   // an object of the scene, as a button hands itself over
         if (t.IsEnum) return Enum.Parse(t, s, true);
         return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }
