@@ -42,10 +42,11 @@ public class StoreTests
     {
         SceneLobby lobby = Harness.ToLobby();
         lobby.OnGoldShopOpen();
-        Assert.True(Harness.Run(() => Global.PlayerInfo.GoldStoreDataList.Count > 0), Harness.Last());
-        DBC_Store_List row = Global.PlayerInfo.GoldStoreDataList[0].AttributeStore;
+        Assert.True(Harness.Run(() => lobby.StoreListPanel.GetComponentsInChildren<UGoldStoreItem>().Length > 0), Harness.Last());
+        UGoldStoreItem item = lobby.StoreListPanel.GetComponentsInChildren<UGoldStoreItem>()[0];
+        DBC_Store_List row = item.StoreData.AttributeStore;
         Crystal((int)row.Price - 1);
-        GameBillingManager.Get.PurchaseProduct(row.ID);
+        item.OnBuy();
         Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_47), Harness.Box());
         EngineHost.RunFrames(30);
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
@@ -53,7 +54,7 @@ public class StoreTests
 
         Harness.Answer(false);
         Crystal((int)row.Price);
-        GameBillingManager.Get.PurchaseProduct(row.ID);
+        item.OnBuy();
         Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == row.Count01), Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Crystal);
         Assert.DoesNotContain("AppStore purchase", Harness.Last());
@@ -65,11 +66,12 @@ public class StoreTests
     {
         SceneLobby lobby = Harness.ToLobby();
         lobby.OnHeartShopOpen();
-        Assert.True(Harness.Run(() => Global.PlayerInfo.HeartStoreDataList.Count > 0), Harness.Last());
-        DBC_Store_List row = Global.PlayerInfo.HeartStoreDataList[0].AttributeStore;
+        Assert.True(Harness.Run(() => lobby.StoreListPanel.GetComponentsInChildren<UHeartStoreItem>().Length > 0), Harness.Last());
+        UHeartStoreItem item = lobby.StoreListPanel.GetComponentsInChildren<UHeartStoreItem>()[0];
+        DBC_Store_List row = item.StoreData.AttributeStore;
         int heart = Global.PlayerInfo.UserInfoData.Heart;
         Crystal((int)row.Price);
-        GameBillingManager.Get.PurchaseProduct(row.ID);
+        item.OnBuy();
         Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Heart == heart + row.Count01), Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Crystal);
     }
