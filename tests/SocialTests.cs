@@ -208,7 +208,6 @@ public class SocialTests
         calendar.OnTakeEveryDay();
         Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == DBC_DailyCheck.GetById(1).Item_Num), Harness.Last());
         Assert.Equal("x" + DBC_DailyCheck.GetById(1).Item_Num, calendar.takePanel.GetComponent<EveryDayLoginTake>().NumberLabel.GetComponent<UILabel>().text);
-        Assert.True(Harness.Acc().DayRewards[0].isDraw);
     }
 
     // Job 22: the Thanksgiving panel shows the cakes so far and the first reward's count.

@@ -50,7 +50,7 @@ public class StoreTests
         Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_47), Harness.Box());
         EngineHost.RunFrames(30);
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
-        Assert.Equal((int)row.Price - 1, Harness.Acc().User.Crystal);
+        Assert.Equal((int)row.Price - 1, Global.PlayerInfo.UserInfoData.Crystal);
 
         Harness.Answer(false);
         Crystal((int)row.Price);
