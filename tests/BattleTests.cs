@@ -24,7 +24,7 @@ public class BattleTests
     }
 
     // What a landed shot does: the player's damage on the monster's part.
-    static void Shoot(GameActor monster)
+    internal static void Shoot(GameActor monster)
     {
         ActorPart part = monster.GetComponentInChildren<ActorPart>();
         Global.PlayerActor().SendDamage(part.gameObject, monster.transform.position);
@@ -118,6 +118,20 @@ public class BattleTests
         Assert.True(Harness.Run(() => Global.GetSceneGame().ResultPanel.activeSelf, 900), Dump());
         Assert.True(GameClearManager.Get.bGameSuccess);
         Assert.Equal(100 + 200 + 300 + 5000, Global.Result.GetCurrentScore());
+    }
+
+    // The time-limit condition (6) of stage 10007: its monsters left alive, the stage fails when its 30 s run out,
+    // with the player still standing, and the failure is reported.
+    [Fact]
+    public void ATimeLimitStageFailsWhenItsTimeRunsOut()
+    {
+        ToStage(10007, 1);
+        Assert.True(Harness.Run(() => GameClearManager.Get.bGameEnd, 1200), Dump());
+        Assert.True(Global.AttributeInfo.HP > 0);
+        Assert.True(Harness.Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
+        Assert.False(GameClearManager.Get.bGameSuccess);
+        Assert.True(Global.GetSceneGame().EndPanel.activeSelf);
+        Assert.DoesNotContain(Global.PlayerInfo.StageList, d => d.StageID == 10007);
     }
 
     // Job 64: a protected score changed behind GameResult's back is caught.

@@ -133,7 +133,8 @@ public class GrowthTests
         Assert.Equal(Global.GetWeekDay(), DBC_Attribute_Stage.GetById(Global.PlayerInfo.CurrentStageID).StageTableName);
     }
 
-    // Job 29: endless mode (world type 5) starts its level-0 stage through the ready store.
+    // Job 29: endless mode (world type 5) starts its level-0 stage through the ready store; the first drawn stage
+    // cleared, its bonus leads to the next one; the player's fall ends the run: the finish is sent, the special result shows.
     [Fact]
     public void EndlessModeStartsThroughTheReadyStore()
     {
@@ -147,7 +148,23 @@ public class GrowthTests
         lobby.ReadyStoreScript.OnGameStart();
         Assert.True(Harness.Run(() => GameStageManager.Get != null && GameStageManager.Get.SpecialMng != null && Global.PlayerActor() != null), Harness.Last());
         Assert.Equal(9, Harness.Acc().User.Heart);
-        Assert.Equal(5, GameStageManager.Get.SpecialMng.GetCurrentStageData().StageTableName);   // the 20 drawn stages (3/7/10 by grade) start
+        GameSpecialStageManager endless = GameStageManager.Get.SpecialMng;
+        Assert.Equal(5, endless.GetCurrentStageData().StageTableName);   // the 20 drawn stages (3/7/10 by grade) start
+
+        // the start panel starts the first stage by itself; its wave index runs one ahead of the stage played
+        Assert.True(Harness.Run(() =>
+        {
+            if (GameStageManager.Get.WaveMng != null && GameStageManager.Get.WaveMng.actorMng != null)
+                foreach (GameActor a in GameStageManager.Get.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) BattleTests.Shoot(a);
+            return endless.GetCurrentWave() == 3;
+        }, 3000), Harness.Last());
+        Assert.NotNull(GameStageManager.Get.WaveMng);
+
+        Global.PlayerActor().OnDamage(Global.AttributeInfo.HP + 1);
+        Assert.True(Harness.Run(() => Global.GetSceneGame().SpecialResultPanel.activeSelf, 600), Harness.Last());
+        Assert.False(Global.GetSceneGame().EndPanel.activeSelf);
+        Assert.True(Global.Result.GetResultScore() > 0);
+        Assert.Equal(Global.Result.GetResultScore(), Harness.Acc().HighScore);   // the finish the server got: the score played
     }
 
     // Jobs 47, 46: Kael refused without gold, bought for gold through UCharBuyDlg (buy_character), then picked on the stage map's owned-character button.

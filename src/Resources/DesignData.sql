@@ -1484,6 +1484,9 @@ INSERT INTO "NPC_Spawn_Story" ("ID", "WorldID", "StageID", "Spawn_Time", "Approa
 (100081, 1, 10008, 2000, 1, 0, '怪物', 1001, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 1000, 3000, 0, 30, 5, 0, ''),
 (100082, 1, 10008, 5000, 2, 0, '怪物', 1002, 2, 0, 0, 0.0, 0, 1, 1, 0, 2, 0, 1000, 3000, 0, 60, 5, 0, ''),
 (100083, 1, 10008, 8000, 3, 0, '怪物', 1003, 1, 0, 0, 0.0, 0, 1, 1, 0, 3, 0, 1000, 3000, 0, 100, 5, 0, '');
+-- the survive stage (10006, 20 s) keeps a monster coming until its time is up, so its wave does not end first
+INSERT INTO "NPC_Spawn_Story" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type", "HP", "Attack", "Weithertips", "tips") VALUES
+(100064, 1, 10006, 19000, 1, 0, '怪物', 1001, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 1000, 3000, 0, 30, 5, 0, '');
 INSERT INTO "NPC_Spawn_Special" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type", "HP", "Attack") VALUES
 (150021, 5, 15002, 2000, 1, 0, '怪物', 1001, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 1000, 3000, 0, 50, 5),
 (150022, 5, 15002, 5000, 2, 0, '怪物', 1002, 2, 0, 0, 0.0, 0, 1, 1, 0, 2, 0, 1000, 3000, 0, 50, 5),
@@ -1545,3 +1548,6 @@ INSERT INTO "Item" ("ID", "Item_Type", "Item_Name", "Item_Type_Eng", "RefID", "I
 UPDATE "Attribute_Pet" SET "PriceChange_ConditionType" = 1, "ConditionValue01" = 1, "ConditionValue02" = 3 WHERE "Level" = 1;
 -- the tutorial stage carries no key (its steps lead no bubble pick-up)
 UPDATE "Attribute_Stage" SET "MinLootingCount" = 0, "MaxLootingCount" = 0 WHERE "ID" = 11000;
+-- the endless world is world 100, as the code reads it (UReadyStore.cs:226, GameClearManager.cs:354, SceneGame.cs:596): its fall freezes no time
+UPDATE "Attribute_World" SET "ID" = 100 WHERE "ID" = 5;
+UPDATE "Attribute_Stage" SET "WorldID" = 100 WHERE "StageTableName" = 5;
