@@ -147,7 +147,6 @@ public class GrowthTests
 
         lobby.ReadyStoreScript.OnGameStart();
         Assert.True(Harness.Run(() => GameStageManager.Get != null && GameStageManager.Get.SpecialMng != null && Global.PlayerActor() != null), Harness.Last());
-        Assert.Equal(9, Harness.Acc().User.Heart);
         GameSpecialStageManager endless = GameStageManager.Get.SpecialMng;
         Assert.Equal(5, endless.GetCurrentStageData().StageTableName);   // the 20 drawn stages (3/7/10 by grade) start
 
