@@ -33,7 +33,7 @@ public static class GameHost
             items = c.QueryScalars<string>("SELECT DISTINCT Prefab FROM Attribute_IngameItem WHERE Prefab <> ''");
             actors = c.QueryScalars<string>("SELECT DISTINCT prefab_Name || ':MonsterActor,Animator ./Body:ActorPart,SkinnedMeshRenderer ./Head:ActorPart{bHead=true}' FROM Attribute_NPCAbility WHERE prefab_Name <> '' " +
                 "UNION SELECT DISTINCT prefab_Name || ':BossActor,Animator ./Body:BossPartInfo' FROM Attribute_Boss WHERE prefab_Name <> ''");
-            effects = c.QueryScalars<string>("SELECT Death_Effect FROM Attribute_NPCAbility UNION SELECT Death_Effect FROM Attribute_Boss UNION SELECT Get_Effect FROM Attribute_IngameItem");
+            effects = c.QueryScalars<string>("SELECT Death_Effect FROM Attribute_NPCAbility UNION SELECT Death_Effect FROM Attribute_Boss UNION SELECT Get_Effect FROM Attribute_IngameItem UNION SELECT Firewall_ReadyEffect FROM Attribute_Stage UNION SELECT Firewall_Effect FROM Attribute_Stage");
         }
         File.Delete(tmp);
 
@@ -62,7 +62,7 @@ public static class GameHost
         Prefab("Prefabs/Player/AI_Player", "AI_Player:PlayerAI");
         // blank placeholders for the other effects the code and the design rows spawn
         string blankEffects = string.Concat(("AllGhost_Headshot AllGhost_Slow Character_Gethit ClearItem_Complete Collect_Item Firework_Curtain Friend_Appear GiftBox_Death " +
-            "Item_bubble_Crash Popup_Star STAR_ORange Sheild Special_Button_Start StarFanatique_02_v1").Split(' ').Concat(effects.Where(e => e != "")).Select(e => " ./" + e + "!"));
+            "Item_bubble_Crash Popup_Star STAR_ORange Sheild Special_Button_Start StarFanatique_02_v1").Split(' ').Concat(effects.Where(e => !string.IsNullOrEmpty(e))).Select(e => " ./" + e + "!"));
         Prefab("Pool/GameParticlePool", "GameParticlePool:SpawnPool ./ExclamationMark! ./AllGhost_Death_Gold!:UGoldGetEffect ./AllGhost_Death_Score!:UGoldGetEffect ./AllGhost_Death_Rune!:UGoldGetEffect" + blankEffects);
         Prefab("Pool/PreviewActorPool", "PreviewActorPool:SpawnPool");
         Prefab("Prefabs/NewTask/NewtaskPanel", "NewtaskPanel:NewTask");
