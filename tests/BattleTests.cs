@@ -5,7 +5,6 @@ using Xunit;
 // Jobs 31-44, 63-68: a stage from the ready store to the result, and the rules it rests on.
 public class BattleTests
 {
-    // Harness.Run with a real-time pause per frame, so that a loopback HTTP answer arrives within the frame budget.
     // Harness.ToLobby, then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
     internal static GameStageManager ToStage(int stageID, int act, System.Action<GameServer.Account> beforeStart = null)
     {

@@ -161,7 +161,7 @@ public class SocialTests
         Global.PlayerActor().OnDamage(Global.AttributeInfo.HP + 1);
         Time.timeScale = 1f;
         GameClearManager.Get.GameOverOKEvent();
-        Assert.True(Harness.Run(() => { System.Threading.Thread.Sleep(1); return Global.ThankgivingEvent_Item_Count == 30; }, 600), Harness.Last());
+        Assert.True(Harness.Run(() => Global.ThankgivingEvent_Item_Count == 30, 600), Harness.Last());
         Assert.True(Global.IsThankgivingFinish);
         DBC_ThanksGiving_EventReward last = DBC_ThanksGiving_EventReward.GetById(3);
         Assert.Equal(30, last.EventCake_Count);

@@ -47,7 +47,7 @@ namespace UnityHTTP
 
         public void Send(Action<Request> callback)
         {
-            Task.Run(async () =>
+            EngineHost.Background(async () =>
             {
                 try
                 {

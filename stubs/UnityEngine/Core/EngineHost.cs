@@ -45,13 +45,21 @@ namespace UnityEngine
 
         public static void Post(Action a) { lock (posted) posted.Enqueue(a); }
 
+        // Background work (an HTTP exchange) that posts its result: a frame waits for it, so its answer lands in the next frame
+        // however busy the machine is (a request left unanswered is let go after a while, as a device's time-out would).
+        static int pending;
+        public static void Background(Func<System.Threading.Tasks.Task> work)
+        {
+            System.Threading.Interlocked.Increment(ref pending);
+            System.Threading.Tasks.Task.Run(async () => { try { await work(); } finally { System.Threading.Interlocked.Decrement(ref pending); } });
+        }
+
         public static bool RunUntil(Func<bool> done, int maxFrames)
         {
             for (int i = 0; i < maxFrames; i++)
             {
                 if (done()) return true;
                 RunFrames(1);
-                System.Threading.Thread.Sleep(1); // a frame takes real time, so background work (HTTP) can answer within maxFrames
             }
             return done();
         }
@@ -60,6 +68,7 @@ namespace UnityEngine
 
         static void Frame()
         {
+            System.Threading.SpinWait.SpinUntil(() => System.Threading.Volatile.Read(ref pending) == 0, 30000);
             Time.Advance(FrameDelta);
             while (true)
             {

@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             this.url = url;
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-                Task.Run(() => Fetch(url, postData, headers));
+                EngineHost.Background(() => Fetch(url, postData, headers));
             else
                 ReadFile(url);
         }
