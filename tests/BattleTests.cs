@@ -62,12 +62,12 @@ public class BattleTests
         Assert.True(Harness.Run(() => first.GetCurrentState() == eState.MOVE, 300), Dump());
         Assert.True(first.IsRender());
 
-        // job 32: a touch on the monster starts the player's shot
+        // job 32: a touch on the monster starts the player's shot (a critical one may kill it: the figure before the touch)
+        int hp = first.CurrentHP;
         EasyTouch.RaiseTouchStart(new Gesture { fingerIndex = 0, pickObject = first.GetComponentInChildren<ActorPart>().gameObject });
         Assert.Equal((int)PlayerActor.State.ATTACK, Global.PlayerActor().GetComponent<Animator>().GetInteger("State"));
         EasyTouch.RaiseTouchUp(new Gesture { fingerIndex = 0 });
 
-        int hp = first.CurrentHP;
         Shoot(first);
         Assert.True(first.CurrentHP < hp);
         Assert.True(Harness.Run(() =>
@@ -381,6 +381,7 @@ public class BattleTests
         Assert.True(hp - monster.CurrentHP > damage, hp + " -> " + monster.CurrentHP);
         monster = NextMonster(stage.WaveMng.actorMng);
         GameObject body = monster.transform.Find("Body").gameObject;
+        monster.CurrentHP = 1000;   // one that a critical body shot does not kill, for the shots during and after the reload
         hp = monster.CurrentHP;
         Touch(body);
         Assert.True(hp - monster.CurrentHP >= damage);
