@@ -11,7 +11,7 @@ using UnityEngine;
 // A spec is a list of entries "path:Comp,Comp{field=value}" separated by spaces ('~' is a space inside a name):
 // '!' after a name = created inactive, '#Tag' = tag, '@x,y,z' = local position, "./x" = under the last full path. A public field (GameObject,
 // component, List<GameObject>, GameObject[] or List<component>: its children) is given the direct child named like the field, as the editor's
-// serialized reference would be (also inside [Serializable] field objects such as list-box infos), else the ancestor so named; "{Field=@path}" gives it a registered prefab. Roots wake in spec order, so the objects others look up by name come first.
+// serialized reference would be (also inside [Serializable] field objects such as list-box infos), else the ancestor so named; "{Field=@path}" gives it a registered prefab, "{Field=Root/path}" the object at that full path built before it (a tween's eventReceiver, a button's target). Roots wake in spec order, so the objects others look up by name come first.
 public static class GameHost
 {
     static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -49,6 +49,8 @@ public static class GameHost
         foreach (string item in "ElementText:ElementText MonsterGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
+        // the in-game info label: fades and rises, and its fade's end puts it back in the pool
+        Prefab("Pool/GameItemPool/InfoLabel", "InfoLabel:UInfoLabel ./Label:UILabel,TweenAlpha{from=1;to=0;eventReceiver=InfoLabel;callWhenFinished=TweenEnd},TweenPosition");
         foreach (string item in items) Prefab("Pool/GameItemPool/" + item, item + ":LootItemInfo,Collider{isTrigger=true}");
         // the bar of a boss a spawn row brings
         string bossBar = "BossGauge:UBossUI ./Portait:UISprite ./HP_1:UISprite,UBossGaugeDirect ./HP_2:UISprite,UBossGaugeDirect ./HP_3:UISprite,UBossGaugeDirect";
@@ -64,7 +66,7 @@ public static class GameHost
         string blankEffects = string.Concat(("AllGhost_Headshot AllGhost_Slow Character_Gethit ClearItem_Complete Collect_Item Firework_Curtain Friend_Appear GiftBox_Death " +
             "Item_bubble_Crash Popup_Star STAR_ORange Sheild Special_Button_Start StarFanatique_02_v1").Split(' ').Concat(effects.Where(e => !string.IsNullOrEmpty(e))).Select(e => " ./" + e + "!"));
         Prefab("Pool/GameParticlePool", "GameParticlePool:SpawnPool ./ExclamationMark! ./AllGhost_Death_Gold!:UGoldGetEffect ./AllGhost_Death_Score!:UGoldGetEffect ./AllGhost_Death_Rune!:UGoldGetEffect" + blankEffects);
-        Prefab("Pool/PreviewActorPool", "PreviewActorPool:SpawnPool");
+        Prefab("Pool/PreviewActorPool", "PreviewActorPool:SpawnPool" + string.Concat(pets.Select(p => " ./" + p + "!:PetActor,Animator")));   // the lobby's pet previews
         Prefab("Prefabs/NewTask/NewtaskPanel", "NewtaskPanel:NewTask");
         Prefab("Prefabs/taskItem/taskItem", "taskItem:UTaskItem ./iconSprite:UISprite ./numLabel:UILabel ./srcLabel:UILabel ./srchuoyueLabel:UILabel" +
             " ./jinduLabel:UILabel ./jinduSprite:UISprite ./lingqu ./qianwang ./ook");
@@ -142,6 +144,15 @@ public static class GameHost
             " SceneLobby/CharacterLevelUpResult ./LevelSprite:TweenScale ./LevelLabelObject/LevelLabel:UILabel,TweenScale ./AttributeChar:TweenScale ./AttributePet:TweenScale ./OKButton ./Effect" +
             " SceneLobby/MailListPanel:UMailListNew{mailItemPrefab=@UI/Lobby/MailItem} ./mailItemParent ./MailItemPanel:UMailItemPanel{attachmentPrefab=@UI/Lobby/MailAttachment} ./MailItemPanel/parentObj ./MailItemPanel/mailContent:UILabel" +
             " SceneLobby/NoticeAttendanceCardEventResult:UIPanel ./ResultObject ./ResultEffectObject ./UIEffectObject ./GoldObject ./ItemObject ./CardSprite:UISprite ./EffectCardSprite:UISprite";
+        // The rune hold's summon button (opens the rune box and fills it), the box's labels; the ends of the result dialogs' tweens (rune box result,
+        // pet/character buy result), the pet level-up result's labels, the enchant results' OK buttons.
+        string lobbyResults = " SceneLobby/RuneHoldPanel/RuneSummonButton:UIButton,Collider,UIButtonActivate{target=SceneLobby/RuneSummonPanel;state=true},UIButtonMessage{target=SceneLobby/RuneSummonPanel;functionName=SetInfo}" +
+            " ./RuneSummonButtonLabel:UILabel SceneLobby/RuneSummonPanel ./KeyCountLabel:UILabel ./PriceCountLabel:UILabel ./RuneBoxOpenDescLabel:UILabel ./PriceItemSprite:UISprite ./RuneBoxOpenButton:UIButton ./CloseButton:UIButton" +
+            " SceneLobby/RuneSummonResultDlg/BlueRuneSpriteObject:TweenPosition{eventReceiver=SceneLobby/RuneSummonResultDlg;callWhenFinished=TweenBule}" +
+            " SceneLobby/RuneSummonResultDlg/EffectPanelObject:TweenAlpha{from=1;to=0;eventReceiver=SceneLobby/RuneSummonResultDlg;callWhenFinished=TweenEffectAlpha}" +
+            " SceneLobby/CharacterBuyResult ./CharNameObject ./CharNameObject/CharNameLabel:UILabel ./CharSprite:UISprite,TweenColor{eventReceiver=SceneLobby/CharacterBuyResult;callWhenFinished=OnTweenEnd}" +
+            " ./AttributePet/PetAttack:UILabel ./AttributePet/PetOption:UILabel SceneLobby/CharacterLevelUpResult ./AttributePet/PetAttack:UILabel ./AttributePet/PetOption:UILabel" +
+            " SceneLobby/WeaponEnchantResultDlg ./OKButton SceneLobby/SymbolMolderResultDlg ./OKButton";
         string lobbyCalendar = " SceneLobby/EveryDayLoginPanel:UEveryDayLogin{awardItem=@UI/Lobby/EveryDayAwardItem} ./CountDay:UILabel ./ReinforcementProgressBar:UISlider ./scrollPanel:UIPanel ./parentObject" +
             string.Concat(Enumerable.Range(1, 3).Select(i => " ./cLabel" + i + ":UILabel ./cSprite" + i + ":UISprite ./Box" + i)) +
             " ./takePanel!:EveryDayLoginTake ./takePanel/ItemSprite:UISprite ./takePanel/NumberLabel:UILabel";
@@ -183,7 +194,7 @@ public static class GameHost
             " SceneLobby/WeaponEnchantSelectListPanel:UWeaponEnchantSelectList{WeaponEnchantSelectListItem=@UI/Lobby/WeaponEnchantSelectListItem} ./WeaponEnchantSelectListRangePanel:UIPanel" +
             " ./WeaponEnchantSelectListGrid:UIGrid ./xiaohao:UILabel ./chushou:UILabel ./onekeybutton ./OnEnter" +
             " SceneLobby/RuneSummonPanel!:URuneSummon SceneLobby/RuneSummonResultDlg ./RuneRotationObjec ./EffectPanelObject:UIPanel,TweenAlpha ./ResultPanelObject ./DelayMessageLabelObject" +
-            " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")) + lobbyMain + lobbyStores + lobbyDialogs + lobbyCalendar);
+            " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")) + lobbyMain + lobbyStores + lobbyDialogs + lobbyCalendar + lobbyResults);
 
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
@@ -196,6 +207,10 @@ public static class GameHost
             " ./Key_Count_Obj ./Key_Count_Obj/Label:UILabel ./Event_Obj ./Event_Obj/Label:UILabel" + string.Concat(Enumerable.Range(1, 3).Select(i => " ./GamebleBox_List/GamebleBox_" + i + ":UGamebleBox" +
             string.Concat("Close_Obj Open_Obj OpenItem_Obj GamebleItem:UGamebleItem GamebleItem/HighlightObj GamebleItem/ItemSpriteObj:UISprite GamebleItem/ItemNameObj:UILabel GamebleItem/ItemGradeObj:UISprite GamebleItem/ItemLabelObj:UILabel GamebleItem/ItemHilightObj"
             .Split(' ').Select(n => " ./GamebleBox_List/GamebleBox_" + i + "/" + n))));
+        // the stage result's figures, stars and reward grid (its scale tween's end shows them); the key-card items' scale tween ends
+        string resultPanel = " SceneGame/ResultPanel:TweenScale{eventReceiver=SceneGame;callWhenFinished=OnMissionStarDirect} ./Level:UILabel ./Score_Result:UILabel ./Base_Score:UILabel" +
+            " ./Stage_Bonus_Score:UILabel ./Gold_Result:UILabel ./RankGrid:UIGrid ./Star" + string.Concat(Enumerable.Range(1, 3).Select(i => " ./Star/EnableStar" + i + "!:TweenScale")) +
+            string.Concat(Enumerable.Range(1, 3).Select(i => " SceneGame/SummonCardPanel/GamebleBox_List/GamebleBox_" + i + "/GamebleItem:TweenPosition,TweenScale{eventReceiver=SceneGame/SummonCardPanel/GamebleBox_List/GamebleBox_" + i + "/GamebleItem;callWhenFinished=TweenScaleEnd}"));
         string endlessPanels = " SceneGame/Special_RelayPanel:UCharacterSelect{CharacterSelectItem=@UI/Game/CharacterSelectItem} ./CharacterSelectGrid:UIGrid ./CharacterSelectRangePanel:UIPanel" +
             " SceneGame/SpecialResultPanel ./Icon:UISprite ./RewardItems:UIGrid ./HighScore! SceneGame/SpecialOrderPanel/Orders ./MyOrder:USpecialMyOrderItem,TweenPosition ./MyOrder/Label:UILabel ./MyOrder/Medal:UISprite" +
             " ./MyOrder/Picture:UISprite ./ResultOrder! ./ResultOrder/Label:UILabel" + string.Concat(Enumerable.Range(1, 6).Select(i => " ./Orders_Items/Item" + i + ":USpecialOrderItem,TweenPosition ./Orders_Items/Item" + i + "/Label:UILabel ./Orders_Items/Item" + i + "/Medal:UISprite ./Orders_Items/Item" + i + "/Picture:UISprite"));
@@ -213,7 +228,7 @@ public static class GameHost
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
             "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Move_Indicate/Left ./MoveTutorial_UI/Move_Indicate/Right ./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
             "./Talk_Imgae_UI! ./MinimapHighlight_UI! ./Indicate_UI! ./HandUI! ./GameActorIndicate_UI! ./PlayerMoveIndicate_UI! ./Indicate_Hand_UI! " +
-            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge" + battleUI + summonCards + endlessPanels);
+            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge" + battleUI + summonCards + endlessPanels + resultPanel);
     }
 
     public static void StartLogin()
@@ -284,7 +299,8 @@ public static class GameHost
                 foreach (string kv in b < 0 ? new string[0] : tok.Substring(b + 1).TrimEnd('}').Split(';'))
                 {
                     FieldInfo f = t.GetField(kv.Split('=')[0]);
-                    f.SetValue(c, Arg(kv.Split('=')[1], f.FieldType));
+                    string v = kv.Split('=')[1];
+                    f.SetValue(c, f.FieldType == typeof(GameObject) && !v.StartsWith("@") ? At(roots, v) : Arg(v, f.FieldType));
                 }
             }
         }
@@ -304,6 +320,14 @@ public static class GameHost
                     Fill(go, c, f);
                 }
         return roots;
+    }
+
+    // The object at a full path among the roots built so far (a reference the editor would hold to another object of the scene).
+    static GameObject At(List<GameObject> roots, string path)
+    {
+        string[] p = path.Split('/', 2);
+        Transform root = roots.First(r => r.name == p[0]).transform;
+        return (p.Length > 1 ? root.Find(p[1]) : root).gameObject;
     }
 
     static void Fill(GameObject go, object c, FieldInfo f)

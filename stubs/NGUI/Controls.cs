@@ -1,4 +1,4 @@
-// Stand-in for NGUI's controls (UIButton, UIToggle, UISlider, UIGrid, UIScrollView, UICenterOnChild, SpringPanel, UICamera): plain, on the GameObject tree.
+// Stand-in for NGUI's controls (UIButton, UIButtonActivate, UIButtonMessage, UIToggle, UISlider, UIGrid, UIScrollView, UICenterOnChild, SpringPanel, UICamera): plain, on the GameObject tree.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -49,6 +49,32 @@ public class UIButton : UIButtonColor
 			UISprite s = GetComponent<UISprite>();
 			if (s != null) s.spriteName = value;
 		}
+	}
+}
+
+// On a click, activates (or deactivates) the target the scene set.
+public class UIButtonActivate : MonoBehaviour
+{
+	public GameObject target;
+	public bool state = true;
+
+	void OnClick()
+	{
+		if (target != null) NGUITools.SetActive(target, state);
+	}
+}
+
+// On a click, sends the function the scene named to its target (the button itself when none).
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick()
+	{
+		if (!enabled || string.IsNullOrEmpty(functionName)) return;
+		if (target == null) target = gameObject;
+		target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 	}
 }
 

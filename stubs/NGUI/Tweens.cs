@@ -1,4 +1,5 @@
-// Stand-in for NGUI's tweens (UITweener, TweenPosition/Scale/Rotation/Alpha/Color): drive their value from `from` to `to` over `duration` in the frame loop.
+// Stand-in for NGUI's tweens (UITweener, TweenPosition/Scale/Rotation/Alpha/Color): drive their value from `from` to `to` over `duration` in the frame loop,
+// and at the end of a Once tween send `callWhenFinished` to `eventReceiver`, as the scene sets them.
 using UnityEngine;
 
 namespace AnimationOrTween
@@ -12,6 +13,8 @@ public abstract class UITweener : MonoBehaviour
 
 	public Style style = Style.Once;
 	public float duration = 1f;
+	public GameObject eventReceiver;
+	public string callWhenFinished;
 	float mFactor;
 	int mDir = 1;
 
@@ -37,7 +40,10 @@ public abstract class UITweener : MonoBehaviour
 			finished = true;
 		}
 		OnUpdate(mFactor);
-		if (finished) enabled = false;
+		if (!finished) return;
+		enabled = false;
+		if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
+			eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public void PlayForward() { Play(true); }
