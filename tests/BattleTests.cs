@@ -80,6 +80,14 @@ public class BattleTests
         Assert.True(GameClearManager.Get.bGameSuccess);
         Assert.Equal(100 + 200 + 300, Global.Result.GetCurrentScore());
         Assert.Equal(1600, Harness.Server.Accounts["AOS12344234343"].HighScore);
+        // the result panel's scale tween ends in its figures and stars
+        GameObject result = Global.GetSceneGame().ResultPanel;
+        UILabel score = Global.FindChild(result, "Score_Result").GetComponent<UILabel>();
+        Assert.True(Harness.Run(() => score.text == "1,600", 300), Harness.Last());
+        Assert.Equal("600", Global.FindChild(result, "Base_Score").GetComponent<UILabel>().text);
+        Assert.Equal(Global.Result.GetResultGold().ToString(), Global.FindChild(result, "Gold_Result").GetComponent<UILabel>().text);
+        int stars = Global.PlayerInfo.GetStarCount(1600, GameClearManager.Get.Stage_Data.PerfectScore);
+        Assert.True(Harness.Run(() => Global.FindChild(result, "Star").GetComponentsInChildren<TweenScale>().Length == stars, 300), Harness.Last());
         Assert.Contains(Global.PlayerInfo.StageList, d => d.StageID == 10001);
         // the first clear's OneTime_Reward* columns, for the lobby's reward popups (OneTime_RewardItemID 3002 is a crystal)
         DBC_Attribute_Stage row = DBC_Attribute_Stage.GetById(10001);

@@ -273,6 +273,16 @@ public class GrowthTests
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
         Assert.Equal(monkey.ID, Harness.Acc().Pets.EquipPetID);
         Assert.Equal(0, Harness.Acc().User.Gold);
+        // the buy result names the pet at its sprite tween's end; an upgrade for gold ends on the level-up result with the next level
+        Assert.True(Harness.Run(() => lobby.CharacterBuyResult.GetComponent<UCharacterBuyResult>().CharNameObject.activeSelf, 100), Harness.Last());
+        DBC_Attribute_Pet next = DBC_Attribute_Pet.GetById(monkey.Upgrade_ID);
+        Gold(monkey.Upgrade_Gold);
+        lobby.OpenPetUpgrade(Global.PlayerInfo.GetCurrentPet());
+        lobby.PetUpgradeDlg.GetComponent<UPetUpgradeDlg>().OnUpgradeRightButtonClick();
+        Assert.True(Harness.Run(() => lobby.CharacterLevelUpResult.activeSelf), Harness.Last());
+        Assert.Equal(next.Level.ToString(), Global.FindChild(lobby.CharacterLevelUpResult, "LevelLabel").GetComponent<UILabel>().text);
+        Assert.Equal(next.ID, Global.PlayerInfo.PetInfoData.EquipPetID);
+        Assert.Equal(0, Harness.Acc().User.Gold);
     }
 
     // A weapon/symbol the server granted (as a summon would): on the account, and in the client's list as the answer brings it.
@@ -402,15 +412,19 @@ public class GrowthTests
         Assert.Equal(0, Harness.Acc().User.Gold);
     }
 
-    // Job 56: the starting rune key opens the rune box (price 6) after the confirm box, one rune won; with no key the box costs price 5's crystals: refused with none.
+    // Job 56: the rune hold's summon button opens the rune box showing the starting key (price 6), which opens it after the confirm box, one rune won, shown on the result panel; with no key the box costs price 5's crystals: refused with none.
     [Fact]
     public void TheRuneKeyOpensTheRuneBoxThenCrystalsAreAsked()
     {
         SceneLobby lobby = Harness.ToLobby();
         GameObject panel = lobby.transform.Find("RuneSummonPanel").gameObject;
         URuneSummon summon = panel.GetComponent<URuneSummon>();
-        NGUITools.SetActive(panel, true);
-        summon.SetInfo();
+        lobby.OpenRuneHold();
+        GameObject button = lobby.RuneHoldPanel.transform.Find("RuneSummonButton").gameObject;
+        UICamera.Notify(button, "OnClick", null);
+        Assert.True(panel.activeSelf);
+        Assert.Equal("1", Global.FindChild(panel, "KeyCountLabel").GetComponent<UILabel>().text);
+        Assert.Equal(DBC_Lottery_Price.GetById(6).Price.ToString(), Global.FindChild(panel, "PriceCountLabel").GetComponent<UILabel>().text);
         summon.OnReunBoxOpen();
         Assert.Equal(Global.GetUITableString(Type_UIText.RUNE_TEXT_01), Harness.Box());
         EngineHost.RunFrames(1);
@@ -421,9 +435,10 @@ public class GrowthTests
         Assert.Equal(0, Harness.Acc().User.RuneTicket);
         Assert.True(lobby.RuneSummonResultDlg.activeSelf);
         Assert.Equal(u.BlueRune.ToString(), Global.FindChild(lobby.RuneSummonResultDlg, "BlueRuneNameLabel").GetComponent<UILabel>().text);
+        // the runes' fly-in then the effect's fade end on the result panel
+        Assert.True(Harness.Run(() => lobby.RuneSummonResultDlgScript.ResultPanelObject.activeSelf, 600), Harness.Last());
 
-        NGUITools.SetActive(panel, true);
-        summon.SetInfo();
+        UICamera.Notify(button, "OnClick", null);
         summon.OnReunBoxOpen();
         Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_47), Harness.Box());
     }
