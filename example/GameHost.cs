@@ -46,7 +46,7 @@ public static class GameHost
         foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator"); }
         foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
             Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
-        foreach (string item in "ElementText:ElementText MonsterGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
+        foreach (string item in "ElementText:ElementText MonsterGauge:UISlider Dummy:Animator TouchIndicate FriendName LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
         // the in-game info label: fades and rises, and its fade's end puts it back in the pool
