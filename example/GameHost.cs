@@ -9,9 +9,9 @@ using UnityEngine;
 
 // Unity's part of the start: the data folder, the "DesignData" asset, blank prefabs, and each scene's root objects.
 // A spec is a list of entries "path:Comp,Comp{field=value}" separated by spaces ('~' is a space inside a name):
-// '!' after a name = created inactive, '#Tag' = tag, '@x,y,z' = local position, "./x" = under the last full path. A public field (GameObject,
+// '!' after a name = created inactive, '#Tag' = tag, '%Layer' = layer, '@x,y,z' = local position, "./x" = under the last full path, '+Comp' = one more of that component. A public field (GameObject,
 // component, List<GameObject>, GameObject[] or List<component>: its children) is given the direct child named like the field, as the editor's
-// serialized reference would be (also inside [Serializable] field objects such as list-box infos), else the ancestor so named; "{Field=@path}" gives it a registered prefab. Roots wake in spec order, so the objects others look up by name come first.
+// serialized reference would be (also inside [Serializable] field objects such as list-box infos), else the ancestor so named; "{Field=@path}" gives it a registered prefab, "{Field=/path}" the object at that path of the same spec. Roots wake in spec order, so the objects others look up by name come first.
 public static class GameHost
 {
     static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -186,10 +186,12 @@ public static class GameHost
             " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")) + lobbyMain + lobbyStores + lobbyDialogs + lobbyCalendar);
 
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
+        // the move area a finger drags the player by (PlayerActor.TouchStart takes an object on layer MoveCollider), low on the screen at the player's depth
+        string moveArea = " Main~Camera/MoveArea%MoveCollider@0,-1.5,3:Collider";
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
-            Scene(map[0], "Main~Camera#MainCamera@0,1,-6:Camera,MoveCamera ./PlayerStartPosition@-2,-1,3 ./PlayerEndPostion@2,-1,3 MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i)));
+            Scene(map[0], "Main~Camera#MainCamera@0,1,0:Camera,MoveCamera ./PlayerStartPosition@-2,-1,3 ./PlayerEndPostion@2,-1,3 MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i + "@0,0,6")) + moveArea);
         // the reload gauge over the player, the joystick, the auto-attack toggle, and the bar of a boss the alarm brings (BossUI)
-        string battleUI = " SceneGame/CharacterStatePanel/Reload:UReload UIGameRoot/Joystick:UJoystick UIGameRoot/AutoAttack:UAutoAttackBtn,UIToggle ./AutoAttackLabel:UILabel" +
+        string battleUI = " SceneGame/CharacterStatePanel/Reload:UReload UIGameRoot/Joystick:UJoystick UIGameRoot/AutoAttack:UIToggle,UAutoAttackBtn ./AutoAttackLabel:UILabel" +
             " UIGameRoot/" + bossBar.Replace("BossGauge:", "BossUI:").Replace(":UISprite", "!:UISprite");
         // the key-card summon's three boxes and buttons; endless mode's relay pick and rank orders
         string summonCards = " SceneGame/SummonCardPanel ./ReSummon_Btn ./ReSummon_Btn/SummonLabel:UILabel ./Cofirm_Btn ./Cofirm_Btn/Label:UILabel ./Ment_Obj ./Ment_Obj/Label:UILabel" +
@@ -199,6 +201,11 @@ public static class GameHost
         string endlessPanels = " SceneGame/Special_RelayPanel:UCharacterSelect{CharacterSelectItem=@UI/Game/CharacterSelectItem} ./CharacterSelectGrid:UIGrid ./CharacterSelectRangePanel:UIPanel" +
             " SceneGame/SpecialResultPanel ./Icon:UISprite ./RewardItems:UIGrid ./HighScore! SceneGame/SpecialOrderPanel/Orders ./MyOrder:USpecialMyOrderItem,TweenPosition ./MyOrder/Label:UILabel ./MyOrder/Medal:UISprite" +
             " ./MyOrder/Picture:UISprite ./ResultOrder! ./ResultOrder/Label:UILabel" + string.Concat(Enumerable.Range(1, 6).Select(i => " ./Orders_Items/Item" + i + ":USpecialOrderItem,TweenPosition ./Orders_Items/Item" + i + "/Label:UILabel ./Orders_Items/Item" + i + "/Medal:UISprite ./Orders_Items/Item" + i + "/Picture:UISprite"));
+        // the continue panel that shows with the game-over object, its buttons as the editor wired them: continue offers the paid revive (GameClearManager's
+        // purchase dialog), the end button gives up (the finish) and closes the panel, setting the time back (UContinue.EndGame); the label the pause countdown sets
+        string continuePanel = " SceneGame/EndPanel/GameOver_Obj/ContinuePanel:UContinue ./ContinueButton:UIButton,Collider,UIButtonMessage{target=/GameSpawnManager;functionName=OnPurchaseContinue}" +
+            " ./EndButton:UIButton,Collider,UIButtonMessage{target=/GameSpawnManager;functionName=GameOverOKEvent},+UIButtonMessage{target=/SceneGame/EndPanel/GameOver_Obj/ContinuePanel;functionName=EndGame}" +
+            " SceneGame/CountUI:UILabel";
         Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton,Collider ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
@@ -213,7 +220,7 @@ public static class GameHost
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
             "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Move_Indicate/Left ./MoveTutorial_UI/Move_Indicate/Right ./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
             "./Talk_Imgae_UI! ./MinimapHighlight_UI! ./Indicate_UI! ./HandUI! ./GameActorIndicate_UI! ./PlayerMoveIndicate_UI! ./Indicate_Hand_UI! " +
-            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge" + battleUI + summonCards + endlessPanels);
+            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge" + battleUI + summonCards + endlessPanels + continuePanel);
     }
 
     public static void StartLogin()
@@ -258,12 +265,13 @@ public static class GameHost
             GameObject go = null;
             foreach (string seg in path.Split('/'))
             {
-                string[] nameTag = seg.TrimEnd('!').Split('#');
+                string[] nameLayer = seg.TrimEnd('!').Split('%'), nameTag = nameLayer[0].Split('#');
                 Transform found = go == null ? roots.FirstOrDefault(r => r.name == nameTag[0])?.transform : go.transform.Find(nameTag[0]);
                 if (found == null)
                 {
                     GameObject n = new GameObject(nameTag[0]);
                     if (nameTag.Length > 1) n.tag = nameTag[1];
+                    if (nameLayer.Length > 1) n.layer = LayerMask.NameToLayer(nameLayer[1]);
                     if (go == null) { n.SetActive(false); roots.Add(n); if (seg.EndsWith("!")) inactiveRoots.Add(n); }
                     else { n.transform.parent = go.transform; n.SetActive(!seg.EndsWith("!")); }
                     all.Add(n);
@@ -279,12 +287,16 @@ public static class GameHost
             foreach (string tok in parts.Length > 1 ? parts[1].Split(',') : new string[0])
             {
                 int b = tok.IndexOf('{');
-                Type t = Find(b < 0 ? tok : tok.Substring(0, b));
-                Component c = go.GetComponent(t) ?? go.AddComponent(t);
+                Type t = Find((b < 0 ? tok : tok.Substring(0, b)).TrimStart('+'));
+                Component c = (tok.StartsWith("+") ? null : go.GetComponent(t)) ?? go.AddComponent(t);
                 foreach (string kv in b < 0 ? new string[0] : tok.Substring(b + 1).TrimEnd('}').Split(';'))
                 {
                     FieldInfo f = t.GetField(kv.Split('=')[0]);
-                    f.SetValue(c, Arg(kv.Split('=')[1], f.FieldType));
+                    string v = kv.Split('=')[1];
+                    string[] to = v.Split('/', 3);
+                    Transform obj = v.StartsWith("/") ? roots.First(r => r.name == to[1]).transform : null;
+                    if (obj != null && to.Length > 2) obj = obj.Find(to[2]);
+                    f.SetValue(c, obj != null ? obj.gameObject : Arg(v, f.FieldType));
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -6,7 +7,7 @@ using System.Threading;
 using UnityEngine;
 
 // The start: does Unity's part (GameHost), loads the login scene, runs frames printing the log, then takes commands:
-//   frames N | call <object> <Component> <method> [args...] | click <object> | show <path> | touch <object> | log | quit
+//   frames N | call <object> <Component> <method> [args...] | click <object> | show <path> | touch <object> | drag <object> <dx> <dy> | log | quit
 public static class Program
 {
     static int printed;
@@ -36,8 +37,9 @@ public static class Program
                     case "click": Click(w[1]); break;
                     case "show": AtPath(w[1]).SetActive(true); break;
                     case "touch": Touch(Target(w[1])); break;
+                    case "drag": Drag(Target(w[1]), float.Parse(w[2], CultureInfo.InvariantCulture), float.Parse(w[3], CultureInfo.InvariantCulture)); break;
                     case "log": break;
-                    default: output.WriteLine("commands: frames N | call <object> <Component> <method> [args] | click <object> | show <path> | touch <object> | log | quit"); break;
+                    default: output.WriteLine("commands: frames N | call <object> <Component> <method> [args] | click <object> | show <path> | touch <object> | drag <object> <dx> <dy> | log | quit"); break;
                 }
             }
             catch (Exception e) { output.WriteLine("! " + string.Join("\n", (e.InnerException ?? e).ToString().Split('\n').Take(4))); }
@@ -94,6 +96,36 @@ public static class Program
     {
         Gesture g = new Gesture { fingerIndex = 0, pickObject = go, position = Camera.main.WorldToScreenPoint(go.transform.position) };
         EasyTouch.RaiseTouchStart(g);
+        EasyTouch.RaiseTouchUp(g);
+    }
+
+    // A finger put down on the object, moved by dx,dy world units over a few frames, and lifted: on the joystick, EasyJoystick reports
+    // the stick's axis each frame (an offset of a unit is full tilt); else EasyTouch reports the finger's screen points with the object it picked.
+    static void Drag(GameObject go, float dx, float dy)
+    {
+        const int steps = 10;
+        if (go.GetComponent<UJoystick>() != null)
+        {
+            for (int i = 1; i <= steps; i++)
+            {
+                EasyJoystick.RaiseJoystickMove(new MovingJoystick { joystickAxis = new Vector2(Mathf.Clamp(dx * i / steps, -1f, 1f), Mathf.Clamp(dy * i / steps, -1f, 1f)) });
+                Frames(1);
+            }
+            EasyJoystick.RaiseJoystickMove(new MovingJoystick());
+            return;
+        }
+        Vector3 from = Camera.main.WorldToScreenPoint(go.transform.position), to = Camera.main.WorldToScreenPoint(go.transform.position + new Vector3(dx, dy, 0)), at = from;
+        EasyTouch.SwipeType swipe = dx < 0 ? EasyTouch.SwipeType.Left : dx > 0 ? EasyTouch.SwipeType.Right : EasyTouch.SwipeType.None;
+        Gesture g = new Gesture { fingerIndex = 0, pickObject = go, position = from };
+        EasyTouch.RaiseTouchStart(g);
+        for (int i = 1; i <= steps; i++)
+        {
+            Frames(1);
+            Vector3 p = Vector3.Lerp(from, to, (float)i / steps);
+            g = new Gesture { fingerIndex = 0, pickObject = go, position = p, deltaPosition = p - at, swipe = swipe };
+            at = p;
+            EasyTouch.RaiseTouchDown(g);
+        }
         EasyTouch.RaiseTouchUp(g);
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's controls (UIButton, UIToggle, UISlider, UIGrid, UIScrollView, UICenterOnChild, SpringPanel, UICamera): plain, on the GameObject tree.
+// Stand-in for NGUI's controls (UIButton, UIButtonMessage, UIToggle, UISlider, UIGrid, UIScrollView, UICenterOnChild, SpringPanel, UICamera): plain, on the GameObject tree.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -49,6 +49,18 @@ public class UIButton : UIButtonColor
 			UISprite s = GetComponent<UISprite>();
 			if (s != null) s.spriteName = value;
 		}
+	}
+}
+
+// A click sends the function name to the target (the button itself when none), as the editor wired it.
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick()
+	{
+		if (enabled && !string.IsNullOrEmpty(functionName)) (target != null ? target : gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 	}
 }
 
