@@ -6,10 +6,10 @@ using Xunit;
 public class BattleTests
 {
     // Harness.Run with a real-time pause per frame, so that a loopback HTTP answer arrives within the frame budget.
-    // Harness.ToLobby, then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
-    internal static GameStageManager ToStage(int stageID, int act, System.Action<GameServer.Account> beforeStart = null)
+    // Harness.ToLobby (unless the lobby is given), then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
+    internal static GameStageManager ToStage(int stageID, int act, System.Action<GameServer.Account> beforeStart = null, SceneLobby lobby = null)
     {
-        SceneLobby lobby = Harness.ToLobby();
+        lobby = lobby ?? Harness.ToLobby();
         Global.PlayerInfo.CurrentAct = act;
         Global.PlayerInfo.CurrentStageID = stageID;
         beforeStart?.Invoke(Harness.Server.Accounts["AOS12344234343"]);
@@ -186,29 +186,47 @@ public class BattleTests
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // Job 42: the player falls, the game-over panel offers the paid revive, which the unpaid store refuses;
-    // giving up then reports the failed stage (job 43's failure branch): a heart spent, no stage cleared.
+    // Job 42: the player falls, the game-over panel's continue button offers the paid revive, which the unpaid store refuses;
+    // its end button then gives up, time runs again and the failed stage is reported (job 43's failure branch): a heart spent, no stage cleared.
     [Fact]
     public void AFallenPlayersReviveIsRefusedUnpaidAndTheFailureIsReported()
     {
         ToStage(10001, 1);
         Global.PlayerActor().OnDamage(Global.AttributeInfo.HP + 1);
         Assert.True(GameStageManager.Get.gameOver);
-        Assert.True(Global.GetSceneGame().EndPanel.activeSelf);
+        Transform panel = Global.GetSceneGame().EndPanel.transform.Find("GameOver_Obj/ContinuePanel");
+        Assert.True(panel.gameObject.activeInHierarchy);
+        Assert.Equal(0f, Time.timeScale);
 
-        GameClearManager.Get.OnPurchaseDefault(true);
+        UICamera.Notify(panel.Find("ContinueButton").gameObject, "OnClick", null);
         Assert.True(Global.GetSceneGame().MsgImgBtnPanel.activeSelf);
         GameClearManager.Get.PurchaseDefaultCrystalOK();   // the dialog's buy button
         Assert.True(Harness.Run(() => Harness.Box() == Global.GetUITableString(Type_UIText.UI_TEXT_321), 100), Harness.Box() + "\n" + Harness.Last());
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.relayNum);
 
-        Time.timeScale = 1f;
-        GameClearManager.Get.GameOverOKEvent();
+        UICamera.Notify(panel.Find("EndButton").gameObject, "OnClick", null);
+        Assert.Equal(1f, Time.timeScale);
         Assert.True(Harness.Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
         Assert.False(GameClearManager.Get.bGameSuccess);
         Assert.True(Global.GetSceneGame().EndPanel.activeSelf);
         Assert.Equal(9, Harness.Server.Accounts["AOS12344234343"].User.Heart);
         Assert.Empty(Global.PlayerInfo.StageList);
+    }
+
+    // The auto-attack button: one click flips its toggle off, and the player's auto-attack and the saved value follow it; the next stage starts with it off.
+    [Fact]
+    public void OneClickTurnsAutoAttackOffForTheNextStageToo()
+    {
+        ToStage(10001, 1);
+        Assert.True(Global.PlayerActor().AutoAttack);
+        UICamera.Notify(GameObject.Find("UIGameRoot/AutoAttack"), "OnClick", null);
+        Assert.False(Global.PlayerActor().AutoAttack);
+
+        GameClearManager.Get.OnGameResultOK();
+        Assert.True(Harness.Run(() => GameFrameManager.Get.GetCurrentIndex() == eFrame.FRAME_LOBBY && Global.GetLobbyScene() != null), Harness.Last());
+        ToStage(10001, 1, null, Global.GetLobbyScene());
+        Assert.False(GameObject.Find("UIGameRoot/AutoAttack").GetComponent<UIToggle>().value);
+        Assert.False(Global.PlayerActor().AutoAttack);
     }
 
     // Job 63: a finish lost on the way is kept in PlayerPrefs and sent again from the network box.
@@ -369,7 +387,7 @@ public class BattleTests
     }
 
     // Job 32: a touch on a monster's head hurts more than the player's damage; the clip's last shot starts the reload,
-    // during which touches do not shoot; the joystick moves the player as far as its end positions.
+    // during which touches do not shoot; the joystick moves the player as far as its start position, a finger dragged on the move area moves it with the finger.
     [Fact]
     public void TouchShotsHurtAHeadMoreAndAnEmptyClipReloads()
     {
@@ -398,8 +416,13 @@ public class BattleTests
         EasyJoystick.RaiseJoystickMove(new MovingJoystick { joystickAxis = new Vector2(-1, 0) });
         EngineHost.RunFrames(60);
         Assert.Equal(Global.GetChild(Camera.main.gameObject, "PlayerStartPosition").transform.position.x, player.transform.position.x);
-        EasyJoystick.RaiseJoystickMove(new MovingJoystick { joystickAxis = new Vector2(1, 0) });
-        EngineHost.RunFrames(60);
-        Assert.Equal(Global.GetChild(Camera.main.gameObject, "PlayerEndPostion").transform.position.x, player.transform.position.x);
+        EasyJoystick.RaiseJoystickMove(new MovingJoystick());
+        GameObject area = GameObject.Find("MoveArea");
+        float x = player.transform.position.x;
+        Vector3 from = Camera.main.WorldToScreenPoint(area.transform.position), to = Camera.main.WorldToScreenPoint(area.transform.position + Vector3.right);
+        EasyTouch.RaiseTouchStart(new Gesture { fingerIndex = 0, pickObject = area, position = from });
+        EasyTouch.RaiseTouchDown(new Gesture { fingerIndex = 0, pickObject = area, position = to, swipe = EasyTouch.SwipeType.Right });
+        EasyTouch.RaiseTouchUp(new Gesture { fingerIndex = 0 });
+        Assert.Equal(x + 1f, player.transform.position.x, 3);
     }
 }
