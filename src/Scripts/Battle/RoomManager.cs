@@ -66,7 +66,7 @@ public class RoomManager : MonoBehaviour
 			NGUITools.SetActive(fence, enable);
 	}
 
-	// 카메라 이동 범위 = 첫 방 ~ 마지막 방의 길
+	// 카메라 이동 범위 = 첫 방 ~ 마지막 방의 길, 이후 플레이어 이동을 따라간다 (bInit)
 	public void InitCameraPosition()
 	{
 		MoveCamera cam = Camera.main.GetComponent<MoveCamera>();
@@ -76,6 +76,7 @@ public class RoomManager : MonoBehaviour
 		cam.FirstPosition = GetRoadPosition(1);
 		cam.LastPosition = GetRoadPosition(GetRoomCount());
 		cam.InitializeCamera();
+		cam.bInit = true;
 	}
 
 	public void MoveCameraToDoor(int index)
