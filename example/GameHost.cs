@@ -145,6 +145,8 @@ public static class GameHost
         string lobbyCalendar = " SceneLobby/EveryDayLoginPanel:UEveryDayLogin{awardItem=@UI/Lobby/EveryDayAwardItem} ./CountDay:UILabel ./ReinforcementProgressBar:UISlider ./scrollPanel:UIPanel ./parentObject" +
             string.Concat(Enumerable.Range(1, 3).Select(i => " ./cLabel" + i + ":UILabel ./cSprite" + i + ":UISprite ./Box" + i)) +
             " ./takePanel!:EveryDayLoginTake ./takePanel/ItemSprite:UISprite ./takePanel/NumberLabel:UILabel";
+        // the weekday event's title and line on the main character panel (UCharacterState.UpdateDailyEvnet)
+        string lobbyDailyEvent = " SceneLobby/CharacterStatePanel/DayEvnetObject ./DayEventTitelLabel:UILabel ./DayEventDescLabel:UILabel";
         Scene(SceneData.Scenes[eScene.SCENE_LOBBY], msgBox + "UILobbyRoot/Camera:Camera RewardChracterCamera/Pos " +
             "GameConditionUpgradeManager:GameConditionUpgradeManager GamePetConditionBuyManager:GamePetConditionBuyManager " +
             "GameStartTutorial:GameStartTutorial GameWeaponTutorial:GameWeaponTutorial GameImageDownloadManager:GameImageDownloadManager " +
@@ -183,7 +185,7 @@ public static class GameHost
             " SceneLobby/WeaponEnchantSelectListPanel:UWeaponEnchantSelectList{WeaponEnchantSelectListItem=@UI/Lobby/WeaponEnchantSelectListItem} ./WeaponEnchantSelectListRangePanel:UIPanel" +
             " ./WeaponEnchantSelectListGrid:UIGrid ./xiaohao:UILabel ./chushou:UILabel ./onekeybutton ./OnEnter" +
             " SceneLobby/RuneSummonPanel!:URuneSummon SceneLobby/RuneSummonResultDlg ./RuneRotationObjec ./EffectPanelObject:UIPanel,TweenAlpha ./ResultPanelObject ./DelayMessageLabelObject" +
-            " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")) + lobbyMain + lobbyStores + lobbyDialogs + lobbyCalendar);
+            " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")) + lobbyMain + lobbyStores + lobbyDialogs + lobbyCalendar + lobbyDailyEvent);
 
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
@@ -199,6 +201,8 @@ public static class GameHost
         string endlessPanels = " SceneGame/Special_RelayPanel:UCharacterSelect{CharacterSelectItem=@UI/Game/CharacterSelectItem} ./CharacterSelectGrid:UIGrid ./CharacterSelectRangePanel:UIPanel" +
             " SceneGame/SpecialResultPanel ./Icon:UISprite ./RewardItems:UIGrid ./HighScore! SceneGame/SpecialOrderPanel/Orders ./MyOrder:USpecialMyOrderItem,TweenPosition ./MyOrder/Label:UILabel ./MyOrder/Medal:UISprite" +
             " ./MyOrder/Picture:UISprite ./ResultOrder! ./ResultOrder/Label:UILabel" + string.Concat(Enumerable.Range(1, 6).Select(i => " ./Orders_Items/Item" + i + ":USpecialOrderItem,TweenPosition ./Orders_Items/Item" + i + "/Label:UILabel ./Orders_Items/Item" + i + "/Medal:UISprite ./Orders_Items/Item" + i + "/Picture:UISprite"));
+        // the weekday event panel at the wave start (UDailyEvent) and the event's line on the stage result
+        string dailyEventUI = " SceneGame/DailyEvent_Panel ./ItemSprite:UISprite ./MentLabel:UILabel ./MarkSprite:UISprite SceneGame/ResultPanel/DailyEvent ./Label:UILabel";
         Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton,Collider ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
@@ -213,7 +217,7 @@ public static class GameHost
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
             "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Move_Indicate/Left ./MoveTutorial_UI/Move_Indicate/Right ./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
             "./Talk_Imgae_UI! ./MinimapHighlight_UI! ./Indicate_UI! ./HandUI! ./GameActorIndicate_UI! ./PlayerMoveIndicate_UI! ./Indicate_Hand_UI! " +
-            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge" + battleUI + summonCards + endlessPanels);
+            "./Gauage_Indicate_UI! ./Move_Indicate_UI! GameSpawnManager:GameStageManager,GameClearManager ./Wave_Gauge" + battleUI + summonCards + endlessPanels + dailyEventUI);
     }
 
     public static void StartLogin()

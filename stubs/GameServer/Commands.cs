@@ -153,6 +153,9 @@ namespace GameServer
             {
                 UserInfo u = a.User;
                 u.Gold += Math.Max(0, r.PlayGold);
+                // on a gold day a cleared stage's gold counts twice: the bonus goes in DailyEventList
+                int goldBonus = DailyEvent == global::DailyEvent.Type_DailyEvent.GoldDay && r.IsStageComplete ? Math.Max(0, r.PlayGold) : 0;
+                u.Gold += goldBonus;
                 u.RedRune += r.RedRune; u.GreenRune += r.GreenRune; u.BlueRune += r.BlueRune;
                 u.PurpleRune += r.PurpleRune; u.GreyRune += r.GreyRune; u.GoldRune += r.GoldRune;
                 // a ThanksGiving_EventReward cake count passed in this game mails its reward
@@ -175,7 +178,7 @@ namespace GameServer
                     stageScore = s.Score;
                 }
                 if (r.PlayScore > a.HighScore) { a.HighScore = r.PlayScore; u.HighScoreCharacter = r.PlayCharacter; u.HighScoreDate = DateTime.Now; }
-                return new RES_Finish
+                RES_Finish res = new RES_Finish
                 {
                     AddScore = r.PlayScore, AddGold = r.PlayGold, IsStageComplete = r.IsStageComplete,
                     GameLastFinishInfo = new GameFinishInfo { Heart = u.Heart, Gold = u.Gold, Crystal = u.Crystal, HighScore = stageScore, HighScoreCharacter = u.HighScoreCharacter },
@@ -184,9 +187,11 @@ namespace GameServer
                     RedRune = u.RedRune, GreenRune = u.GreenRune, BlueRune = u.BlueRune, PurpleRune = u.PurpleRune, GreyRune = u.GreyRune, GoldRune = u.GoldRune,
                     RuneTicket = u.RuneTicket, NormalArtifactTicket = u.NormalArtifactTicket, RareArtifactTicket = u.RareArtifactTicket,
                     NormalWeaponTicket = u.NormalWeaponTicket, RareWeaponTicket = u.RareWeaponTicket,
-                    DailyEventList = new List<KeyValuePair<DailyEvent.Type_DailyEvent, int>>(), extraDropType = new List<int>(), extraDropId = new List<int>(),
+                    DailyEvent = DailyEvent, DailyEventList = new List<KeyValuePair<DailyEvent.Type_DailyEvent, int>>(), extraDropType = new List<int>(), extraDropId = new List<int>(),
                     TotalThanksGivingCount = a.ThanksGiving, RewardItems = rewards
                 };
+                if (goldBonus > 0) res.DailyEventList.Add(new KeyValuePair<DailyEvent.Type_DailyEvent, int>(DailyEvent, goldBonus));
+                return res;
             });
             On<REQ_CallFriend>((a, r) =>
             {

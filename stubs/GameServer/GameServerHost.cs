@@ -60,6 +60,7 @@ namespace GameServer
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         public readonly Dictionary<string, Annex> Coupons = new Dictionary<string, Annex>();
         public DailyEvent.Type_DailyEvent DailyEvent; // today's weekday event
+        const string StartNickName = "玩家1"; // the nickname LocalStaticData.InitPlayerData1 gives the client's starting player
         readonly Dictionary<string, Account> sessions = new Dictionary<string, Account>();
         readonly Dictionary<string, Func<Account, string, object>> commands = new Dictionary<string, Func<Account, string, object>>();
         readonly HashSet<string> noSession = new HashSet<string>();
@@ -187,7 +188,7 @@ namespace GameServer
         {
             Account a = new Account { KakaoID = kakaoID };
             a.User.ID = kakaoID;
-            a.User.NickName = kakaoID;
+            a.User.NickName = StartNickName;
             a.User.Heart = 10;
             a.User.RuneTicket = 1; // the rune key GetJsonHash writes into the client's PlayerJson.txt
             a.User.relayList = new List<int>();
@@ -301,6 +302,7 @@ namespace GameServer
                     case "version": ClientVersion = value; break;
                     case "maintenance": Maintenance = value; break;
                     case "maintenance_end": MaintenanceEnd = DateTime.Parse(value); break;
+                    case "daily_event": DailyEvent = Enum.Parse<global::DailyEvent.Type_DailyEvent>(value); break;
                     case "notice":
                         Notices.Add(new NoticeInfo { ID = f[0], Type = Enum.Parse<Type_Notice>(f[1]), Show = Enum.Parse<Type_NoticeShow>(f[2]),
                             StartTime = DateTime.Parse(f[3]), EndTime = DateTime.Parse(f[4]), Message = f[5] });
