@@ -134,12 +134,15 @@ public class GrowthTests
     }
 
     // Job 29: endless mode (world type 5) starts its level-0 stage through the ready store; the first drawn stage
-    // cleared, its bonus leads to the next one; the player's fall ends the run: the finish is sent, the special result shows.
+    // cleared, its bonus leads to the next one; the player's fall ends the run: the finish is sent, the special result shows,
+    // and the rank orders find the player by nickname in the rank list the lobby fetched.
     [Fact]
     public void EndlessModeStartsThroughTheReadyStore()
     {
         SceneLobby lobby = Harness.ToLobby();
         Cleared(6);
+        lobby.OpenRankDungeon();
+        Assert.True(Harness.Run(() => GameRankDungeonPlayerListManager.Get.GetCount() == 1), Harness.Last());
         lobby.OpenRuneHold();
         lobby.RuneHoldPanel.GetComponent<URuneHold>().OnStartGameButton();
         Assert.True(lobby.ReadyStorePanel.activeSelf);
@@ -164,6 +167,10 @@ public class GrowthTests
         Assert.False(Global.GetSceneGame().EndPanel.activeSelf);
         Assert.True(Global.Result.GetResultScore() > 0);
         Assert.Equal(Global.Result.GetResultScore(), Harness.Acc().HighScore);   // the finish the server got: the score played
+
+        Global.GetSceneGame().OnSpecialResultOrder();   // a player missing from the orders closes them back to the lobby
+        EngineHost.RunFrames(30);
+        Assert.Equal(eFrame.FRAME_GAME, GameFrameManager.Get.GetCurrentIndex());
     }
 
     // Jobs 47, 46: Kael refused without gold, bought for gold through UCharBuyDlg (buy_character), then picked on the stage map's owned-character button.

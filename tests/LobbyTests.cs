@@ -157,6 +157,42 @@ public class LobbyTests
         Assert.Null(Harness.Box());
     }
 
+    // Job 23: the operator's daily_event line sets today's event: the tick brings it to the lobby's character panel, the stage's
+    // wave start shows its panel, and a cleared stage's gold counts twice on a gold day, the bonus in the finish and its result line.
+    [Fact]
+    public void TheWeekdayEventOfTheSettingsShowsInTheLobbyAndTheStageAndAGoldDayDoublesTheGold()
+    {
+        string settings = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "settings_" + Guid.NewGuid().ToString("N") + ".txt");
+        System.IO.File.WriteAllText(settings, "daily_event = GoldDay\n");
+        try
+        {
+            Harness.Server.LoadSettings(settings);
+            GameStageManager stage = BattleTests.ToStage(10001, 1, a =>
+            {
+                GameNetSendWrapperManager.Get.SendTick();
+                Assert.True(Harness.Run(() => Global.DailyEvent == DailyEvent.Type_DailyEvent.GoldDay), Harness.Last());
+                Assert.Equal("GoldDay", Obj<UILabel>("SceneLobby/DayEventTitelLabel").text);
+                Assert.True(Obj<UILabel>("SceneLobby/DayEventTitelLabel").gameObject.activeInHierarchy);
+            });
+            SceneGame game = Global.GetSceneGame();
+            Assert.True(game.DailyEvent_Panel.activeSelf);
+            Assert.Equal("GoldDay event", game.DailyEvent_Panel.GetComponent<UDailyEvent>().MentLabel.text);
+
+            Assert.True(Harness.Run(() =>
+            {
+                if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
+                    foreach (GameActor m in stage.WaveMng.actorMng.GetAllActors().Where(m => m.CurrentHP > 0 && m.GetCurrentState() == eState.MOVE).ToList()) BattleTests.Shoot(m);
+                return game.ResultPanel.activeSelf;
+            }, 3000), Harness.Last());
+            int played = Global.Result.GetResultGold();
+            Assert.Equal(DBC_Attribute_Stage.GetById(10001).OneTime_RewardGold + 2 * played, Harness.Acc().User.Gold);
+            Assert.Equal(Harness.Acc().User.Gold, Global.PlayerInfo.UserInfoData.Gold);
+            Assert.Equal(played > 0 ? new[] { played } : new int[0], Global.DailyEventList.Where(d => d.Key == DailyEvent.Type_DailyEvent.GoldDay).Select(d => d.Value));
+            Assert.Equal("Event bonus", Global.FindChild(game.ResultPanel, "DailyEvent").GetComponentInChildren<UILabel>().text);
+        }
+        finally { Harness.Server.DailyEvent = DailyEvent.Type_DailyEvent.NONE; System.IO.File.Delete(settings); }
+    }
+
     // Job 13: on a day with no event the event reward still pops up, without the day's event panel.
     [Fact]
     public void AnEventRewardOnADayWithoutEventShowsNoEventPanel()

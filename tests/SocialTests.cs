@@ -84,6 +84,7 @@ public class SocialTests
         Harness.Acc().HighScore = 500;
         Harness.Acc().Friends.Add("Pal");
         Harness.Server.GetAccount("Pal").HighScore = 900;
+        Harness.Server.GetAccount("Pal").User.NickName = "Pal";   // a new account has the starting nickname; this player chose one
         Harness.Server.GetAccount("Stranger").HighScore = 2000;
         lobby.OpenRankDungeon();
         GameNetSendWrapperManager.Get.SendRank();
@@ -171,7 +172,7 @@ public class SocialTests
     }
 
     // Job 11: the first lobby of a run opens the sign-in; the 7-day count's first day is taken once, its Continuous_Check reward
-    // granted; a second day on the same day is refused by the server.
+    // (gold) granted and shown in the top bar; a second day on the same day is refused by the server.
     [Fact]
     public void TheFirstLobbyOpensTheSignInAndADayIsTakenOnce()
     {
@@ -180,20 +181,22 @@ public class SocialTests
         Assert.True(lobby.EveryDayLoginPanel.activeSelf);
         UCountAward count = lobby.EveryDayLoginPanel.GetComponentInChildren<UCountAward>();
         Assert.NotNull(count);
+        UILabel gold = Global.FindChild(GameObject.Find("SceneLobbyCommon"), "GoldLabel").GetComponent<UILabel>();
+        Assert.Equal("0", gold.text);
 
         count.OnTakeFirst();
         Assert.True(Harness.Run(() => Global.signCount == 1), Harness.Last());
-        DBC_Continuous_Check day1 = DBC_Continuous_Check.First(d => d.consecutive_days == 1);   // the 7-day card's own row: hearts
-        GameNetSendWrapperManager.Get.SendTick();   // RecvDaily takes no hearts: the next tick brings them
-        Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Heart == 10 + day1.Item_Num), Harness.Last());
-        Assert.Equal(0, Global.PlayerInfo.UserInfoData.Gold);
+        DBC_Continuous_Check day1 = DBC_Continuous_Check.First(d => d.consecutive_days == 1);   // the 7-day card's own row: gold
+        Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == day1.Item_Num), Harness.Last());
+        EngineHost.RunFrames(2);
+        Assert.Equal(day1.Item_Num.ToString(), gold.text);
         Assert.True(count.lingquok1.gameObject.activeSelf);
         Assert.False(count.lingquok2.gameObject.activeSelf);
 
         count.OnTakeFirst();
         count.OnTakeThird();
         Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
-        Assert.Equal(10 + day1.Item_Num, Global.PlayerInfo.UserInfoData.Heart);
+        Assert.Equal(day1.Item_Num, Global.PlayerInfo.UserInfoData.Gold);
         Assert.False(count.lingquok3.gameObject.activeSelf);
     }
 

@@ -22,6 +22,7 @@ public class LocalStaticData {
 
         Hashtable UserInfoData = new Hashtable();// 用户数据
         UserInfoData["ID"] = np.UserID;
+        UserInfoData["NickName"] = np.UserInfoData.NickName;
         UserInfoData["JoinDate"] = "/Date(1446791570874+0800)/";
         UserInfoData["Lastlogin"] = "/Date(1446791570874+0800)/";
         UserInfoData["LeaveDate"] = "/Date(1446791570874+0800)/";
