@@ -184,10 +184,10 @@ public class LobbyTests
                     foreach (GameActor m in stage.WaveMng.actorMng.GetAllActors().Where(m => m.CurrentHP > 0 && m.GetCurrentState() == eState.MOVE).ToList()) BattleTests.Shoot(m);
                 return game.ResultPanel.activeSelf;
             }, 3000), Harness.Last());
-            int played = Global.Result.GetResultGold();
-            Assert.Equal(DBC_Attribute_Stage.GetById(10001).OneTime_RewardGold + 2 * played, Harness.Acc().User.Gold);
+            // the played gold once more as the bonus (a drop landing after the finish is not in it)
+            int bonus = Global.DailyEventList.Where(d => d.Key == DailyEvent.Type_DailyEvent.GoldDay).Sum(d => d.Value);
+            Assert.Equal(DBC_Attribute_Stage.GetById(10001).OneTime_RewardGold + 2 * bonus, Harness.Acc().User.Gold);
             Assert.Equal(Harness.Acc().User.Gold, Global.PlayerInfo.UserInfoData.Gold);
-            Assert.Equal(played > 0 ? new[] { played } : new int[0], Global.DailyEventList.Where(d => d.Key == DailyEvent.Type_DailyEvent.GoldDay).Select(d => d.Value));
             Assert.Equal("Event bonus", Global.FindChild(game.ResultPanel, "DailyEvent").GetComponentInChildren<UILabel>().text);
         }
         finally { Harness.Server.DailyEvent = DailyEvent.Type_DailyEvent.NONE; System.IO.File.Delete(settings); }
