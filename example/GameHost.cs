@@ -40,12 +40,19 @@ public static class GameHost
         DesignData data = Prefab("DesignData", "DesignData:DesignData").GetComponent<DesignData>();
         data.DatabaseFile = new TextAsset("DesignData", db);
         data.Password = "";
-        string[] playerScripts = { "PlayerGunner", "PlayerGunner", "PlayerGunner", "PlayerVictoria", "PlayerZaha", "PlayerEri", "PlayerZyden" };
+        // Victoria's touch trail (PlayerVictoria.Gesture_Effect_Object), and Zyden's breath in the class effect pool (weapon 4006's Weapon_Effect)
+        Prefab("Effect/Victoria_Gesture", "Victoria_Gesture:ParticleSystem");
+        Prefab("Pool/GameClassParticlePool/Zyden_DragonAttack", "Zyden_DragonAttack:EffectDragonAttack,ParticleSystem");
+        string[] playerScripts = { "PlayerGunner", "PlayerGunner", "PlayerGunner", "PlayerVictoria{Gesture_Effect_Object=@Effect/Victoria_Gesture}", "PlayerZaha", "PlayerEri", "PlayerZyden" };
         foreach (string[] ch in chars.Select(x => x.Split(':')))
-            Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator,Collider");
+            Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator,Collider").layer = LayerMask.NameToLayer("Player");   // not in the way of the touch casts
         foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator"); }
         foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
             Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
+        // the monsters' and bosses' parts: a collider each, on layer Ghost, where the casts of a drag and of Victoria's auto-attack find them
+        foreach (string actor in actors)
+            foreach (Transform part in ((GameObject)Resources.Load("Pool/GameActorPool/" + actor.Split(':')[0])).transform)
+                if (part.GetComponent<ActorPart>() != null || part.GetComponent<BossPartInfo>() != null) { part.gameObject.AddComponent<Collider>(); part.gameObject.layer = LayerMask.NameToLayer("Ghost"); }
         foreach (string item in "ElementText:ElementText MonsterGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
@@ -234,7 +241,10 @@ public static class GameHost
         EngineHost.RegisterScene(name, () =>
         {
             HashSet<GameObject> inactive = new HashSet<GameObject>();
-            foreach (GameObject root in Build(spec, inactive)) if (!inactive.Contains(root)) root.SetActive(true);
+            List<GameObject> roots = Build(spec, inactive);
+            // a scene's colliders are NGUI buttons, on the layer the UI camera draws (GUI), which the world's casts pass by
+            foreach (GameObject root in roots) foreach (Collider c in root.GetComponentsInChildren<Collider>(true)) if (c.gameObject.layer == 0) c.gameObject.layer = LayerMask.NameToLayer("GUI");
+            foreach (GameObject root in roots) if (!inactive.Contains(root)) root.SetActive(true);
         });
     }
 

@@ -23,6 +23,12 @@ public class BattleTests
         return GameStageManager.Get;
     }
 
+    // The auto-attack toggle off, as its click saves it: the stage's shots are the test's own.
+    static void AutoOff(GameServer.Account account)
+    {
+        GameDataSerializeManager.SetBoolUserID("AutoAttack", false);
+    }
+
     // What a landed shot does: the player's damage on the monster's part.
     internal static void Shoot(GameActor monster)
     {
@@ -55,7 +61,7 @@ public class BattleTests
     [Fact]
     public void AStoryStageSpawnsItsWavesAndItsKillsEndInTheResult()
     {
-        GameStageManager stage = ToStage(10001, 1);
+        GameStageManager stage = ToStage(10001, 1, AutoOff);
         GameActorManager actors = stage.WaveMng.actorMng;
         Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.KNOCK), 600), Harness.Last());
         GameActor first = actors.GetAllActors().First(a => a.GetCurrentState() == eState.KNOCK);
@@ -97,7 +103,7 @@ public class BattleTests
     [Fact]
     public void ABossStageIsClearedByTheBossKillAlone()
     {
-        GameStageManager stage = ToStage(10003, 1);
+        GameStageManager stage = ToStage(10003, 1, AutoOff);
         GameActorManager actors = stage.WaveMng.actorMng;
         Assert.True(Harness.Run(() =>
         {
@@ -125,7 +131,7 @@ public class BattleTests
     [Fact]
     public void ATimeLimitStageFailsWhenItsTimeRunsOut()
     {
-        ToStage(10007, 1);
+        ToStage(10007, 1, AutoOff);
         Assert.True(Harness.Run(() => GameClearManager.Get.bGameEnd, 1200), Dump());
         Assert.True(Global.AttributeInfo.HP > 0);
         Assert.True(Harness.Run(() => Logged("resDataProtocol.RES_Finish"), 600), Harness.Last());
@@ -215,7 +221,7 @@ public class BattleTests
     [Fact]
     public void AFinishLostOnTheNetworkIsSavedAndSentAgain()
     {
-        ToStage(10001, 1);
+        ToStage(10001, 1, AutoOff);
         GameActorManager actors = GameStageManager.Get.WaveMng.actorMng;
         Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.MOVE), 600));
         Shoot(actors.GetAllActors().First(a => a.GetCurrentState() == eState.MOVE));
@@ -240,7 +246,7 @@ public class BattleTests
     [Fact]
     public void ACalledFriendFightsForItsTimeAndIsRecordedInTheResult()
     {
-        ToStage(10001, 1, account => account.User.ItemCount_CallFriend = 1);
+        ToStage(10001, 1, account => { AutoOff(account); account.User.ItemCount_CallFriend = 1; });
         UCallFriend call = Object.FindObjectOfType<UCallFriend>();
         Assert.Equal(Global.PlayerInfo.UserID, call.Frined_ID);
         GameActorManager actors = GameStageManager.Get.WaveMng.actorMng;
@@ -355,7 +361,7 @@ public class BattleTests
     [Fact]
     public void AMonstersDropPickedUpLandsInTheResult()
     {
-        GameStageManager stage = ToStage(10001, 1);
+        GameStageManager stage = ToStage(10001, 1, AutoOff);
         GameActor monster = NextMonster(stage.WaveMng.actorMng);
         int gold = Global.Result.GetCurrentGold();
         Assert.True(Harness.Run(() => { Touch(monster.transform.Find("Body").gameObject); return monster.CurrentHP <= 0; }, 60), Dump());
@@ -373,7 +379,7 @@ public class BattleTests
     [Fact]
     public void TouchShotsHurtAHeadMoreAndAnEmptyClipReloads()
     {
-        GameStageManager stage = ToStage(10001, 1);
+        GameStageManager stage = ToStage(10001, 1, AutoOff);
         PlayerActor player = Global.PlayerActor();
         int damage = player.GetBaseDamage();
         GameActor monster = NextMonster(stage.WaveMng.actorMng);
@@ -401,5 +407,44 @@ public class BattleTests
         EasyJoystick.RaiseJoystickMove(new MovingJoystick { joystickAxis = new Vector2(1, 0) });
         EngineHost.RunFrames(60);
         Assert.Equal(Global.GetChild(Camera.main.gameObject, "PlayerEndPostion").transform.position.x, player.transform.position.x);
+    }
+
+    // Auto-attack (on by default) of a gun class: with no input the player picks a monster in view and shoots it
+    // through its own shot (clip and reload as for touches).
+    [Fact]
+    public void AGunClassAutoAttackHurtsAMonsterWithNoInput()
+    {
+        GameActorManager actors = ToStage(10001, 1).WaveMng.actorMng;
+        Assert.True(Global.PlayerActor().AutoAttack);
+        Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.KNOCK), 600), Dump());
+        GameActor monster = actors.GetAllActors().First(a => a.GetCurrentState() == eState.KNOCK);   // still behind its door
+        int hp = monster.CurrentHP;
+        Assert.True(Harness.Run(() => monster.CurrentHP < hp, 300), Dump());
+    }
+
+    // Victoria (class 3; bought and selected with the sends of the buy dialog and the owned-character button, as the lobby's
+    // row for her opens the event pack, which sends nothing) hurts by a dragged finger, auto-attack off: a touch put down
+    // beside a monster, moved across it, lifted; the cast under the finger finds the monster's part.
+    [Fact]
+    public void VictoriasFingerDraggedAcrossAMonsterHurtsIt()
+    {
+        GameStageManager stage = ToStage(10001, 1, account =>
+        {
+            account.User.Gold = Global.PlayerInfo.UserInfoData.Gold = 5000;
+            GameNetSendWrapperManager.Get.SendBuyCharacter(21301);
+            Assert.True(Harness.Run(() => Global.PlayerInfo.CharInfoData.CharDataList.ContainsKey(3101)), Harness.Last());
+            GameNetSendWrapperManager.Get.SendSelectCharacter(3101);
+            Assert.True(Harness.Run(() => Global.PlayerInfo.CharInfoData.EquipCharacterID == 3101), Harness.Last());
+            AutoOff(account);
+        });
+        Assert.IsType<PlayerVictoria>(Global.PlayerActor());
+        GameActor monster = NextMonster(stage.WaveMng.actorMng);
+        int hp = monster.CurrentHP;
+        Vector2 on = Camera.main.WorldToScreenPoint(monster.transform.Find("Body").position), step = new Vector2(60, 0);
+        EasyTouch.RaiseTouchStart(new Gesture { fingerIndex = 0, position = new Vector2(on.x - step.x, on.y) });
+        Assert.Equal(hp, monster.CurrentHP);
+        EasyTouch.RaiseTouchDown(new Gesture { fingerIndex = 0, position = on, deltaPosition = step });
+        EasyTouch.RaiseTouchUp(new Gesture { fingerIndex = 0, position = on });
+        Assert.True(monster.CurrentHP < hp, Dump());
     }
 }

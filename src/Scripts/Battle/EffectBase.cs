@@ -94,18 +94,43 @@ public class EffectBossDevilFireReady : EffectBase
 	}
 }
 
-// 티안나 드래곤 브레스: 대상을 향한다
+// 티안나 드래곤 브레스: 대상을 향하고, 뿜는 동안 Damage_Interval 초마다 대상에게 주인의 데미지를 준다
 public class EffectDragonAttack : EffectBase
 {
+	public float Damage_Interval = 0.2f;
+	private float Next_Damage_Time = 0f;
+
+	public override void Init(GameObject target, Vector3 end_pos)
+	{
+		base.Init(target, end_pos);
+		Burn();
+	}
+
 	public void SetTarget(GameObject target)
 	{
 		Target = target;
 		if (null != target)
+		{
 			transform.rotation = Quaternion.LookRotation(target.transform.position - transform.position);
+			Burn();
+		}
 	}
 
 	protected override void Update()
 	{
+		if (null != particleSystem && particleSystem.enableEmission)
+			Burn();
+	}
+
+	// 불길이 닿은 대상 (몬스터/보스 부위): 주인의 SendDamage
+	void Burn()
+	{
+		PlayerActor owner = null != OwnerObject ? OwnerObject.GetComponent<PlayerActor>() : null;
+		if (null == owner || null == Target || !Target.activeInHierarchy || Time.time < Next_Damage_Time)
+			return;
+
+		Next_Damage_Time = Time.time + Damage_Interval;
+		owner.SendDamage(Target, Target.transform.position);
 	}
 }
 

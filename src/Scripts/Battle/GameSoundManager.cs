@@ -219,7 +219,8 @@ public class GameClassParticleManager : MonoBehaviour
 		if (null == obj)
 			return null;
 
-		if (null == obj.GetComponent<ParticleAutoDestruct>())
+		/// 스크립트가 있는 이펙트(EffectBase)는 스스로 돌아간다 (자이든 브레스는 플레이어가 들고 있다)
+		if (null == obj.GetComponent<ParticleAutoDestruct>() && null == obj.GetComponent<EffectBase>())
 			obj.gameObject.AddComponent<ParticleAutoDestruct>();
 
 		foreach (ParticleSystem ps in obj.gameObject.GetComponentsInChildren<ParticleSystem>())

@@ -12,6 +12,40 @@ public class PlayerGunner : PlayerActor
 		Shot_Count = 0;
 	}
 
+	/// 오토어택: 죽었거나 투명해진 타겟은 버리고, 없으면 고르고, 있으면 그 부위를 쏜다 (탄창/재장전은 OnShot 그대로)
+	protected override void Update()
+	{
+		if (!IsGameScene) return;
+
+		base.Update();
+
+		if (null == Attribute) return;
+
+		if (AutoAttack && null != AutoTarget)
+		{
+			BossActor boss = AutoTarget.GetComponent<BossActor>();
+			GameActor actor = AutoTarget.GetComponent<GameActor>();
+			if (null != boss)
+			{
+				if (boss.IsEnd || 0 >= boss.CurrentHP || false == boss.IsTransparentAttack)
+					AutoTarget = null;
+			}
+			else if (null != actor && (actor.IsEnd() || 0 >= actor.CurrentHP || false == actor.IsTransparentAttack))
+				AutoTarget = null;
+		}
+
+		if (AutoAttack && null == AutoTarget)
+		{
+			AutoTargeting();
+		}
+		else if (AutoAttack && null != AutoTarget)
+		{
+			GameObject target_part = GetTargetPart(AutoTarget);
+			if (null != target_part)
+				OnShot(target_part.transform.position, target_part);
+		}
+	}
+
 	public override bool OnShot(Vector3 pickPos, GameObject pickObj)
 	{
 		if (false == base.OnShot(pickPos, pickObj))

@@ -183,8 +183,8 @@ public class PlayerZaha : PlayerGunner
 	}
 }
 
-// 바루레이나: 이어하기 때 무기를 다시 든다
-public class PlayerEri : PlayerActor
+// 바루레이나: 총처럼 쏘고 (재장전 게이지만 없다), 이어하기 때 무기를 다시 든다
+public class PlayerEri : PlayerGunner
 {
 	public void InitWeapon()
 	{

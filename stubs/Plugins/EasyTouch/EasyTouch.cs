@@ -31,6 +31,7 @@ public static class EasyTouch
 
     // The host feeds touches through these, as the input layer does each frame.
     public static void RaiseTouchStart(Gesture g) { On_TouchStart?.Invoke(g); }
+    public static void RaiseTouchDown(Gesture g) { On_TouchDown?.Invoke(g); }
     public static void RaiseTouchUp(Gesture g) { On_TouchUp?.Invoke(g); }
 }
 
