@@ -46,6 +46,8 @@ public static class GameHost
         foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator"); }
         foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
             Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
+        // the child a spawn row brings comes where its prefab stands (GameActorManager.SpawActor places it nowhere): in the air before the middle door
+        ((GameObject)Resources.Load("Pool/GameActorPool/Mon_Child")).transform.position = new Vector3(0, 3, 2);
         foreach (string item in "ElementText:ElementText MonsterGauge:UISlider Dummy:Animator TouchIndicate FriendName InfoLabel LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
@@ -186,8 +188,12 @@ public static class GameHost
             " ./ResultMessageLabelObject ./CloseButtonObject" + string.Concat("Blue Gold Green Grey Purple Red".Split(' ').Select(r => " ./" + r + "RuneSpriteObject:TweenPosition ./ResultPanelObject/" + r + "RuneNameLabel:UILabel")) + lobbyMain + lobbyStores + lobbyDialogs + lobbyCalendar);
 
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
+        // the map's rooms left to right, 1.5 apart around the camera (their drops within the player's reach): door i (its animator) 8 before
+        // the player, its monsters' spawn point one behind it, and its road point 3 before the player, where they stop to go for the player
+        Func<int, string> rooms = n => string.Concat(Enumerable.Range(1, n).Select(i => (i, x: ((i - (n + 1) / 2f) * 1.5f).ToString(CultureInfo.InvariantCulture)))
+            .Select(d => " ./Door" + d.i + "@" + d.x + ",0,5:Animator ./Door" + d.i + "_Spawn@" + d.x + ",0,6 ./Door" + d.i + "_Road@" + d.x + ",0,0"));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
-            Scene(map[0], "Main~Camera#MainCamera@0,1,-6:Camera,MoveCamera ./PlayerStartPosition@-2,-1,3 ./PlayerEndPostion@2,-1,3 MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i)));
+            Scene(map[0], "Main~Camera#MainCamera@0,1,-6:Camera,MoveCamera ./PlayerStartPosition@-2,-1,3 ./PlayerEndPostion@2,-1,3 MapObject" + rooms(int.Parse(map[1])));
         // the reload gauge over the player, the joystick, the auto-attack toggle, and the bar of a boss the alarm brings (BossUI)
         string battleUI = " SceneGame/CharacterStatePanel/Reload:UReload UIGameRoot/Joystick:UJoystick UIGameRoot/AutoAttack:UAutoAttackBtn,UIToggle ./AutoAttackLabel:UILabel" +
             " UIGameRoot/" + bossBar.Replace("BossGauge:", "BossUI:").Replace(":UISprite", "!:UISprite");

@@ -23,6 +23,7 @@ public class MonsterActor : GameActor
 		FSM.Configure (new StateMoveInAir (), eState.STAND);
 		FSM.Configure (new StateMoveInGround (), eState.RUN);
 		FSM.Configure (new StateRescue (), eState.DISAPPEARGOOD);
+		FSM.Configure (new StateLanding (), eState.LANDING);
 	}
 
 	public override void Init ()
@@ -30,6 +31,10 @@ public class MonsterActor : GameActor
 		InitializeFSM ();
 
 		base.Init ();
+
+		// 구출할 아이 (AI 없이 생성됨): 착지 → 달려감 → 구출
+		if (null == SpawnData && null == GetAttributeNpc ().AI)
+			ChangeState (eState.LANDING);
 
 		OnDropSystem ();
 	}

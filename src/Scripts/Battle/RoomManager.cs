@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 // 맵(MapObject)의 방 정보.
 // 방 i (1부터) = 자식 "Door{i}", 몬스터 등장 위치 = "Door{i}_Spawn", 플레이어 쪽 길 위치 = "Door{i}_Road",
-// 울타리 = 이름에 "Fence" 가 들어간 자식. 없는 위치는 문 위치를 쓴다.
+// 울타리 = 이름에 "Fence" 가 들어간 자식. 없는 위치는 문 위치를 쓴다. 문마다 RoomActor 를 붙인다.
 public class RoomManager : MonoBehaviour
 {
 	private GameObject Map;
@@ -25,6 +25,10 @@ public class RoomManager : MonoBehaviour
 			GameObject door = Global.GetChild(map, "Door" + i.ToString());
 			GameObject spawn = Global.GetChild(map, "Door" + i.ToString() + "_Spawn");
 			GameObject road = Global.GetChild(map, "Door" + i.ToString() + "_Road");
+
+			// 문의 노크/열림/닫힘 상태 (RoomActor)
+			if (null != door && null == door.GetComponent<RoomActor>())
+				door.AddComponent<RoomActor>();
 
 			Room_List.Add(door);
 			Spawn_List.Add(null != spawn ? spawn : door);
