@@ -43,7 +43,7 @@ public static class GameHost
         string[] playerScripts = { "PlayerGunner", "PlayerGunner", "PlayerGunner", "PlayerVictoria", "PlayerZaha", "PlayerEri", "PlayerZyden" };
         foreach (string[] ch in chars.Select(x => x.Split(':')))
             Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator,Collider");
-        foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator"); }
+        foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator,AnimatorEvents", PetAnimation); }
         foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
             Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
         // the child a spawn row brings comes where its prefab stands (GameActorManager.SpawActor places it nowhere): in the air before the middle door
@@ -214,7 +214,7 @@ public static class GameHost
             " SceneGame:SceneGame ./BoastDlgPanel!:UBoastBtnEvent ./MsgDlgOneBtnPanel! ./MsgDlgTwoBtnPanel! ./MsgDlgThreeBtnPanel! ./MsgImgBtnPanel! " +
             "./MsgDlgWeaponPanel! ./FriendSelectPanel!:UFriendSelect ./ReSelectFriendPanel! ./ResultPanel!:TweenScale ./ResultPanel/Icon:UISprite " +
             "./CharacterStatePanel:UCharacterPoint ./CharacterStatePanel/Portrait_List/P1:UISprite ./CharacterStatePanel/Portrait_List/P2:UISprite " +
-            "./CharacterStatePanel/Portrait_List/P3:UISprite ./EndPanel!:UGameOver ./EndPanel/GameOver_Obj/Label:UILabel ./EndPanel/StageClear_Obj ./EndPanel/MissionFail_Obj/Label:UILabel ./StartPanel! ./TalkPanel!:UTalk ./TalkPanel/back_sprite:UISprite ./TalkPanel/Rescue_talk/Label:UILabel ./TalkPanel/Normal_talk/Label:UILabel ./CountUI!:UCountUI ./BossName! " +
+            "./CharacterStatePanel/Portrait_List/P3:UISprite ./EndPanel!:UGameOver ./EndPanel/GameOver_Obj/Label:UILabel ./EndPanel/StageClear_Obj ./EndPanel/MissionFail_Obj/Label:UILabel ./StartPanel! ./TalkPanel:UTalk ./TalkPanel/back_sprite:UISprite ./TalkPanel/Rescue_talk/Label:UILabel ./TalkPanel/Normal_talk/Label:UILabel ./CountUI!:UCountUI ./BossName! " +
             "./SummonCardPanel!:UGamebleMng ./FenceEnable_Sprite! ./Special_RelayPanel!:UCharacterSelect ./SpecialResultPanel! " +
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
             "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Move_Indicate/Left ./MoveTutorial_UI/Move_Indicate/Right ./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
@@ -244,9 +244,20 @@ public static class GameHost
         });
     }
 
-    static GameObject Prefab(string path, string spec)
+    // A pet's animator controller (its "State" values are PetActor.Pet_State) and its attack clip's shot, which AnimatorEvents sends as OnShot
+    // when the attack starts (the design rows' Attack_Contime ends the attack state within two frames)
+    static void PetAnimation(GameObject pet)
+    {
+        Animator anim = pet.GetComponent<Animator>();
+        anim.TransitionParameter = "State";
+        anim.TransitionStates = Enum.GetNames(typeof(PetActor.Pet_State));
+        pet.GetComponent<AnimatorEvents>().Events = new[] { new AnimEvents { TargetNameHash = Animator.StringToHash("ATTACK"), EventTime = 0f, Method = "OnShot", ValueType = AnimEvents.MethodValueType.NONE } };
+    }
+
+    static GameObject Prefab(string path, string spec, Action<GameObject> setup = null)
     {
         GameObject root = Build(spec, new HashSet<GameObject>())[0];
+        setup?.Invoke(root);   // what the editor sets that a spec can't, before the prefab wakes
         EngineHost.RegisterResource(path, root);
         root.SetActive(true);
         return root;

@@ -282,7 +282,8 @@ public class BattleTests
         else Assert.Equal(gold + won.Gold, Global.PlayerInfo.UserInfoData.Gold);
     }
 
-    // Job 36: the equipped pet comes into the stage and its state machine runs (stand, then move to find a target).
+    // Job 36: the equipped pet comes into the stage and its state machine runs (stand, then move to find a target); a monster come
+    // forward from its door is its target, and the pet's attack lowers its HP with no touch.
     [Fact]
     public void TheEquippedPetJoinsTheStageAndGoesForTheMonsters()
     {
@@ -297,6 +298,36 @@ public class BattleTests
         Assert.NotNull(pet);
         Assert.Equal(501, pet.Attribute_Pet.ID);
         Assert.True(Harness.Run(() => pet.GetCurrentState() == eState.MOVE, 60));   // from its stand it looks for a target
+        Assert.True(Harness.Run(() => pet.GetCurrentState() == eState.MOVE && null != pet.Target_Object, 900), Dump());
+        GameActor target = pet.Target_Object.GetComponent<GameActor>();
+        Assert.True(target.transform.position.z < stage.RoomMng.GetSpawnPosition(target.RoomIndex).transform.position.z);
+        int hp = target.CurrentHP;
+        Assert.True(Harness.Run(() => target.CurrentHP < hp, 150), Dump());
+    }
+
+    // Stage 10004's second spawn row brings a child, which lands, runs off the map and is rescued: its score and the rescue talk;
+    // the monsters' doors knock, then open.
+    [Fact]
+    public void TheChildOfAStageLandsRunsOffAndIsRescued()
+    {
+        GameStageManager stage = ToStage(10004, 1);
+        GameActorManager actors = stage.WaveMng.actorMng;
+        RoomActor door = stage.RoomMng.GetRoomInfo(1).GetComponent<RoomActor>();
+        Assert.True(Harness.Run(() => door.GetCurrentState() == eState.KNOCK, 600), Dump());
+        Assert.True(door.GetComponent<Animator>().GetBool("Knock"));
+
+        Assert.True(Harness.Run(() => actors.GetRescueActors().Count > 0, 600), Dump());
+        GameActor child = actors.GetRescueActors()[0];
+        Assert.Equal(eState.LANDING, child.GetCurrentState());
+        Assert.True(Harness.Run(() => child.GetCurrentState() == eState.RUN, 60));
+        Assert.Equal(0f, child.transform.position.y);
+        Assert.True(Harness.Run(() => door.GetComponent<Animator>().GetBool("Open"), 300), Dump());   // the door's open state, as its monster appears
+        int score = Global.Result.GetCurrentScore();
+        Assert.True(Harness.Run(() => child.IsEnd(), 600), Dump());
+        Assert.Equal(score + DBC_Attribute_NPCAbility.GetById(1004).Score, Global.Result.GetCurrentScore());
+        Transform talk = Global.GetSceneGame().TalkPanel.transform.Find("Rescue_talk");
+        Assert.True(talk.gameObject.activeInHierarchy);
+        Assert.Equal(string.Format(Global.GetUITableString(Type_UIText.UI_TEXT_207), 500), talk.Find("Label").GetComponent<UILabel>().text);
     }
 
     // Job 66 and the start: a first run goes through the CG frame into tutorial stage 11000; the step buttons lead MoveTutorial's

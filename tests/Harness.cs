@@ -48,7 +48,7 @@ public static class Harness
 
     // A new start of the program on a fresh install: engine objects, PlayerPrefs and the player file gone, and the
     // once-per-process flags back as a new process has them (NetRevcFailManager's once-only join, LocalStaticData's first
-    // auth, the lobby's once-per-run sign-in).
+    // auth, the lobby's once-per-run sign-in, no pet equipped in the player data the first start's player file is written from).
     public static void Fresh()
     {
         EngineHost.Reset();
@@ -56,6 +56,7 @@ public static class Harness
         typeof(NetRevcFailManager).GetField("_instance", st).SetValue(null, null);
         typeof(LocalStaticData).GetField("flay", st).SetValue(null, 0);
         Global.qiandaobool = true;
+        Global.PlayerInfo.PetInfoData = new PetInfo();
         Server.Accounts.Clear();
         string dir = Path.Combine(Path.GetTempPath(), "gametest_" + Guid.NewGuid().ToString("N"));
         GameHost.Setup(dir, Sql);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Animator: keeps parameters and the last played state; state time runs with Time (nothing is animated).
+// Stand-in for Unity's UnityEngine.Animator: keeps parameters and the last played state (Play, or the host's transitions on an int parameter); state time runs with Time (nothing is animated).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -45,6 +45,12 @@ namespace UnityEngine
             lastSample = now;
         }
 
+        // the controller's transitions on one int parameter, as the host gives them: a new value v of it plays the state TransitionStates[v]
+        public string TransitionParameter;
+        public string[] TransitionStates;
+
+        public static int StringToHash(string name) { return HashOf(name); }
+
         public float speed
         {
             get { return speedValue; }
@@ -84,7 +90,13 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return Get<bool>(name); }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public void SetInteger(string name, int value)
+        {
+            object old;
+            if (name == TransitionParameter && null != TransitionStates && value >= 0 && value < TransitionStates.Length && (!parameters.TryGetValue(name, out old) || (int)old != value))
+                Play(TransitionStates[value]);
+            parameters[name] = value;
+        }
         public int GetInteger(string name) { return Get<int>(name); }
         public void SetFloat(string name, float value) { parameters[name] = value; }
     }
