@@ -66,7 +66,7 @@ public static class GameHost
         string blankEffects = string.Concat(("AllGhost_Headshot AllGhost_Slow Character_Gethit ClearItem_Complete Collect_Item Firework_Curtain Friend_Appear GiftBox_Death " +
             "Item_bubble_Crash Popup_Star STAR_ORange Sheild Special_Button_Start StarFanatique_02_v1").Split(' ').Concat(effects.Where(e => !string.IsNullOrEmpty(e))).Select(e => " ./" + e + "!"));
         Prefab("Pool/GameParticlePool", "GameParticlePool:SpawnPool ./ExclamationMark! ./AllGhost_Death_Gold!:UGoldGetEffect ./AllGhost_Death_Score!:UGoldGetEffect ./AllGhost_Death_Rune!:UGoldGetEffect" + blankEffects);
-        Prefab("Pool/PreviewActorPool", "PreviewActorPool:SpawnPool");
+        Prefab("Pool/PreviewActorPool", "PreviewActorPool:SpawnPool" + string.Concat(pets.Select(p => " ./" + p + "!:PetActor,Animator")));   // the lobby's pet preview
         Prefab("Prefabs/NewTask/NewtaskPanel", "NewtaskPanel:NewTask");
         Prefab("Prefabs/taskItem/taskItem", "taskItem:UTaskItem ./iconSprite:UISprite ./numLabel:UILabel ./srcLabel:UILabel ./srchuoyueLabel:UILabel" +
             " ./jinduLabel:UILabel ./jinduSprite:UISprite ./lingqu ./qianwang ./ook");
