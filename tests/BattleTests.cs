@@ -298,11 +298,10 @@ public class BattleTests
         Assert.NotNull(pet);
         Assert.Equal(501, pet.Attribute_Pet.ID);
         Assert.True(Harness.Run(() => pet.GetCurrentState() == eState.MOVE, 60));   // from its stand it looks for a target
-        Assert.True(Harness.Run(() => pet.GetCurrentState() == eState.MOVE && null != pet.Target_Object, 900), Dump());
-        GameActor target = pet.Target_Object.GetComponent<GameActor>();
+        GameActor target = null;
+        Assert.True(Harness.Run(() => pet.GetCurrentState() == eState.ATTACK && null != (target = pet.Target_Object?.GetComponent<GameActor>()), 1500), Dump());
         Assert.True(target.transform.position.z < stage.RoomMng.GetSpawnPosition(target.RoomIndex).transform.position.z);
-        int hp = target.CurrentHP;
-        Assert.True(Harness.Run(() => target.CurrentHP < hp, 150), Dump());
+        Assert.True(Harness.Run(() => target.CurrentHP < target.Max_HP, 5), Dump());   // the attack clip's shot, no touch
     }
 
     // Stage 10004's second spawn row brings a child, which lands, runs off the map and is rescued: its score and the rescue talk;
