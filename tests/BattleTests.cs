@@ -63,12 +63,12 @@ public class BattleTests
         Assert.True(Harness.Run(() => first.GetCurrentState() == eState.MOVE, 300), Dump());
         Assert.True(first.IsRender());
 
-        // job 32: a touch on the monster starts the player's shot
+        // job 32: a touch on the monster starts the player's shot (a critical one may kill it already)
+        int hp = first.CurrentHP;
         EasyTouch.RaiseTouchStart(new Gesture { fingerIndex = 0, pickObject = first.GetComponentInChildren<ActorPart>().gameObject });
         Assert.Equal((int)PlayerActor.State.ATTACK, Global.PlayerActor().GetComponent<Animator>().GetInteger("State"));
         EasyTouch.RaiseTouchUp(new Gesture { fingerIndex = 0 });
 
-        int hp = first.CurrentHP;
         Shoot(first);
         Assert.True(first.CurrentHP < hp);
         Assert.True(Harness.Run(() =>
