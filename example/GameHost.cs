@@ -46,13 +46,15 @@ public static class GameHost
         string[] playerScripts = { "PlayerGunner", "PlayerGunner", "PlayerGunner", "PlayerVictoria{Gesture_Effect_Object=@Effect/Victoria_Gesture}", "PlayerZaha", "PlayerEri", "PlayerZyden" };
         foreach (string[] ch in chars.Select(x => x.Split(':')))
             Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator,Collider").layer = LayerMask.NameToLayer("Player");   // not in the way of the touch casts
-        foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator"); }
+        foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator,AnimatorEvents", PetAnimation); }
         foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
             Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
         // the monsters' and bosses' parts: a collider each, on layer Ghost, where the casts of a drag and of Victoria's auto-attack find them
         foreach (string actor in actors)
             foreach (Transform part in ((GameObject)Resources.Load("Pool/GameActorPool/" + actor.Split(':')[0])).transform)
                 if (part.GetComponent<ActorPart>() != null || part.GetComponent<BossPartInfo>() != null) { part.gameObject.AddComponent<Collider>(); part.gameObject.layer = LayerMask.NameToLayer("Ghost"); }
+        // the child a spawn row brings comes where its prefab stands (GameActorManager.SpawActor places it nowhere): in the air before the middle door
+        ((GameObject)Resources.Load("Pool/GameActorPool/Mon_Child")).transform.position = new Vector3(0, 3, 8);
         foreach (string item in "ElementText:ElementText MonsterGauge:UISlider Dummy:Animator TouchIndicate FriendName LeftVisible RightVisible".Split(' '))
             Prefab("Pool/GameItemPool/" + item.Split(':')[0], item);
         Prefab("Pool/GameItemPool/Mark", "Mark ./Sprite:UISprite");
@@ -208,8 +210,12 @@ public static class GameHost
         int doors = maps.Max(m => int.Parse(m.Split(':')[1]));
         // the move area a finger drags the player by (PlayerActor.TouchStart takes an object on layer MoveCollider), low on the screen at the player's depth
         string moveArea = " Main~Camera/MoveArea%MoveCollider@0,-1.5,3:Collider";
+        // the map's rooms left to right, 1.5 apart around the camera (their drops within the player's reach): door i (its animator) 8 before
+        // the player, its monsters' spawn point one behind it, and its road point 3 before the player, where they stop to go for the player
+        Func<int, string> rooms = n => string.Concat(Enumerable.Range(1, n).Select(i => (i, x: ((i - (n + 1) / 2f) * 1.5f).ToString(CultureInfo.InvariantCulture)))
+            .Select(d => " ./Door" + d.i + "@" + d.x + ",0,11:Animator ./Door" + d.i + "_Spawn@" + d.x + ",0,12 ./Door" + d.i + "_Road@" + d.x + ",0,6"));
         foreach (string[] map in maps.Append("GameGoldCastleScene:" + doors).Select(m => m.Split(':')))
-            Scene(map[0], "Main~Camera#MainCamera@0,1,0:Camera,MoveCamera ./PlayerStartPosition@-2,-1,3 ./PlayerEndPostion@2,-1,3 MapObject" + string.Concat(Enumerable.Range(1, int.Parse(map[1])).Select(i => " ./Door" + i + "@0,0,6")) + moveArea);
+            Scene(map[0], "Main~Camera#MainCamera@0,1,0:Camera,MoveCamera ./PlayerStartPosition@-2,-1,3 ./PlayerEndPostion@2,-1,3 MapObject" + rooms(int.Parse(map[1])) + moveArea);
         // the reload gauge over the player, the joystick, the auto-attack toggle, and the bar of a boss the alarm brings (BossUI)
         string battleUI = " SceneGame/CharacterStatePanel/Reload:UReload UIGameRoot/Joystick:UJoystick UIGameRoot/AutoAttack:UIToggle,UAutoAttackBtn ./AutoAttackLabel:UILabel" +
             " UIGameRoot/" + bossBar.Replace("BossGauge:", "BossUI:").Replace(":UISprite", "!:UISprite");
@@ -241,7 +247,7 @@ public static class GameHost
             " SceneGame:SceneGame ./BoastDlgPanel!:UBoastBtnEvent ./MsgDlgOneBtnPanel! ./MsgDlgTwoBtnPanel! ./MsgDlgThreeBtnPanel! ./MsgImgBtnPanel! " +
             "./MsgDlgWeaponPanel! ./FriendSelectPanel!:UFriendSelect ./ReSelectFriendPanel! ./ResultPanel!:TweenScale ./ResultPanel/Icon:UISprite " +
             "./CharacterStatePanel:UCharacterPoint ./CharacterStatePanel/Portrait_List/P1:UISprite ./CharacterStatePanel/Portrait_List/P2:UISprite " +
-            "./CharacterStatePanel/Portrait_List/P3:UISprite ./EndPanel:UGameOver ./EndPanel/GameOver_Obj/Label:UILabel ./EndPanel/StageClear_Obj ./EndPanel/MissionFail_Obj/Label:UILabel ./StartPanel! ./TalkPanel!:UTalk ./TalkPanel/back_sprite:UISprite ./TalkPanel/Rescue_talk/Label:UILabel ./TalkPanel/Normal_talk/Label:UILabel ./CountUI!:UCountUI ./BossName! " +
+            "./CharacterStatePanel/Portrait_List/P3:UISprite ./EndPanel:UGameOver ./EndPanel/GameOver_Obj/Label:UILabel ./EndPanel/StageClear_Obj ./EndPanel/MissionFail_Obj/Label:UILabel ./StartPanel! ./TalkPanel:UTalk ./TalkPanel/back_sprite:UISprite ./TalkPanel/Rescue_talk/Label:UILabel ./TalkPanel/Normal_talk/Label:UILabel ./CountUI!:UCountUI ./BossName! " +
             "./SummonCardPanel!:UGamebleMng ./FenceEnable_Sprite! ./Special_RelayPanel!:UCharacterSelect ./SpecialResultPanel! " +
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
             "./VisibleUI:UActorVisibleUI ./VisibleUI/LeftTop ./VisibleUI/LeftBottom ./VisibleUI/RightTop ./VisibleUI/RightBottom ./CharacterStatePanel/Reload:UISprite ./CharacterStatePanel/Reload_bg:UISprite GameTutorialManager:GameTutorialManager ./MoveTutorial_UI!:MoveTutorial " + string.Concat("UI_Explain Explain Move_Indicate HandlingUI Hight_Center_UI Explain_Center_UI ExplainSKill_UI ExplainSKillBtn_UI".Split(' ').Select(n => "./MoveTutorial_UI/" + n + "! ")) + "./MoveTutorial_UI/Move_Indicate/Left ./MoveTutorial_UI/Move_Indicate/Right ./MoveTutorial_UI/Explain_Center_UI_Btn! ./MoveTutorial_UI/Explain_Center_UI_Btn/SpriteFrame ./MoveTutorial_UI/Explain_Center_UI_Btn/Ment:UILabel ./MoveTutorial_UI/Explain_Center_UI_Btn/Button:UIButton " +
@@ -274,9 +280,20 @@ public static class GameHost
         });
     }
 
-    static GameObject Prefab(string path, string spec)
+    // A pet's animator controller (its "State" values are PetActor.Pet_State) and its attack clip's shot, which AnimatorEvents sends as OnShot
+    // when the attack starts (the design rows' Attack_Contime ends the attack state within two frames)
+    static void PetAnimation(GameObject pet)
+    {
+        Animator anim = pet.GetComponent<Animator>();
+        anim.TransitionParameter = "State";
+        anim.TransitionStates = Enum.GetNames(typeof(PetActor.Pet_State));
+        pet.GetComponent<AnimatorEvents>().Events = new[] { new AnimEvents { TargetNameHash = Animator.StringToHash("ATTACK"), EventTime = 0f, Method = "OnShot", ValueType = AnimEvents.MethodValueType.NONE } };
+    }
+
+    static GameObject Prefab(string path, string spec, Action<GameObject> setup = null)
     {
         GameObject root = Build(spec, new HashSet<GameObject>())[0];
+        setup?.Invoke(root);   // what the editor sets that a spec can't, before the prefab wakes
         EngineHost.RegisterResource(path, root);
         root.SetActive(true);
         return root;
