@@ -47,11 +47,9 @@ public static class GameHost
         foreach (string[] ch in chars.Select(x => x.Split(':')))
             Prefab("Prefabs/Player/" + ch[0], ch[0] + ":" + playerScripts[int.Parse(ch[1]) < playerScripts.Length ? int.Parse(ch[1]) : 0] + ",Animator,Collider").layer = LayerMask.NameToLayer("Player");   // not in the way of the touch casts
         foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator,AnimatorEvents", PetAnimation); }
-        foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
-            Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos");
         // the monsters' and bosses' parts: a collider each, on layer Ghost, where the casts of a drag and of Victoria's auto-attack find them
-        foreach (string actor in actors)
-            foreach (Transform part in ((GameObject)Resources.Load("Pool/GameActorPool/" + actor.Split(':')[0])).transform)
+        foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
+            foreach (Transform part in Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos").transform)
                 if (part.GetComponent<ActorPart>() != null || part.GetComponent<BossPartInfo>() != null) { part.gameObject.AddComponent<Collider>(); part.gameObject.layer = LayerMask.NameToLayer("Ghost"); }
         // the child a spawn row brings comes where its prefab stands (GameActorManager.SpawActor places it nowhere): in the air before the middle door
         ((GameObject)Resources.Load("Pool/GameActorPool/Mon_Child")).transform.position = new Vector3(0, 3, 8);

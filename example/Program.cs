@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 
 // The start: does Unity's part (GameHost), loads the login scene, runs frames printing the log, then takes commands:
@@ -48,14 +47,13 @@ public static class Program
         return 0;
     }
 
-    // Frames run a little slower than the loop could, so replies of the game server arrive between them.
+    // Each frame waits for the game server's reply in flight (EngineHost), so replies land in the next frame.
     static void Frames(int n)
     {
         for (int i = 0; i < n && !EngineHost.QuitRequested; i++)
         {
             EngineHost.RunFrames(1);
             PrintLog();
-            Thread.Sleep(5);
         }
     }
 

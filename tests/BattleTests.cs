@@ -28,6 +28,14 @@ public class BattleTests
         GameDataSerializeManager.SetBoolUserID("AutoAttack", false);
     }
 
+    // Every monster of the stage's wave that walks with HP left, shot.
+    internal static void ShootWalkers()
+    {
+        GameStageManager stage = GameStageManager.Get;
+        if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
+            foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+    }
+
     // What a landed shot does: the player's damage on the monster's part.
     internal static void Shoot(GameActor monster)
     {
@@ -78,8 +86,7 @@ public class BattleTests
         Assert.True(first.CurrentHP < hp);
         Assert.True(Harness.Run(() =>
         {
-            if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
-                foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+            ShootWalkers();
             return Global.GetSceneGame().ResultPanel.activeSelf;
         }, 3000), Dump());
         Assert.True(GameClearManager.Get.bGameSuccess);
@@ -295,8 +302,7 @@ public class BattleTests
         GameStageManager stage = ToStage(10001, 1);
         Assert.True(Harness.Run(() =>
         {
-            if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
-                foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+            ShootWalkers();
             foreach (BubbleItem key in Object.FindObjectsOfType<BubbleItem>()) Touch(key.gameObject);   // the key bubble, touched
             return Global.GetSceneGame().SummonCardPanel.activeSelf;
         }, 3000), Harness.Last());
@@ -401,8 +407,7 @@ public class BattleTests
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Harness.Run(() =>
         {
-            if (GameStageManager.Get.WaveMng != null && GameStageManager.Get.WaveMng.actorMng != null)
-                foreach (GameActor a in GameStageManager.Get.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
+            ShootWalkers();
             return move.Explain_Center_UI.activeSelf;           // the clear bonus talk
         }, 3000), Dump());
         move.Click();

@@ -156,8 +156,7 @@ public class GrowthTests
         // the start panel starts the first stage by itself; its wave index runs one ahead of the stage played
         Assert.True(Harness.Run(() =>
         {
-            if (GameStageManager.Get.WaveMng != null && GameStageManager.Get.WaveMng.actorMng != null)
-                foreach (GameActor a in GameStageManager.Get.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) BattleTests.Shoot(a);
+            BattleTests.ShootWalkers();
             return endless.GetCurrentWave() == 3;
         }, 3000), Harness.Last());
         Assert.NotNull(GameStageManager.Get.WaveMng);

@@ -180,8 +180,7 @@ public class LobbyTests
 
             Assert.True(Harness.Run(() =>
             {
-                if (stage.WaveMng != null && stage.WaveMng.actorMng != null)
-                    foreach (GameActor m in stage.WaveMng.actorMng.GetAllActors().Where(m => m.CurrentHP > 0 && m.GetCurrentState() == eState.MOVE).ToList()) BattleTests.Shoot(m);
+                BattleTests.ShootWalkers();
                 return game.ResultPanel.activeSelf;
             }, 3000), Harness.Last());
             // the played gold once more as the bonus (a drop landing after the finish is not in it)
