@@ -32,7 +32,7 @@ public static class GameHost
             pets = c.QueryScalars<string>("SELECT DISTINCT Prefab_Name FROM Attribute_Pet WHERE Prefab_Name <> ''");
             items = c.QueryScalars<string>("SELECT DISTINCT Prefab FROM Attribute_IngameItem WHERE Prefab <> ''");
             actors = c.QueryScalars<string>("SELECT DISTINCT prefab_Name || ':MonsterActor,Animator ./Body:ActorPart,SkinnedMeshRenderer ./Head:ActorPart{bHead=true}' FROM Attribute_NPCAbility WHERE prefab_Name <> '' " +
-                "UNION SELECT DISTINCT prefab_Name || ':BossActor,Animator ./Body:BossPartInfo' FROM Attribute_Boss WHERE prefab_Name <> ''");
+                "UNION SELECT DISTINCT prefab_Name || ':BossActor,Animator,AnimatorEvents ./Body:BossPartInfo' FROM Attribute_Boss WHERE prefab_Name <> ''");
             effects = c.QueryScalars<string>("SELECT Death_Effect FROM Attribute_NPCAbility UNION SELECT Death_Effect FROM Attribute_Boss UNION SELECT Get_Effect FROM Attribute_IngameItem UNION SELECT Firewall_ReadyEffect FROM Attribute_Stage UNION SELECT Firewall_Effect FROM Attribute_Stage");
         }
         File.Delete(tmp);
@@ -49,7 +49,7 @@ public static class GameHost
         foreach (string pet in pets) { Prefab("Prefabs/Pet/" + pet, pet + ":PetActor"); Prefab("Pool/GameActorPool/" + pet, pet + ":PetActor,Animator,AnimatorEvents", PetAnimation); }
         // the monsters' and bosses' parts: a collider each, on layer Ghost, where the casts of a drag and of Victoria's auto-attack find them
         foreach (string actor in actors.Append("MiniMapActor:UMiniMapActor,UISprite,UISpriteAnimation"))
-            foreach (Transform part in Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos").transform)
+            foreach (Transform part in Prefab("Pool/GameActorPool/" + actor.Split(':')[0], actor + " ./GaugePos", BossAnimation).transform)
                 if (part.GetComponent<ActorPart>() != null || part.GetComponent<BossPartInfo>() != null) { part.gameObject.AddComponent<Collider>(); part.gameObject.layer = LayerMask.NameToLayer("Ghost"); }
         // the child a spawn row brings comes where its prefab stands (GameActorManager.SpawActor places it nowhere): in the air before the middle door
         ((GameObject)Resources.Load("Pool/GameActorPool/Mon_Child")).transform.position = new Vector3(0, 3, 8);
@@ -226,9 +226,11 @@ public static class GameHost
         string resultPanel = " SceneGame/ResultPanel:TweenScale{eventReceiver=SceneGame;callWhenFinished=OnMissionStarDirect} ./Level:UILabel ./Score_Result:UILabel ./Base_Score:UILabel" +
             " ./Stage_Bonus_Score:UILabel ./Gold_Result:UILabel ./RankGrid:UIGrid ./Star" + string.Concat(Enumerable.Range(1, 3).Select(i => " ./Star/EnableStar" + i + "!:TweenScale")) +
             string.Concat(Enumerable.Range(1, 3).Select(i => " SceneGame/SummonCardPanel/GamebleBox_List/GamebleBox_" + i + "/GamebleItem:TweenPosition,TweenScale{eventReceiver=SceneGame/SummonCardPanel/GamebleBox_List/GamebleBox_" + i + "/GamebleItem;callWhenFinished=TweenScaleEnd}"));
+        // the labels an orders row fills by name; the player's row, moved into its place, shows its new order (its position tween's end)
+        Func<string, string> orderLabels = row => string.Concat("NickName Score Order".Split(' ').Select(n => " ./" + row + "/" + n + ":UILabel"));
         string endlessPanels = " SceneGame/Special_RelayPanel:UCharacterSelect{CharacterSelectItem=@UI/Game/CharacterSelectItem} ./CharacterSelectGrid:UIGrid ./CharacterSelectRangePanel:UIPanel" +
-            " SceneGame/SpecialResultPanel ./Icon:UISprite ./RewardItems:UIGrid ./HighScore! SceneGame/SpecialOrderPanel/Orders ./MyOrder:USpecialMyOrderItem,TweenPosition ./MyOrder/Label:UILabel ./MyOrder/Medal:UISprite" +
-            " ./MyOrder/Picture:UISprite ./ResultOrder! ./ResultOrder/Label:UILabel" + string.Concat(Enumerable.Range(1, 6).Select(i => " ./Orders_Items/Item" + i + ":USpecialOrderItem,TweenPosition ./Orders_Items/Item" + i + "/Label:UILabel ./Orders_Items/Item" + i + "/Medal:UISprite ./Orders_Items/Item" + i + "/Picture:UISprite"));
+            " SceneGame/SpecialResultPanel ./Icon:UISprite ./RewardItems:UIGrid ./HighScore! SceneGame/SpecialOrderPanel/Orders ./MyOrder:USpecialMyOrderItem,TweenPosition{eventReceiver=SceneGame/SpecialOrderPanel/Orders/MyOrder;callWhenFinished=EndPositionTween}" + orderLabels("MyOrder") + " ./MyOrder/Medal:UISprite" +
+            " ./MyOrder/Picture:UISprite ./ResultOrder! ./ResultOrder/Label:UILabel" + string.Concat(Enumerable.Range(1, 6).Select(i => " ./Orders_Items/Item" + i + ":USpecialOrderItem,TweenPosition" + orderLabels("Orders_Items/Item" + i) + " ./Orders_Items/Item" + i + "/Medal:UISprite ./Orders_Items/Item" + i + "/Picture:UISprite"));
         // the continue panel that shows with the game-over object, its buttons as the editor wired them: continue offers the paid revive (GameClearManager's
         // purchase dialog), the end button gives up (the finish) and closes the panel, setting the time back (UContinue.EndGame); the label the pause countdown sets
         string continuePanel = " SceneGame/EndPanel/GameOver_Obj/ContinuePanel:UContinue ./ContinueButton:UIButton,Collider,UIButtonMessage{target=GameSpawnManager;functionName=OnPurchaseContinue}" +
@@ -239,12 +241,12 @@ public static class GameHost
         Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton,Collider ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
-            "./SpecialGauge/spriteJindu:UISprite ./SpecialGauge/spritebg ./SpecialGauge/BuyBishaPanel! ./CallFriend:UCallFriend,Collider ./MiniMap:UMiniMap " +
+            "./SpecialGauge/spriteJindu:UISprite ./SpecialGauge/spritebg ./SpecialGauge/BuyBishaPanel! ./CallFriend:UCallFriend,Collider ./CallFriend/BackSprite:UISprite ./MiniMap:UMiniMap " +
             "./MiniMap/Indicate ./MiniMap/Start ./MiniMap/CrossRoad" + string.Concat(Enumerable.Range(3, Math.Max(doors - 2, 1))
             .SelectMany(n => Enumerable.Range(1, n).Select(i => " ./MiniMap/MiniMaps/Map" + n + "/Door" + i))) +
             " SceneGame:SceneGame ./BoastDlgPanel!:UBoastBtnEvent ./MsgDlgOneBtnPanel! ./MsgDlgTwoBtnPanel! ./MsgDlgThreeBtnPanel! ./MsgImgBtnPanel! " +
             "./MsgDlgWeaponPanel! ./FriendSelectPanel!:UFriendSelect ./ReSelectFriendPanel! ./ResultPanel!:TweenScale ./ResultPanel/Icon:UISprite " +
-            "./CharacterStatePanel:UCharacterPoint ./CharacterStatePanel/Portrait_List/P1:UISprite ./CharacterStatePanel/Portrait_List/P2:UISprite " +
+            "./CharacterStatePanel:UCharacterPoint ./CharacterStatePanel/HP:UISlider,UGaugeDirect ./CharacterStatePanel/Portrait_List/P1:UISprite ./CharacterStatePanel/Portrait_List/P2:UISprite " +
             "./CharacterStatePanel/Portrait_List/P3:UISprite ./EndPanel:UGameOver ./EndPanel/GameOver_Obj/Label:UILabel ./EndPanel/StageClear_Obj ./EndPanel/MissionFail_Obj/Label:UILabel ./StartPanel! ./TalkPanel:UTalk ./TalkPanel/back_sprite:UISprite ./TalkPanel/Rescue_talk/Label:UILabel ./TalkPanel/Normal_talk/Label:UILabel ./CountUI!:UCountUI ./BossName! " +
             "./SummonCardPanel!:UGamebleMng ./FenceEnable_Sprite! ./Special_RelayPanel!:UCharacterSelect ./SpecialResultPanel! " +
             "./SpecialOrderPanel!/Orders:USpecialOrders ./DailyEvent_Panel!:UDailyEvent ./EasyMoveButton! ./RankSelfPanel!:URankSelfPanel " +
@@ -286,6 +288,19 @@ public static class GameHost
         anim.TransitionParameter = "State";
         anim.TransitionStates = Enum.GetNames(typeof(PetActor.Pet_State));
         pet.GetComponent<AnimatorEvents>().Events = new[] { new AnimEvents { TargetNameHash = Animator.StringToHash("ATTACK"), EventTime = 0f, Method = "OnShot", ValueType = AnimEvents.MethodValueType.NONE } };
+    }
+
+    // A boss's animator controller (its "State" values are eMecanimState) and its attack clips' shot, which AnimatorEvents sends as OnShot when the attack starts
+    static void BossAnimation(GameObject actor)
+    {
+        AnimatorEvents events = actor.GetComponent<AnimatorEvents>();
+        if (null == events)
+            return;
+        Animator anim = actor.GetComponent<Animator>();
+        anim.TransitionParameter = "State";
+        anim.TransitionStates = Enum.GetNames(typeof(eMecanimState));
+        events.Events = new[] { "Attack", "Boss_Attack1", "Boss_Attack2", "Boss_Attack3", "Boss_Attack4" }
+            .Select(clip => new AnimEvents { TargetNameHash = Animator.StringToHash(clip), EventTime = 0f, Method = "OnShot", ValueType = AnimEvents.MethodValueType.NONE }).ToArray();
     }
 
     static GameObject Prefab(string path, string spec, Action<GameObject> setup = null)

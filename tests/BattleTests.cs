@@ -112,8 +112,8 @@ public class BattleTests
     }
 
     // Jobs 38, 40: once stage 10003's monsters are gone, its BossKill condition (5) brings the boss through the alarm;
-    // monster kills leave the condition unmet, a stun holds the boss and gives it back its state, and the boss kill
-    // meets the condition.
+    // monster kills leave the condition unmet, a stun holds the boss and gives it back its state, its attack (the clip's
+    // shot) hurts the player, and the boss kill meets the condition.
     [Fact]
     public void ABossStageIsClearedByTheBossKillAlone()
     {
@@ -133,6 +133,8 @@ public class BattleTests
         Assert.Equal(eState.STUN, boss.GetCurrentState());
         Assert.True(Harness.Run(() => boss.GetCurrentState() != eState.STUN, 60));
         Assert.Equal(eState.MOVE, boss.GetCurrentState());
+        int hp = Global.AttributeInfo.HP;
+        Assert.True(Harness.Run(() => Global.AttributeInfo.HP < hp, 600), Dump());
 
         boss.OnDamage(boss.CurrentHP, boss.transform.position);
         Assert.True(Harness.Run(() => Global.GetSceneGame().ResultPanel.activeSelf, 900), Dump());
@@ -436,7 +438,8 @@ public class BattleTests
     }
 
     // Job 32: a touch on a monster's head hurts more than the player's damage; the clip's last shot starts the reload,
-    // during which touches do not shoot; the joystick moves the player as far as its start position, a finger dragged on the move area moves it with the finger.
+    // during which touches do not shoot; the joystick moves the player as far as its start position, a long finger drag on the move area moves it
+    // that way, the camera following, both within their ranges.
     [Fact]
     public void TouchShotsHurtAHeadMoreAndAnEmptyClipReloads()
     {
@@ -468,12 +471,17 @@ public class BattleTests
         Assert.Equal(Global.GetChild(Camera.main.gameObject, "PlayerStartPosition").transform.position.x, player.transform.position.x);
         EasyJoystick.RaiseJoystickMove(new MovingJoystick());
         GameObject area = GameObject.Find("MoveArea");
+        MoveCamera cam = Camera.main.GetComponent<MoveCamera>();
         float x = player.transform.position.x;
-        Vector3 from = Camera.main.WorldToScreenPoint(area.transform.position), to = Camera.main.WorldToScreenPoint(area.transform.position + Vector3.right);
+        Vector3 from = Camera.main.WorldToScreenPoint(area.transform.position), to = Camera.main.WorldToScreenPoint(area.transform.position + 2.5f * Vector3.right);
         EasyTouch.RaiseTouchStart(new Gesture { fingerIndex = 0, pickObject = area, position = from });
-        EasyTouch.RaiseTouchDown(new Gesture { fingerIndex = 0, pickObject = area, position = to, swipe = EasyTouch.SwipeType.Right });
+        for (int i = 1; i <= 10; i++)
+            EasyTouch.RaiseTouchDown(new Gesture { fingerIndex = 0, pickObject = area, position = Vector3.Lerp(from, to, i / 10f), swipe = EasyTouch.SwipeType.Right });
         EasyTouch.RaiseTouchUp(new Gesture { fingerIndex = 0 });
-        Assert.Equal(x + 1f, player.transform.position.x, 3);
+        Assert.True(player.transform.position.x > x);
+        Assert.InRange(Camera.main.transform.position.x, cam.FirstPosition.x, cam.LastPosition.x);
+        Assert.InRange(player.transform.position.x, Global.GetChild(Camera.main.gameObject, "PlayerStartPosition").transform.position.x,
+            Global.GetChild(Camera.main.gameObject, "PlayerEndPostion").transform.position.x);
     }
 
     // Auto-attack (on by default) of a gun class: with no input the player picks a monster in view and shoots it

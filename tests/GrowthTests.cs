@@ -133,19 +133,22 @@ public class GrowthTests
         Assert.Equal(Global.GetWeekDay(), DBC_Attribute_Stage.GetById(Global.PlayerInfo.CurrentStageID).StageTableName);
     }
 
-    // Job 29: endless mode (world type 5) starts its level-0 stage through the ready store; the first drawn stage
-    // cleared, its bonus leads to the next one; the player's fall ends the run: the finish is sent, the special result shows,
-    // and the rank orders find the player by nickname in the rank list the lobby fetched.
+    // Job 29: endless mode (world type 5) starts from the hub through the ready store, which fetches the rank list; the
+    // first drawn stage cleared, its bonus leads to the next one; the player's fall ends the run: the finish is sent, the
+    // special result shows, and the rank orders list the friend above and the player by nickname, score (as the list had it) and order.
     [Fact]
     public void EndlessModeStartsThroughTheReadyStore()
     {
         SceneLobby lobby = Harness.ToLobby();
         Cleared(6);
-        lobby.OpenRankDungeon();
-        Assert.True(Harness.Run(() => GameRankDungeonPlayerListManager.Get.GetCount() == 1), Harness.Last());
+        Harness.Acc().HighScore = 100;
+        Harness.Acc().Friends.Add("Pal");
+        Harness.Server.GetAccount("Pal").HighScore = 1000000;
+        Harness.Server.GetAccount("Pal").User.NickName = "Pal";
         lobby.OpenRuneHold();
         lobby.RuneHoldPanel.GetComponent<URuneHold>().OnStartGameButton();
         Assert.True(lobby.ReadyStorePanel.activeSelf);
+        Assert.True(Harness.Run(() => GameRankDungeonPlayerListManager.Get.Find("Pal")?.score.HighScore == 1000000), Harness.Last());   // readying fetched the list
         Assert.Equal(5, DBC_Attribute_Stage.GetById(Global.PlayerInfo.CurrentStageID).StageTableName);
 
         lobby.ReadyStoreScript.OnGameStart();
@@ -167,9 +170,17 @@ public class GrowthTests
         Assert.True(Global.Result.GetResultScore() > 0);
         Assert.Equal(Global.Result.GetResultScore(), Harness.Acc().HighScore);   // the finish the server got: the score played
 
-        Global.GetSceneGame().OnSpecialResultOrder();   // a player missing from the orders closes them back to the lobby
-        EngineHost.RunFrames(30);
+        Global.GetSceneGame().OnSpecialResultOrder();   // a player missing from the orders would close them back to the lobby
+        EngineHost.RunFrames(60);
         Assert.Equal(eFrame.FRAME_GAME, GameFrameManager.Get.GetCurrentIndex());
+        USpecialOrders orders = Global.GetSceneGame().SpecialOrderPanel.GetComponentInChildren<USpecialOrders>();
+        Assert.Equal(new[] { "Pal", "1,000,000", "1" }, Row(orders.Orders_Items[0]));
+        Assert.Equal(new[] { Global.PlayerInfo.UserInfoData.NickName, "100", "2" }, Row(orders.MyOrder));   // the high score the list had
+    }
+
+    static string[] Row(Component row)
+    {
+        return new[] { "NickName", "Score", "Order" }.Select(n => Global.GetChild(row.gameObject, n).GetComponent<UILabel>().text).ToArray();
     }
 
     // Jobs 47, 46: Kael refused without gold, bought for gold through UCharBuyDlg (buy_character), then picked on the stage map's owned-character button.

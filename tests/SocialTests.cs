@@ -88,8 +88,8 @@ public class SocialTests
         Harness.Server.GetAccount("Stranger").HighScore = 2000;
         lobby.OpenRankDungeon();
         GameNetSendWrapperManager.Get.SendRank();
-        Assert.True(Harness.Run(() => Global.PlayerInfo.MyRanking == 2), Harness.Last());
-        GameRankDungeonPlayerListManager ranks = GameRankDungeonPlayerListManager.Get;
+        GameRankDungeonPlayerListManager ranks = GameRankDungeonPlayerListManager.Get;   // a list an earlier run fetched stays until the answer
+        Assert.True(Harness.Run(() => Global.PlayerInfo.MyRanking == 2 && ranks.Find(Harness.Acc().User.NickName)?.score.HighScore == 500), Harness.Last());
         Assert.Equal(2, ranks.GetCount());
         Assert.Equal("Pal", ranks.GetUserData(1).friend.szName);
         Assert.Equal(500, ranks.GetUserData(2).score.HighScore);

@@ -1164,14 +1164,14 @@ INSERT INTO "Attribute_Pet" ("ID", "Class", "Name", "Level", "RunSpeed", "Stamin
 (501, 1, '小猴', 0, 5, 20000, 3000, 10, 3.0, 10000, 1, 1, 3001, 3000, 1000, 10, 0, '', '灵猴神击  Lv0', '小猴是你的好伙伴', 'Pet_1', 'Pet_1', 502, '', '', '确定购买小猴吗？', '', 1, 1, 2, 1, 20),
 (502, 1, '小猴', 1, 5, 20000, 3000, 15, 3.0, 10000, 1, 1, 3001, 3000, 2000, 10, 1, '', '灵猴神击  Lv1', '小猴是你的好伙伴', 'Pet_1', 'Pet_1', 503, '', '', '确定购买小猴吗？', '', 1, 1, 2, 1, 40),
 (503, 1, '小猴', 2, 5, 20000, 3000, 20, 3.0, 10000, 1, 1, 3001, 3000, 3000, 10, 2, '', '灵猴神击  Lv2', '小猴是你的好伙伴', 'Pet_1', 'Pet_1', 0, '', '', '确定购买小猴吗？', '', 1, 1, 2, 1, 60),
-(601, 2, '小猫', 0, 5, 100, 10, 10, 3.0, 10, 2, 1, 3001, 6000, 1000, 10, 0, '', '灵猫神爪  Lv0', '小猫是你的好伙伴', 'Pet_2', 'Pet_2', 602, '', '', '确定购买小猫吗？', '', 1, 1, 2, 1, 20),
-(602, 2, '小猫', 1, 5, 100, 10, 15, 3.0, 10, 2, 1, 3001, 6000, 2000, 10, 1, '', '灵猫神爪  Lv1', '小猫是你的好伙伴', 'Pet_2', 'Pet_2', 0, '', '', '确定购买小猫吗？', '', 1, 1, 2, 1, 40);
+(601, 2, '小猫', 0, 5, 20000, 3000, 10, 3.0, 10000, 2, 1, 3001, 6000, 1000, 10, 0, '', '灵猫神爪  Lv0', '小猫是你的好伙伴', 'Pet_2', 'Pet_2', 602, '', '', '确定购买小猫吗？', '', 1, 1, 2, 1, 20),
+(602, 2, '小猫', 1, 5, 20000, 3000, 15, 3.0, 10000, 2, 1, 3001, 6000, 2000, 10, 1, '', '灵猫神爪  Lv1', '小猫是你的好伙伴', 'Pet_2', 'Pet_2', 0, '', '', '确定购买小猫吗？', '', 1, 1, 2, 1, 40);
 -- real-money pets (叮当猫 by SceneLobby.toPay, 小丸子 in the event pack)
 INSERT INTO "Attribute_Pet" ("ID", "Class", "Name", "Level", "RunSpeed", "Stamina", "Recovery_Time", "Dmg", "Attack_Range", "Skill_Time", "SkillID01", "GiveType", "PriceType", "Price", "Upgrade_Gold", "Upgrade_Diamond", "Upgrade_Point", "Acq_Condition", "Script_Shot", "Script", "Prefab_Name", "Icon", "Upgrade_ID", "Attack_Effect", "Hit_Effect", "Message_Script1", "Attack_Sound", "Attack_Contime", "AttackType", "Attack_Cooltime", "Quality", "Fighting") VALUES
-(701, 3, '叮当猫', 0, 5, 100, 10, 10, 3.0, 10, 2, 1, 3004, 30, 1000, 10, 0, '', '灵猫神爪  Lv0', '叮当猫是你的好伙伴', 'Pet_3', 'Pet_3', 702, '', '', '确定购买叮当猫吗？', '', 1, 1, 2, 1, 20),
-(702, 3, '叮当猫', 1, 5, 100, 10, 15, 3.0, 10, 2, 1, 3004, 30, 2000, 10, 1, '', '灵猫神爪  Lv1', '叮当猫是你的好伙伴', 'Pet_3', 'Pet_3', 0, '', '', '确定购买叮当猫吗？', '', 1, 1, 2, 1, 40),
-(801, 4, '小丸子', 0, 5, 100, 10, 10, 3.0, 10, 2, 1, 3004, 29, 1000, 10, 0, '', '灵猫神爪  Lv0', '小丸子是你的好伙伴', 'Pet_4', 'Pet_4', 802, '', '', '确定购买小丸子吗？', '', 1, 1, 2, 1, 20),
-(802, 4, '小丸子', 1, 5, 100, 10, 15, 3.0, 10, 2, 1, 3004, 29, 2000, 10, 1, '', '灵猫神爪  Lv1', '小丸子是你的好伙伴', 'Pet_4', 'Pet_4', 0, '', '', '确定购买小丸子吗？', '', 1, 1, 2, 1, 40);
+(701, 3, '叮当猫', 0, 5, 20000, 3000, 10, 3.0, 10000, 2, 1, 3004, 30, 1000, 10, 0, '', '灵猫神爪  Lv0', '叮当猫是你的好伙伴', 'Pet_3', 'Pet_3', 702, '', '', '确定购买叮当猫吗？', '', 1, 1, 2, 1, 20),
+(702, 3, '叮当猫', 1, 5, 20000, 3000, 15, 3.0, 10000, 2, 1, 3004, 30, 2000, 10, 1, '', '灵猫神爪  Lv1', '叮当猫是你的好伙伴', 'Pet_3', 'Pet_3', 0, '', '', '确定购买叮当猫吗？', '', 1, 1, 2, 1, 40),
+(801, 4, '小丸子', 0, 5, 20000, 3000, 10, 3.0, 10000, 2, 1, 3004, 29, 1000, 10, 0, '', '灵猫神爪  Lv0', '小丸子是你的好伙伴', 'Pet_4', 'Pet_4', 802, '', '', '确定购买小丸子吗？', '', 1, 1, 2, 1, 20),
+(802, 4, '小丸子', 1, 5, 20000, 3000, 15, 3.0, 10000, 2, 1, 3004, 29, 2000, 10, 1, '', '灵猫神爪  Lv1', '小丸子是你的好伙伴', 'Pet_4', 'Pet_4', 0, '', '', '确定购买小丸子吗？', '', 1, 1, 2, 1, 40);
 INSERT INTO "Attribute_PetSkill" ("ID", "Name", "Level", "Skill_ContinueTime", "Skill_Factor", "Skill_Value", "Dmg", "Dmg_Radius") VALUES
 (1, '投掷香蕉', 1, '3', 2, 20, 20, 2.0),
 (2, '猫爪', 1, '3', 3, 30, 30, 3.0);
@@ -1367,10 +1367,10 @@ INSERT INTO "Attribute_NPCAbility" ("ID", "Name", "DisplayName", "Entity_Type", 
 INSERT INTO "Attribute_Boss" ("ID", "BossTypeName", "BossName", "Name", "Entity_Type", "MaxHP", "Dmg", "prefab_Name", "prefab_Scale", "Icon_Name", "Atk_Type", "Score", "Death_Effect", "Hit_Sound", "Death_Anitime", "Step01_Pattern", "Step02_Pattern", "Step03_Pattern", "BossTypeCheck", "DropID", "DropCountID", "Death_Sound") VALUES
 (5001, 'Dracula', '德古拉', 'Dracula', 4, 1000, 20, 'Boss_Dracula', 1.0, 'Boss_Dracula', 1, 5000, '', '', 2, 1, 1, 1, 1, 1, 1, '');
 INSERT INTO "Attribute_BossPattern" ("ID", "BossName", "PatternID", "PhaseId", "Position", "Move_Speed", "Skill", "Move_Time") VALUES
-(1, 'Dracula', 1, 1, 0.0, 1.0, 1, 3);
+(1, 'Dracula', 1, 1, 0.0, 1.0, 1, 3000);
 INSERT INTO "Attribute_BossSkill" ("ID", "Name", "Skill_Type", "Skill_ContinueTime", "Skill_Factor", "Ready_Time", "Dmg", "Dmg_Radius", "Debuff_Skill", "Melee_Distance", "Position_Count", "Ani_Index") VALUES
-(1, '近战', 1, '1', 1, 1, 20.0, 2.0, '', 2.0, 1, 1),
-(2, '远程', 2, '1', 1, 1, 15.0, 1.0, '', 0.0, 1, 2);
+(1, '近战', 1, '1000', 1, 1000, 20.0, 2.0, '', 2.0, 1, 1),
+(2, '远程', 2, '1000', 1, 1000, 15.0, 1.0, '', 0.0, 1, 2);
 -- spawn rows: ID = stage*10 + n
 INSERT INTO "NPC_Spawn_Tutorial" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
 (110001, 2, 11000, 2000, 1, 0, '怪物', 1001, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 1000, 3000, 0),

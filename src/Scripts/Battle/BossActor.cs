@@ -215,6 +215,19 @@ public class BossActor : GameActor
 		return FSM.GetState();
 	}
 
+	// 공격 클립의 샷 이벤트 (AnimatorEvents) 는 보스 FSM 의 현재 상태로 간다
+	protected override void OnShot(AnimEvents e)
+	{
+		FSMState<BossActor> state = FSM.GetState(GetCurrentState());
+		state.OnShotEvent(this, false);
+	}
+
+	protected override void OnKeepShot(AnimEvents e)
+	{
+		FSMState<BossActor> state = FSM.GetState(GetCurrentState());
+		state.OnShotEvent(this, true);
+	}
+
 	public new void ChangeAni(eMecanimState state)
 	{
 		if (null == Anim)

@@ -81,6 +81,11 @@ public class RoomManager : MonoBehaviour
 		cam.LastPosition = GetRoadPosition(GetRoomCount());
 		cam.InitializeCamera();
 		cam.bInit = true;
+
+		// 손으로 옮길 때 플레이어 이동 범위와 카메라 이동 범위의 비율 (UContinue.Contine 처럼)
+		PlayerActor player = Global.PlayerActor();
+		if (null != player)
+			player.CalcRate();
 	}
 
 	public void MoveCameraToDoor(int index)

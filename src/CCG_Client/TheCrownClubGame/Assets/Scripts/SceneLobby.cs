@@ -339,9 +339,11 @@ public class SceneLobby : BaseScene
             ReadyStoreScript.SetInfo();
     }
 
+    // 랭크 던전 준비: 랭크 패널을 열 때처럼 순위 목록을 받는다 (결과의 순위표가 읽는다)
     public void OnReadyRankDungen()
     {
         OnReadyOpen();
+        GameNetSendWrapperManager.Get.SendRank();
     }
 
     // 모드 선택 화면
