@@ -141,6 +141,7 @@ public class UMiniMapActor : MonoBehaviour {
         path_list = path;
         gameObject.transform.position = path_list[0];
         target_path = 1;
+        bArrive = false;
 
         float distance = 0f;
         for (int i = 1; i < path_list.Count; ++i)
