@@ -99,6 +99,7 @@ public class UStageMapItem : MonoBehaviour
 	{
 		if(KakaoImageComplateCount < StageFriendList.Count)
 		{
+			KakaoImageComplateCount = 0;
 			for(int i=0; i< StageFriendList.Count; ++i)
 			{
 				if(StageFriendList[i].IsImageDownloadComplete() == true)
