@@ -117,6 +117,8 @@ public class UGoldGetEffect : MonoBehaviour {
         else if (Item_Type != Type_Item.Gold
                         && Item_Type != Type_Item.ScoreJewel
                         && Item_Type != Type_Item.SpecailBall
+                        && Item_Type != Type_Item.SummonKey
+                        && Item_Type != Type_Item.Event_Bubble
                         )
         {
             GameObject root = GameObject.Find("UIGameRoot");
