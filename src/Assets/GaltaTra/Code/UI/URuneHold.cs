@@ -230,6 +230,10 @@ public class URuneHold : MonoBehaviour
 	public void OnNextStage()
 	{
         GameNetSendWrapperManager.Get.SendTick();
+		if (NextStage == null)
+		{
+			return;
+		}
 		Global.PlayerInfo.CurrentAct = NextStage.WorldID;
 		Global.PlayerInfo.CurrentStageID = NextStage.ID;
 		// NextStage
