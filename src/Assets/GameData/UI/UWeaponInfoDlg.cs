@@ -196,6 +196,7 @@ public class UWeaponInfoDlg : MonoBehaviour
                     DBC_Attribute_Weapon.First(d => d.WeaponSort == CurrentWeaponData.AttributeWeapon.WeaponSort && d.Grade == prevGrade);
                 if (prevData != null)
                 {
+                    NGUITools.SetActive(PrevAbilityObject, true);
                     Global.UISetLabelText(PrevAbilityLabel, prevData.Basic_Damage.ToString());
                     Global.UISetLabelText(PrevGradeLevelLabel, string.Format(Global.GetUITableString(Type_UIText.WEAPONMESSAGE_TEXT_06), prevData.Grade));
                     Global.UISetLabelText(PrevSkillAttackLabel, prevData.Skill_Damage.ToString());
