@@ -4,6 +4,7 @@ using System.Collections.Generic;
 public class UCollectItem : MonoBehaviour {
 
     private List<UISprite> Piece_List = new List<UISprite>();
+    private List<UISprite> Claimed_List = new List<UISprite>();
 
     // Use this for initialization
 	void Start () {	
@@ -16,6 +17,7 @@ public class UCollectItem : MonoBehaviour {
 
     public void Init()
     {
+        Claimed_List.Clear();
         for (int i = 0; i < this.gameObject.transform.childCount; i++)
         {
             Transform t = this.gameObject.transform.GetChild(i);
@@ -31,7 +33,7 @@ public class UCollectItem : MonoBehaviour {
     public void EnablePiece(Vector3 start_pos)
     {     
         List<UISprite> sprites = Piece_List.FindAll(delegate(UISprite e) {
-            return (false == e.enabled);
+            return (false == e.enabled && !Claimed_List.Contains(e));
         });
         if (sprites.Count == 0)
             return;
@@ -46,6 +48,7 @@ public class UCollectItem : MonoBehaviour {
         GameObject particle = GameParticleManager.Get.Spawner("Collect_Item", start_vec);
         UCollectDirect collector = particle.GetComponent<UCollectDirect>();       
         collector.Init(start_pos, sprites[idx]);
+        Claimed_List.Add(sprites[idx]);
 
         if (sprites.Count == 1)
             this.Invoke("InvokeGameOver", 1.0f);
