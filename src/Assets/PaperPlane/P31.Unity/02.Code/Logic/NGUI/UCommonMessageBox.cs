@@ -190,8 +190,7 @@ public class UCommonMessageBoxTypeA : MonoBehaviour
         UILabel label = activeBox.transform.FindChild("Message").GetComponent<UILabel>();
         Global.UISetLabelText(label, msg);
 
-        if (ReceiveFun != null)
-            DelegateFunc = new OnDelegateEvenHandler(ReceiveFun);
+        DelegateFunc = (ReceiveFun != null) ? new OnDelegateEvenHandler(ReceiveFun) : null;
     }
 
     public void Receive(bool isOk)
