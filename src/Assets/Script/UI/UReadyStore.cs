@@ -262,7 +262,7 @@ public class UReadyStore : MonoBehaviour
             {
                 pet = Global.PlayerInfo.GetCurrentPet().AttributePet;
             }
-            if (Global.PlayerInfo.GetCurrentClientWeaponData().AttributeWeapon != null)     // 符文信息
+            if (Global.PlayerInfo.GetCurrentClientWeaponData() != null && Global.PlayerInfo.GetCurrentClientWeaponData().AttributeWeapon != null)     // 符文信息
             {
                 weapon = Global.PlayerInfo.GetCurrentClientWeaponData().AttributeWeapon;
             }
