@@ -139,7 +139,7 @@ public class BubbleItem : MonoBehaviour
         
         if ( Item_Attribute.Item_Type == (int)Type_ItemType.Gold
              || Item_Attribute.Item_Type == (int)Type_ItemType.Score
-             || Item_Attribute.Item_Type == (int)Type_ItemType.Score
+             || Item_Attribute.Item_Type == (int)Type_ItemType.ScoreNumber
              || Item_Attribute.Item_Type == (int)Type_ItemType.Rune
              || Item_Attribute.Item_Type == (int)Type_ItemType.DashAttackUp )
         {
