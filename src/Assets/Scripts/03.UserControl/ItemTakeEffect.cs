@@ -51,5 +51,6 @@ public class ItemTakeEffect : MonoBehaviour
     public void Init( Type_SkillFactor t, int ID )
     {
         skill_ID = ID;
+        target = Global.PlayerActor().gameObject;
     }
 }
