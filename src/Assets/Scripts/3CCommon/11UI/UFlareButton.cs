@@ -29,7 +29,7 @@ public class UFlareButton : MonoBehaviour
 				CoolTime_Sprite.enabled = true;
 			}
 
-			float sec = Equip_Flare_Item.Attribute.Cooltime / 1000.0f;
+			float sec = (Equip_Flare_Item != null ? Equip_Flare_Item.Attribute.Cooltime : DBC_Attribute_StoreItem.GetById((int)Type_EquipItem.FLARE).Cooltime) / 1000.0f;
 			float amount = Mathf.Min(1.0f, CoolTime / sec);
 			CoolTime_Sprite.fillAmount = amount;
 		}
@@ -83,7 +83,7 @@ public class UFlareButton : MonoBehaviour
 	
 		MaxItemCount -= UseItemCount;
 
-		SetEnable(false);
+		SetEnable(true);
 		Count_Label.text = MaxItemCount.ToString();
 		CoolTime = 0.0f;
 	}
@@ -144,7 +144,7 @@ public class UFlareButton : MonoBehaviour
 		}
 		else
 		{
-			float add_cooltime = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.FlareItem_Cooltime, Equip_Flare_Item.Attribute.Cooltime);
+			float add_cooltime = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.FlareItem_Cooltime, Equip_Flare_Item != null ? Equip_Flare_Item.Attribute.Cooltime : flare_skill.Cooltime);
 			CoolTime = (flare_skill.Cooltime + add_cooltime) / 1000.0f;
 			Count_Label.text = (MaxItemCount - UseItemCount).ToString();
 		}
