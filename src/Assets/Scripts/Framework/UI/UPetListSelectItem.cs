@@ -320,6 +320,7 @@ public class UPetListSelectItem : MonoBehaviour
         NGUITools.SetActive(UpgradeCharacterObject, true);
         NGUITools.SetActive(ChoiceSprite, true);
         NGUITools.SetActive(BuyButton, false);
+        NGUITools.SetActive(BuyButton2, false);
         NGUITools.SetActive(UnLockCharacter, false);
         NGUITools.SetActive(InviteButton, false);
 		NGUITools.SetActive(EventObject, false);
@@ -388,6 +389,8 @@ public class UPetListSelectItem : MonoBehaviour
 					{
 						if (item.ID == 3004)
 						{
+							NGUITools.SetActive(BuyButton, false);
+							NGUITools.SetActive(BuyButton2, true);
 							Global.UISetLabelText(BuyPriceLabel2, pet.ChangePrice.ToString()+"元");
 							NGUITools.SetActive(BuyItemSprite.gameObject,false);
 						}
