@@ -131,10 +131,12 @@ public class UCharBuyDlg : MonoBehaviour
                 if (buyInfo.Name == "维多利亚")
                 {
                     lobbyScene.showEventStoreByType(2);
+                    return;
                 }
                 else if (buyInfo.Name == "白龙")
                 {
                     lobbyScene.showEventStoreByType(3);
+                    return;
                 }
                 else
                 {
