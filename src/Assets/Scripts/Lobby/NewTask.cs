@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 // 신규 유저 가이드 (Prefabs/NewTask/NewtaskPanel, ID 는 DBC_NewTask_Groups)
 public class NewTask : MonoBehaviour
@@ -96,7 +97,8 @@ public class NewTask : MonoBehaviour
         currentStep = step;
         NGUITools.SetActive(target, true);
 
-        DBC_NewTask_Substep sub = DBC_NewTask_Substep.First(d => d.Type == id);
+        List<DBC_NewTask_Substep> subs = DBC_NewTask_Substep.Select(d => d.Type == id);
+        DBC_NewTask_Substep sub = step < subs.Count ? subs[step] : null;
         if (sub != null)
             SetTalk(sub.Ment);
     }
