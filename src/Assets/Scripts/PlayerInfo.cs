@@ -1959,7 +1959,7 @@ public class PlayerInfo
 
 	public void AcceptCallFriend(int count)
 	{
-		Global.PlayerInfo.UserInfoData.Crystal = count;
+		Global.PlayerInfo.UserInfoData.ItemCount_CallFriend = count;
 	}
 
 	public void ClearSaveData()
