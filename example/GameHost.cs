@@ -80,7 +80,7 @@ public static class GameHost
         Prefab("UI/Lobby/RewardItem", "RewardItem ./num:UILabel ./name:UILabel ./icon:UISprite ./bg:UISprite");
         Prefab("UI/Lobby/WeaponEnchantSelectListItem", "WeaponEnchantSelectListItem:UWeaponEnchantSelectListItem ./uitoggle:UIToggle ./GradeLabel:UILabel ./ItemNameLabel:UILabel");
         Prefab("UI/Lobby/EveryDayAwardItem", "EveryDayAwardItem:UEveryDayAwardItem,UIPanel ./AlreadyTake ./CanTake ./Pass ./loopSprite ./itemSprite:UISprite ./DayLabel:UILabel ./NumberLabel:UILabel");
-        Prefab("UI/Lobby/MailItem", "MailItem:UMailListPageItem ./MailTitle:UILabel ./ItemIsRead:UILabel ./MailDate:UILabel ./MailItemSprite:UISprite");
+        Prefab("UI/Lobby/MailItem", "MailItem:UMailListPageItem,Collider,UIButtonMessage{functionName=OnClickMail} ./MailTitle:UILabel ./ItemIsRead:UILabel ./MailDate:UILabel ./MailItemSprite:UISprite");
         Prefab("UI/Lobby/MailAttachment", "MailAttachment:UISprite ./AttachmentCount:UILabel");
         Prefab("UI/Lobby/RankDungeonRewardItem", "RankDungeonRewardItem ./ItemSprite:UISprite ./ItemCountLabel:UILabel ./ItemNameLabel:UILabel");
 

@@ -195,7 +195,8 @@ public class NetRecvManager
 	
 	public void Recv_MessageList(Protocol.RES_Message res_message)
 	{
-		res_message.MessageList = new List<Protocol.MessageData>();
+		if( res_message.MessageList == null )
+			res_message.MessageList = new List<Protocol.MessageData>();
 		
 		GameNetRecvWrapperManager.Get.RecvMessageList( res_message );	
 	}

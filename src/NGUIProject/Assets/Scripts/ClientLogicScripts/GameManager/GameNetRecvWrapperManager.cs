@@ -1503,6 +1503,7 @@ public class GameNetRecvWrapperManager : MonoBehaviour
             Global.PlayerInfo.MessageList.Clear();
             Global.PlayerInfo.MessageList = res_accept.MessageList;
             Global.PlayerInfo.MessageCount = res_accept.MessageList.Count;
+            GameManager.Get.UpdateTopInfo();
         }
 
         SceneLobby scene_lobby = Global.GetLobbyScene();
