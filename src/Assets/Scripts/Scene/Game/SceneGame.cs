@@ -2197,6 +2197,9 @@ public class SceneGame : BaseScene
 	public void OnClickCancel()
 	{
 		NGUITools.SetActive(Open_Msg_Box, false);
+
+		if (null != Func_Cancel)
+			Func_Cancel();
 	}
 
 	public void OnClickExtra()
