@@ -63,7 +63,7 @@ public class PlayerAttributeInfo
             this.player = gameObject.GetComponent<PlayerActor>();
             this.player.Attribute = this.Selected_Character_Attribute;
             float value = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Weapon_Grade, 0f);
-            if (value > 0f)
+            if (value > 0f && this.Player_Weapon != null)
             {
                 int id = this.Player_Weapon.ID + (int)value;
                 DBC_Attribute_Weapon byId2 = DBC_Attribute_Weapon.GetById(id);
@@ -113,16 +113,16 @@ public class PlayerAttributeInfo
             if (num2 != 0)
             {
                 GameObject gameObject2 = GameObject.Find("UIGameRoot");
-                if (null == gameObject2)
+                GameObject child = null;
+                if (null != gameObject2)
                 {
-                    return;
+                    child = Global.GetChild(gameObject2, "SpecialGauge");
                 }
-                GameObject child = Global.GetChild(gameObject2, "SpecialGauge");
-                if (null == child)
+                USpecialGauge component = null;
+                if (null != child)
                 {
-                    return;
+                    component = child.GetComponent<USpecialGauge>();
                 }
-                USpecialGauge component = child.GetComponent<USpecialGauge>();
                 if (null != component)
                 {
                     for (int i = 0; i < num2; i++)
