@@ -194,6 +194,7 @@ public static class GameHost
             string.Concat(("NameLabel:UILabel PetSprite:UISprite BuyItemSprite:UISprite BuyPriceLabel:UILabel BuyPriceLabel2:UILabel LevelLabel:UILabel AttackLabel:UILabel BuyButton BuyButton2 " +
             "ReinforcementButton UnLockCharacter UpgradeCharacterObject InviteButton MaxLevelCharacter StarObject ChoiceSprite LoopSpriteObject ProgressForeground EventObject").Split(' ').Select(n => " ./ListBoxItem/" + n)) +
             " SceneLobby/CharacterListPanel/WeaponPanel ./WeaponEquipPanel:UWeaponEquip ./WeaponEquipPanel/RankSprite:UISprite ./WeaponDetailPanel!:UWeaponDetail ./WeaponDetailPanel/EnchantButton" +
+            string.Concat(Enumerable.Range(1, 6).Select(i => " ./WeaponEquipPanel/Victoriabg" + i + ":UISprite")) +
             " ./WeaponInvenPanel/ScrollRangePanel:UIPanel,UIScrollView ./WeaponInvenPanel/ScrollGrid:UIGrid,UICenterOnChild ./WeaponInvenPanel/CurrentPageLabel:UILabel ./WeaponInvenPanel/ListBoxItem!:UWeaponInvenPageItem" +
             string.Concat(Enumerable.Range(1, 9).Select(i => " ./WeaponInvenPanel/ListBoxItem/WeaponInvenList/Item" + i + ":UWeaponInvenItem,UIToggle")) +
             " SceneLobby/CharacterListPanel/SymbolPanel ./SymbolDetailPanel!:USymbolDetail ./SymbolInvenPanel:USymbolInven ./SymbolInvenPanel/ScrollRangePanel:UIPanel,UIScrollView" +

@@ -367,6 +367,7 @@ public class UWeaponEquip : MonoBehaviour
 
 			NGUITools.SetActive(GradeObject, false);
 			GradeOption(0);
+			Global.UISetLabelText(WeaponOptionLabel, string.Empty);
 		}
 
 		SetCharacterInfo(Global.PlayerInfo.EquipSelectCharacterDataID, Global.PlayerInfo.EquipSelectClass);
@@ -527,6 +528,12 @@ public class UWeaponEquip : MonoBehaviour
 			Global.UISetLabelText(CharNameLabel, szName);
 
 
+			NGUITools.SetActive(Victoriabg1.gameObject, false);
+			NGUITools.SetActive(Victoriabg2.gameObject, false);
+			NGUITools.SetActive(Victoriabg3.gameObject, false);
+			NGUITools.SetActive(Victoriabg4.gameObject, false);
+			NGUITools.SetActive(Victoriabg5.gameObject, false);
+			NGUITools.SetActive(Victoriabg6.gameObject, false);
 			switch (clientCard.AttributeChar.Icon_Name)
 			{
 			case "Shop_Ch_01":
