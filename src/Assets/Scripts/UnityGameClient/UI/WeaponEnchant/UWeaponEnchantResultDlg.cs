@@ -117,7 +117,7 @@ public class UWeaponEnchantResultDlg : MonoBehaviour
         NewTask task = Global.GetNewTask();
         task.closeNewTask(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 7); //关闭武器列表进入界面关闭
         SceneLobby ls = Global.GetLobbyScene();
-            GameObject CloseButton = Global.FindChild(ls.CharacterListPanel, "CloseButton");
+            GameObject CloseButton = ls != null ? Global.FindChild(ls.CharacterListPanel, "CloseButton") : null;
         if (ls != null && CloseButton!=null)
         {
             task.setNewTaskButton(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 7, CloseButton);
