@@ -204,9 +204,12 @@ public class USymbolMolderResultDlg : MonoBehaviour {
             NGUITools.SetActive(ResultFailDescLabelObject, true);
             NGUITools.SetActive(OKButton, true);
 
-            Debug.Log("SelectAttributeOne.AttributeArtifact.Icon=" + SelectAttributeOne.AttributeArtifact.Icon);
+            if (SelectAttributeOne != null)
+            {
+                Debug.Log("SelectAttributeOne.AttributeArtifact.Icon=" + SelectAttributeOne.AttributeArtifact.Icon);
 
-            Global.UISetSprite(ResultItemSprite, SelectAttributeOne.AttributeArtifact.Icon);
+                Global.UISetSprite(ResultItemSprite, SelectAttributeOne.AttributeArtifact.Icon);
+            }
 
             if (IsSendTicket)
             {
