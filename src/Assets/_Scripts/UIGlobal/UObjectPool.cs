@@ -7,6 +7,7 @@ public class UObjectPool
 	private GameObject PrefebObject = null;
 
 	private List<GameObject> ListUnused = new List<GameObject>();
+	private List<GameObject> ListUsed = new List<GameObject>();
 
 	public UObjectPool()
 	{
@@ -48,6 +49,7 @@ public class UObjectPool
 			NGUITools.SetActive(allocItem, true);
 		}
 
+		ListUsed.Add(allocItem);
 		return allocItem;
 	}
 
@@ -57,15 +59,18 @@ public class UObjectPool
 			return;
 
 		NGUITools.SetActive(itemObj, false);
+		ListUsed.Remove(itemObj);
 		ListUnused.Add(itemObj);
 	}
 
 	public void DeactiveAll()
 	{
-		foreach (GameObject item in ListUnused)
+		foreach (GameObject item in ListUsed)
 		{
 			NGUITools.SetActive(item, false);
+			ListUnused.Add(item);
 		}
+		ListUsed.Clear();
 	}
 
 	public void ReallocItem(GameObject itemObj)
@@ -76,6 +81,7 @@ public class UObjectPool
 			{
 				NGUITools.SetActive(itemObj, true);
 				ListUnused.RemoveAt(index);
+				ListUsed.Add(itemObj);
 				break;
 			}
 		}
