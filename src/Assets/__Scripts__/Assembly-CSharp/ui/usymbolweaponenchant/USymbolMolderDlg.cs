@@ -395,6 +395,14 @@ public class USymbolMolderDlg : MonoBehaviour
 		Int32 price = 0;
 		
 		Int32 destGrade = 0;
+		for (int i = 0; i < this.SelectAttributeTwo.Count; ++i)
+		{
+			if (this.SelectAttributeTwo[i] != null && this.SelectAttributeTwo[i].ServerArtifactData != null)
+			{
+				price += this.SelectAttributeTwo[i].AttributeArtifact.Powerup_Power;
+				price += this.SelectAttributeTwo[i].ServerArtifactData.Point;
+			}
+		}
 		DBC_Attribute_Artifact attrWeapon = null;
 		
 		if (this.SelectAttributeOne != null)
