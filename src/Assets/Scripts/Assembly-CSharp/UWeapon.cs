@@ -102,7 +102,7 @@ public class UWeapon : MonoBehaviour
 		GameObject newTaskTarget = Global.FindChild(WeaponDetailPanel, "EnchantButton");
 		
 		NewTask newTask = Global.GetNewTask();
-		Vector3 tmppos = newTaskTarget.transform.TransformPoint(newTaskTarget.transform.position);
+		Vector3 tmppos = newTaskTarget.transform.position;
 		Vector3 targetPosition = new Vector3(tmppos.x + 60 / newTask.gameObject.transform.localScale.x, tmppos.y - 40 / newTask.gameObject.transform.localScale.y, tmppos.z);
 		
 		newTask.SetNewHandSprite( NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE+2, newTaskTarget, targetPosition);

@@ -550,7 +550,7 @@ public class SceneLobby : BaseScene
         if (newTask == null || closeButton == null)
             return;
 
-        Vector3 point = closeButton.transform.TransformPoint(closeButton.transform.position);
+        Vector3 point = closeButton.transform.position;
         Vector3 handPoint = new Vector3(point.x + 60.0f / newTask.gameObject.transform.localScale.x,
             point.y - 40.0f / newTask.gameObject.transform.localScale.y, point.z);
         newTask.SetNewHandSprite(NewTask.NT_ID_ROLE_UPLEVEL, step, closeButton, handPoint);

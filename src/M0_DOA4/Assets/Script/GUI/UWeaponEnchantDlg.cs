@@ -239,7 +239,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
         {
             GameObject obj = Global.FindChild(lobby.WeaponEnchantResultDlg, "OKButton");
             NewTask task = Global.GetNewTask();
-            Vector3 vec = obj.transform.TransformPoint(obj.transform.position);
+            Vector3 vec = obj.transform.position;
             Vector3 pos = new Vector3(vec.x + 60 / task.gameObject.transform.localScale.x, vec.y - 40 / task.gameObject.transform.localScale.y, vec.z);
             task.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 7, obj, pos);
         }
@@ -298,7 +298,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
                     lobby.WeaponEnchantSelectListScript.SelectSlot(SelectEnchantWeapon, StuffWeapn);
                     GameObject obj = Global.FindChild(lobby.WeaponEnchantSelectListPanel, "onekeybutton");
                     NewTask task = Global.GetNewTask();
-                    Vector3 vec = obj.transform.TransformPoint(obj.transform.position);
+                    Vector3 vec = obj.transform.position;
                     Vector3 pos = new Vector3(vec.x + 60 / task.gameObject.transform.localScale.x, vec.y - 40 / task.gameObject.transform.localScale.y, vec.z);
                     task.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 4, obj, pos);
                 }

@@ -300,7 +300,7 @@ public class UWeaponDetail : MonoBehaviour {
 
             GameObject SpriteParent = Global.FindChild(SceneLobby.WeaponEnchantDlg, "Sprite_NoticeDeco01");
             GameObject SpriteObj = Global.FindChild(SpriteParent, "StuffSymbol_01");
-            Vector3 SpritePosition = SpriteObj.transform.TransformPoint(SpriteObj.transform.position);
+            Vector3 SpritePosition = SpriteObj.transform.position;
             Vector3 EndPosition = new Vector3(SpritePosition.x + 60.0f / baseNewTask.gameObject.transform.localScale.x, SpritePosition.y - 40.0f / baseNewTask.gameObject.transform.localScale.y, SpritePosition.z);
             baseNewTask.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 3, SpriteObj, EndPosition);
         }

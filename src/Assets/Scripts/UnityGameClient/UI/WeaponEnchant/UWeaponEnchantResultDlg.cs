@@ -122,7 +122,7 @@ public class UWeaponEnchantResultDlg : MonoBehaviour
         {
             task.setNewTaskButton(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 7, CloseButton);
             //稍加修正，便于新手引导定位
-            Vector3 mapPoint = CloseButton.transform.TransformPoint(CloseButton.transform.position);
+            Vector3 mapPoint = CloseButton.transform.position;
             Vector3 addPoint = new Vector3(mapPoint.x + 60.0f / task.gameObject.transform.localScale.x,
                 mapPoint.y - 40.0f / task.gameObject.transform.localScale.y, mapPoint.z);
             task.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 8, CloseButton, addPoint); //退出新手引导

@@ -319,7 +319,7 @@ public class UWeaponEnchantSelectList : MonoBehaviour
         {
             GameObject okButton = Global.FindChild(scene.WeaponEnchantResultDlg, "OKButton");
             NewTask task = Global.GetNewTask();
-            Vector3 mapPoint = okButton.transform.TransformPoint(okButton.transform.position);
+            Vector3 mapPoint = okButton.transform.position;
             Vector3 addPoint = new Vector3(mapPoint.x + 60.0f / task.gameObject.transform.localScale.x,
                 mapPoint.y - 40.0f / task.gameObject.transform.localScale.y, mapPoint.z);
             task.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 7, okButton, addPoint);
@@ -436,7 +436,7 @@ public class UWeaponEnchantSelectList : MonoBehaviour
         }
         IsOneKeySelect = true;
         GameObject onEnter = Global.FindChild(this.gameObject, "OnEnter");
-        Vector3 mapPoint = onEnter.transform.TransformPoint(onEnter.transform.position);
+        Vector3 mapPoint = onEnter.transform.position;
         Vector3 addPoint = new Vector3(mapPoint.x + 60.0f / task.gameObject.transform.localScale.x,
             mapPoint.y - 40.0f / task.gameObject.transform.localScale.y, mapPoint.z);
         task.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 5, onEnter, addPoint);//关闭一键选择武器

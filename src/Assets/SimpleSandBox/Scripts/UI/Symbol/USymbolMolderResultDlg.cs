@@ -236,7 +236,7 @@ public class USymbolMolderResultDlg : MonoBehaviour {
         {
             rScript.setNewTaskButton(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 7, CloseButton);
 
-            Vector3 vecPos = CloseButton.transform.TransformPoint(CloseButton.transform.position);
+            Vector3 vecPos = CloseButton.transform.position;
             Vector3 vecNewPos = new Vector3(vecPos.x + 60f / rScript.gameObject.transform.localScale.x, vecPos.y - 40 / rScript.gameObject.transform.localScale.y, vecPos.z);
             rScript.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 8, CloseButton, vecNewPos);
         }

@@ -133,7 +133,7 @@ public class USymbolMolderDlg : MonoBehaviour
 				//捞取强化一键选择按钮
 				GameObject oneKeyChoice = Global.FindChild(lobby.WeaponEnchantSelectListPanel, "onekeybutton");
 				NewTask task = Global.GetNewTask();
-				Vector3 p = oneKeyChoice.transform.TransformPoint(oneKeyChoice.transform.position);
+				Vector3 p = oneKeyChoice.transform.position;
 				Vector3 newPosition = new Vector3(p.x + 60 / task.gameObject.transform.localScale.x, p.y - 40 / task.gameObject.transform.localScale.y, p.z);
 				task.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 4, oneKeyChoice, newPosition);
 				
@@ -254,7 +254,7 @@ public class USymbolMolderDlg : MonoBehaviour
 		{
 			GameObject obj = Global.FindChild(lobby.SymbolMolderResultDlg, "OKButton");
 			NewTask task = Global.GetNewTask();
-			Vector3 p = obj.transform.TransformPoint(obj.transform.position);
+			Vector3 p = obj.transform.position;
 			Vector3 newPosition = new Vector3(p.x + 60 / task.gameObject.transform.localScale.x, p.y - 40 / task.gameObject.transform.localScale.y, p.z);
 			task.SetNewHandSprite(NewTask.NT_ID_WEAPON_REFINE, NewTask.NT_IDINDEX_WEAPON_REFINE + 7, obj, newPosition);
 		}
