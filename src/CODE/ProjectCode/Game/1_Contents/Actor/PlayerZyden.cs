@@ -76,7 +76,7 @@ public class PlayerZyden : PlayerActor
 		// 특수
 		if (IsSpecialMode()) {
 			Special_Skill_Elasped += Time.deltaTime;
-			if (Special_Skill_Elasped >= Special_Skill_Damage_Interval && GameStageManager.Get.WaveMng) {
+			if (Special_Skill_Elasped >= Special_Skill_Damage_Interval && GameStageManager.Get.WaveMng && null != Special_Skill_Data) {
 				List<GameActor> list = GameStageManager.Get.WaveMng.actorMng.GetAllActors();
 				for (int i = 0; i < list.Count; i++) {
 					if (list[i].IsRender() && list[i].CurrentHP > 0) {
@@ -132,7 +132,7 @@ public class PlayerZyden : PlayerActor
 		else if (AutoAttack &&  AutoTarget)
 		{
 			/// 자동 공격
-			if (Charge_Gauge > 0.0f)
+			if (Charge_Gauge > 0.0f && null != Fire_Effect)
 			{
 				EffectDragonAttack dragonAttackScript = Fire_Effect.GetComponent <EffectDragonAttack>();
 				if (null != dragonAttackScript)
