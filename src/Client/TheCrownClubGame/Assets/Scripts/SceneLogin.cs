@@ -354,9 +354,9 @@ public class SceneLogin : BaseScene
         NGUITools.SetActive(TermsPanel, false);
         NGUITools.SetActive(TouchPanel, false);
         NGUITools.SetActive(NickPanel, false);
-        NGUITools.SetActive(RecommendationNamePanel, false);
+        NGUITools.SetActive(RecommendationNamePanel, true);
         NGUITools.SetActive(LoginPCPanel, false);
-        NGUITools.SetActive(LoginAndroidPanel, true);
+        NGUITools.SetActive(LoginAndroidPanel, false);
         NGUITools.SetActive(LoginIOSPanel, false);
         NGUITools.SetActive(InitStateObject, false);
     }
