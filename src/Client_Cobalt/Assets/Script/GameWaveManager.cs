@@ -81,6 +81,7 @@ public class GameWaveManager : MonoBehaviour
 			{
 				actorMng.OffFuryMode();
 				GameStageManager.Get.OffFuryMode();
+				elasped_fury_mode = 0;
 			}
 		}
 
