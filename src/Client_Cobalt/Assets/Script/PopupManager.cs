@@ -112,6 +112,7 @@ public class PopupManager : MonoBehaviour
 		}
 		else
 		{
+			Global.EventRewards.RemoveAt(0);
 			ShowPopup();
 			return false;
 		}
