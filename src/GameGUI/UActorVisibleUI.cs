@@ -171,7 +171,7 @@ public class UActorVisibleUI : MonoBehaviour {
         float height_rate = (this.LeftTop.transform.localPosition.y - this.LeftBottom.transform.localPosition.y) // height
             / (this.Start_Pos.z - this.End_Pos.z);
 
-        float height_pos = origin.z * height_rate;
+        float height_pos = (origin.z - this.End_Pos.z) * height_rate + this.LeftBottom.transform.localPosition.y;
 
         Vector3 ret = Vector3.zero;
         if (info.bLeft)
