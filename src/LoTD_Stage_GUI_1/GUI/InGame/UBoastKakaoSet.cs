@@ -68,7 +68,7 @@ public class UBoastKakaoSet : MonoBehaviour {
                             int me = GamePlayerListManager.Get.GetRank(Global.PlayerInfo.UserID);
                             l.text = string.Format(Global.GetUITableString(Type_UIText.INGAME_BOAST_TEXT_04), Global.PlayerInfo.HightStageScore, me);
                         }
-                        else
+                        else if (null != data)
                         {
                             int other = GamePlayerListManager.Get.GetRank(data.KakaoID);
                             l.text = string.Format(Global.GetUITableString(Type_UIText.INGAME_BOAST_TEXT_05), data.HighScore, other);                          
