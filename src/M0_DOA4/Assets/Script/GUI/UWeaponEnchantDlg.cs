@@ -565,6 +565,14 @@ public class UWeaponEnchantDlg : MonoBehaviour
     {
         int enchartPrice = 0;
         int overEnchant = 0;
+        for (int i = 0; i < StuffWeapn.Count; i++)
+        {
+            if (StuffWeapn[i] != null && StuffWeapn[i].ServerWeaponDetail != null)
+            {
+                enchartPrice += StuffWeapn[i].AttributeWeapon.Powerup_Power;
+                enchartPrice += StuffWeapn[i].ServerWeaponDetail.Point;
+            }
+        }
         DBC_Attribute_Weapon attrWeapon = null;
         if (SelectEnchantWeapon != null)
         {
