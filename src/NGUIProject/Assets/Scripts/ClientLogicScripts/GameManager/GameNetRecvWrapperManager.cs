@@ -1445,13 +1445,13 @@ public class GameNetRecvWrapperManager : MonoBehaviour
         {
             string msg;
             DBC_Message_Error dbc = DBC_Message_Error.GetById((int)res_accept.ErrorCode);
-            if (dbc != null)
+            if (dbc == null)
             {
                 msg = res_accept.ErrorCode.ToString();
             }
             else
             {
-                msg = string.Format("{0}", dbc);
+                msg = dbc.Context;
             }
             UCommonMessageBoxTypeA.Get.SendMsg(msg, UCommonMessageBoxTypeA.eMessageType.Message_OK);
         }
@@ -1498,7 +1498,7 @@ public class GameNetRecvWrapperManager : MonoBehaviour
             AcceptMessage(res_accept);
         }
 
-        if (null != Global.PlayerInfo.MessageList)
+        if (null != Global.PlayerInfo.MessageList && null != res_accept.MessageList)
         {
             Global.PlayerInfo.MessageList.Clear();
             Global.PlayerInfo.MessageList = res_accept.MessageList;
@@ -1524,7 +1524,7 @@ public class GameNetRecvWrapperManager : MonoBehaviour
             {
                 GameNetSendWrapperManager.Get.SendMessageAcceptAll(Global.PlayerInfo.WaitAllMessageList[0], false);
             }
-            else
+            else if (null != scene_lobby)
             {
                 scene_lobby.DeleteMessage(res_accept.MessageID);
                 if (null != scene_lobby.CharacterListPanelScript && null != scene_lobby.CharacterListPanelScript.WeaponScript && null != scene_lobby.CharacterListPanelScript.WeaponScript.WeaponInvenScript)
