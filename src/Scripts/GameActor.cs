@@ -484,8 +484,6 @@ public class GameActor : MonoBehaviour
 		if (Anim != null)
 			ChangeAni(eMecanimState.Hit);
 
-		OnDamage(Dmg, dmgPos, bHead);
-
 		if (this.CurrentHP <= 0)
 		{
 			GameClearManager.Get.OnMonsterKill(this);
@@ -750,7 +748,7 @@ public class GameActor : MonoBehaviour
 
     public void SetGaugeEnable(bool b)
     {
-        if (null != HPGauge && HPGauge.enabled != b)
+        if (null != HPGauge && HPGauge.gameObject.activeSelf != b)
         {
             HPGauge.gameObject.SetActive(b);
         }
