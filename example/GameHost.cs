@@ -239,7 +239,7 @@ public static class GameHost
             " SceneGame/CountUI:UILabel";
         // the weekday event panel at the wave start (UDailyEvent) and the event's line on the stage result
         string dailyEventUI = " SceneGame/DailyEvent_Panel ./ItemSprite:UISprite ./MentLabel:UILabel ./MarkSprite:UISprite SceneGame/ResultPanel/DailyEvent ./Label:UILabel";
-        Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Pause:UPause ./FlareButton:UFlareButton,Collider ./FlareButton/CoolTime_Sprite:UISprite " +
+        Scene("UIScene", msgBox + "UIGameRoot ./Camera:Camera ./Rune:UISprite ./Gold ./Score ./Portrait ./Pause:UPause ./FlareButton:UFlareButton,Collider ./FlareButton/CoolTime_Sprite:UISprite " +
             "./FlareButton/Back_Sprite:UISprite ./FlareButton/Count_Label:UILabel ./Symbols:UGameSymbolEquip ./SpecialGauge:USpecialGauge " +
             "./SpecialGauge/Special_Button:UIButton ./SpecialGauge/Gauges " + string.Concat(Enumerable.Range(1, 5).Select(i => "./SpecialGauge/Gauge_List/Gauge" + i + "/On:UISprite ")) + "./SpecialGauge/TimeStamp ./SpecialGauge/spriteStar:UISprite " +
             "./SpecialGauge/spriteJindu:UISprite ./SpecialGauge/spritebg ./SpecialGauge/BuyBishaPanel! ./CallFriend:UCallFriend,Collider ./CallFriend/BackSprite:UISprite ./MiniMap:UMiniMap " +

@@ -36,6 +36,28 @@ public class BattleTests
             foreach (GameActor a in stage.WaveMng.actorMng.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
     }
 
+    // The score the drops' flights add as they land (UGoldGetEffect: score items and runes, GameResult.ScoreItemPlus),
+    // seen each frame, so that a flight counts once, as it ends.
+    internal class ScoreLandings : MonoBehaviour
+    {
+        static readonly System.Reflection.FieldInfo Elapsed = typeof(UGoldGetEffect).GetField("Elasped_Time", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        readonly System.Collections.Generic.Dictionary<UGoldGetEffect, (float Time, int Score)> flights = new System.Collections.Generic.Dictionary<UGoldGetEffect, (float Time, int Score)>();
+        public int Score;
+        public bool Flying { get { return flights.Count > 0; } }
+
+        void Update()
+        {
+            var now = FindObjectsOfType<UGoldGetEffect>().Where(e => e.Item_Data != null).ToDictionary(e => e, e => (float)Elapsed.GetValue(e));
+            foreach (var f in flights.ToList())
+                if (!now.TryGetValue(f.Key, out float t) || t < f.Value.Time || t >= 0.5f) { Score += f.Value.Score; flights.Remove(f.Key); }
+            foreach (var e in now.Where(e => e.Value < 0.5f))
+            {
+                Type_Item type = (Type_Item)e.Key.Item_Data.Item_Type;
+                flights[e.Key] = (e.Value, type == Type_Item.ScoreJewel || (type >= Type_Item.Rune_Red && type <= Type_Item.Rune_Gold) ? e.Key.Item_Data.Get_Value : 0);
+            }
+        }
+    }
+
     // What a landed shot does: the player's damage on the monster's part.
     internal static void Shoot(GameActor monster)
     {
@@ -70,6 +92,7 @@ public class BattleTests
     {
         GameStageManager stage = ToStage(10001, 1, AutoOff);
         GameActorManager actors = stage.WaveMng.actorMng;
+        ScoreLandings items = new GameObject("ScoreLandings").AddComponent<ScoreLandings>();
         Assert.True(Harness.Run(() => actors.GetAllActors().Any(a => a.GetCurrentState() == eState.KNOCK), 600), Harness.Last());
         GameActor first = actors.GetAllActors().First(a => a.GetCurrentState() == eState.KNOCK);
         Assert.False(first.IsRender());
@@ -90,15 +113,19 @@ public class BattleTests
             return Global.GetSceneGame().ResultPanel.activeSelf;
         }, 3000), Dump());
         Assert.True(GameClearManager.Get.bGameSuccess);
-        Assert.Equal(100 + 200 + 300, Global.Result.GetCurrentScore());
-        Assert.Equal(1600, Harness.Server.Accounts["AOS12344234343"].HighScore);
+        Assert.True(Harness.Run(() => !items.Flying, 120));
+        Assert.Equal(100 + 200 + 300 + items.Score, Global.Result.GetCurrentScore());
+        // the finish sends the score as it stood then, and the clear's 1000 (a drop landing after it is not in it)
+        Assert.InRange(Global.Result.GetResultScore(), 100 + 200 + 300, Global.Result.GetCurrentScore());
+        int played = Global.Result.GetResultScore() + 1000;
+        Assert.Equal(played, Harness.Server.Accounts["AOS12344234343"].HighScore);
         // the result panel's scale tween ends in its figures and stars
         GameObject result = Global.GetSceneGame().ResultPanel;
         UILabel score = Global.FindChild(result, "Score_Result").GetComponent<UILabel>();
-        Assert.True(Harness.Run(() => score.text == "1,600", 300), Harness.Last());
-        Assert.Equal("600", Global.FindChild(result, "Base_Score").GetComponent<UILabel>().text);
+        Assert.True(Harness.Run(() => score.text == played.ToString("N0"), 300), Harness.Last());
+        Assert.Equal(Global.Result.GetResultScore().ToString("N0"), Global.FindChild(result, "Base_Score").GetComponent<UILabel>().text);
         Assert.Equal(Global.Result.GetResultGold().ToString(), Global.FindChild(result, "Gold_Result").GetComponent<UILabel>().text);
-        int stars = Global.PlayerInfo.GetStarCount(1600, GameClearManager.Get.Stage_Data.PerfectScore);
+        int stars = Global.PlayerInfo.GetStarCount(played, GameClearManager.Get.Stage_Data.PerfectScore);
         Assert.True(Harness.Run(() => Global.FindChild(result, "Star").GetComponentsInChildren<TweenScale>().Length == stars, 300), Harness.Last());
         Assert.Contains(Global.PlayerInfo.StageList, d => d.StageID == 10001);
         // the first clear's OneTime_Reward* columns, for the lobby's reward popups (OneTime_RewardItemID 3002 is a crystal)
@@ -119,6 +146,7 @@ public class BattleTests
     {
         GameStageManager stage = ToStage(10003, 1, AutoOff);
         GameActorManager actors = stage.WaveMng.actorMng;
+        ScoreLandings items = new GameObject("ScoreLandings").AddComponent<ScoreLandings>();
         Assert.True(Harness.Run(() =>
         {
             foreach (GameActor a in actors.GetAllActors().Where(a => a.CurrentHP > 0 && a.GetCurrentState() == eState.MOVE).ToList()) Shoot(a);
@@ -139,7 +167,8 @@ public class BattleTests
         boss.OnDamage(boss.CurrentHP, boss.transform.position);
         Assert.True(Harness.Run(() => Global.GetSceneGame().ResultPanel.activeSelf, 900), Dump());
         Assert.True(GameClearManager.Get.bGameSuccess);
-        Assert.Equal(100 + 200 + 300 + 5000, Global.Result.GetCurrentScore());
+        Assert.True(Harness.Run(() => !items.Flying, 120));
+        Assert.Equal(100 + 200 + 300 + 5000 + items.Score, Global.Result.GetCurrentScore());
     }
 
     // The time-limit condition (6) of stage 10007: its monsters left alive, the stage fails when its 30 s run out,

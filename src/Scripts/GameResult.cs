@@ -120,9 +120,7 @@ public class GameResult
         ResultScore = (int)BaseScore.Get();
 
 		float placementUseFactor = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Gold, (int)BaseGold.Get());
-		SetBaseGold ((int)placementUseFactor);
-
-		ResultGold = (int)BaseGold.Get();       // 아티팩트 효과 더한 것
+		ResultGold = (int)BaseGold.Get() + (int)placementUseFactor;       // 아티팩트 효과 더한 것
 
         if (!bSuccess || null!= GameStageManager.Get.SpecialMng)
         {
@@ -203,6 +201,7 @@ public class GameResult
         }
 
        int score = row.Get_Value;
+       SetBaseScore(score);
        UpdateUI();
     }
 
