@@ -182,6 +182,11 @@ public class UMailItemPanel : MonoBehaviour
             {
                 scene.MailListPanelScript.Init();
             }
+            foreach (GameObject item in listAttachment)
+            {
+                NGUITools.Destroy(item);
+            }
+            listAttachment.Clear();
             NGUITools.SetActive(this.gameObject, false);
         }
     }
