@@ -208,7 +208,7 @@ public class UMailListGridHelper
 	if ( item != null && Global.PlayerInfo.GetMailPageCount() > 0 )
 			{
 	if ( item.CurrentPageData.PageIndex >= 0 && item.CurrentPageData.PageIndex > Global.PlayerInfo.GetMailPageCount () - 1 )
-				ChangePosition( item.CurrentPageData.PageIndex, Global.PlayerInfo.GetMailPageCount() );
+				ChangePosition( Global.PlayerInfo.GetMailPageCount() - 1, Global.PlayerInfo.GetMailPageCount() );
 			}
 		}
 	}
