@@ -190,7 +190,7 @@ namespace GameServer
             a.User.ID = kakaoID;
             a.User.NickName = StartNickName;
             a.User.Heart = 10;
-            a.User.RuneTicket = 1; // the rune key GetJsonHash writes into the client's PlayerJson.txt
+            a.User.RuneTicket = 1; // the rune key LocalStaticData.InitPlayerData1 gives a new player
             a.User.relayList = new List<int>();
             a.Chars.EquipCharacterID = 1101;
             a.Chars.CharDataList[1101] = new CharacterData { ID = 1101, EquipWeaponDetail = 66554433, RegDate = DateTime.Now };

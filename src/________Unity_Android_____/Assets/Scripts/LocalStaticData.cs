@@ -36,7 +36,7 @@ public class LocalStaticData {
         PeriodEventItemList.Add(PeriodEventItem);
         UserInfoData["PeriodEventItemList"] = PeriodEventItemList;
         UserInfoData["HighScoreDate"] = "/Date(1446791570874+0800)/";
-        UserInfoData["RuneTicket"] = 1;
+        UserInfoData["RuneTicket"] = np.UserInfoData.RuneTicket;
         UserInfoData["FriendCallStack"] = 0;
         UserInfoData["HighScoreCharacter"] = np.CharInfoData.EquipCharacterID;
         UserInfoData["IsLeave"] = np.UserInfoData.IsLeave;
@@ -296,6 +296,14 @@ public class LocalStaticData {
             ActivityData1["HasGet"] = np.ActivityData[i].HasGet;
             ActivityData.Add(ActivityData1);
         }
+        for (int i = 0; i < np.ActivitySumData.Count; i++)
+        {
+            Hashtable ActivitySumData1 = new Hashtable();
+            ActivitySumData1["ActivityId"] = np.ActivitySumData[i].ActivityId;
+            ActivitySumData1["ActivityPoint"] = np.ActivitySumData[i].ActivityPoint;
+            ActivitySumData1["HasGet"] = np.ActivitySumData[i].HasGet;
+            ActivitySumData.Add(ActivitySumData1);
+        }
 
         activity["Activities"] = ActivityData;
         activity["ActivitiesSum"] = ActivitySumData;
@@ -413,7 +421,7 @@ public class LocalStaticData {
         np.UserInfoData.RareArtifactTicket = 0;
         np.UserInfoData.NormalWeaponTicket = 0;
         np.UserInfoData.RareWeaponTicket = 0;
-        np.UserInfoData.RuneTicket = 0;
+        np.UserInfoData.RuneTicket = 1;
         np.UserInfoData.FriendCallStack = 0;
         np.UserInfoData.IsRewardReview = false;
 
