@@ -547,7 +547,7 @@ public class UCharacterState : MonoBehaviour
 					PetSpawnObject = poolSpawner.Spawn(prefab);
 				}
 				
-				PetSpawn = PetSpawnObject.GetComponent<PetActor>();	
+				PetSpawn = PetSpawnObject != null ? PetSpawnObject.GetComponent<PetActor>() : null;	
 				if(PetSpawn != null)
 				{
 					PetSpawn.ChangeAnimation(PetActor.Pet_State.STAND);
