@@ -109,7 +109,7 @@ public class NetPlayManager : MonoBehaviour
                if(request.exception is System.IO.IOException)
                 {
                     System.IO.IOException e = request.exception as System.IO.IOException;
-                    if (e.InnerException != null)
+                    if (e.InnerException is System.Net.Sockets.SocketException)
                     {
                         System.Net.Sockets.SocketException sock = e.InnerException as System.Net.Sockets.SocketException;
                         UnityEngine.Debug.LogError("소켓 에러 Code: " + sock.ErrorCode );
