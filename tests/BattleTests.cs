@@ -449,7 +449,8 @@ public class BattleTests
     }
 
     // Job 39: a monster killed by touches drops from the item pool; the drop flies to the player, whose collider its
-    // trigger meets, and each gold item lands in GameResult's gold and each rune in its rune count.
+    // trigger meets, and each gold item lands in GameResult's gold, each score item and rune in its score, and each rune
+    // in its rune count.
     [Fact]
     public void AMonstersDropPickedUpLandsInTheResult()
     {
@@ -459,11 +460,27 @@ public class BattleTests
         Assert.True(Harness.Run(() => { Touch(monster.transform.Find("Body").gameObject); return monster.CurrentHP <= 0; }, 60), Dump());
         System.Collections.Generic.List<LootItemInfo> loot = null;
         Assert.True(Harness.Run(() => (loot = Object.FindObjectsOfType<LootItemInfo>().Where(l => l.Item_Attribute != null).ToList()).Count > 0, 60), Dump());
+        int score = Global.Result.GetCurrentScore();
         Assert.True(Harness.Run(() => loot.All(l => !l.collider.enabled), 300), Dump());
         EngineHost.RunFrames(30);                                             // the pick-up effect flies to its counter
         Assert.Equal(gold + loot.Where(l => l.Item_Attribute.Item_Type == (int)Type_ItemType.Gold).Sum(l => l.Item_Attribute.Get_Value), Global.Result.GetCurrentGold());
         Assert.Equal(loot.Count(l => l.Item_Attribute.Item_Type == (int)Type_ItemType.Rune), Global.Result.GetRunCount((int)Type_Item.Rune_Red));
+        Assert.Equal(score + loot.Where(l => l.Item_Attribute.Item_Type == (int)Type_ItemType.Score || l.Item_Attribute.Item_Type == (int)Type_ItemType.Rune).Sum(l => l.Item_Attribute.Get_Value), Global.Result.GetCurrentScore());
         Assert.NotEqual(0f, Global.PlayerActor().Pre_LootEffect_Time);      // taken by the player, not let go
+    }
+
+    // The in-game flare button: a flare bought for the run (the ready store's sixth item) enables it with its count at the
+    // wave start; a click fires the flare and uses it, and with none left the button goes off.
+    [Fact]
+    public void AFlareBoughtForTheRunIsFiredFromItsButton()
+    {
+        ToStage(10001, 1, account => { AutoOff(account); account.User.ItemCount_Atk = 1; });
+        UFlareButton flare = Object.FindObjectOfType<UFlareButton>();
+        Assert.True(Harness.Run(() => flare.collider.enabled, 300), Harness.Last());
+        Assert.Equal("1", flare.Count_Label.text);
+        UICamera.Notify(flare.gameObject, "OnClick", null);
+        Assert.Equal(1, Global.Result.GetUseFlareCount());
+        Assert.False(flare.collider.enabled);
     }
 
     // Job 32: a touch on a monster's head hurts more than the player's damage; the clip's last shot starts the reload,

@@ -105,8 +105,8 @@ public class LobbyTests
         Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
     }
 
-    // Job 16. This build's NetRecvManager.Recv_MessageList empties the list it shows, so single mails cannot be opened:
-    // "receive all" is the mail path that reaches AcceptMessage.
+    // Job 16: the mail list shows the server's mails, and "receive all" takes their attachments; a mail no longer there
+    // is refused with the server's error code.
     [Fact]
     public void ReceiveAllMailGrantsTheAttachedItems()
     {
@@ -117,6 +117,8 @@ public class LobbyTests
         Assert.True(Harness.Run(() => Global.PlayerInfo.MessageCount == 3), Harness.Last());
         NGUITools.SetActive(lobby.MailListPanel, true);
         GameNetSendWrapperManager.Get.SendMessageList();
+        Assert.True(Harness.Run(() => Global.PlayerInfo.MessageList.Count == 3), Harness.Last());
+        string taken = Global.PlayerInfo.MessageList[0].Id;
         lobby.MailListPanelScript.OnClickRecieveAll();
         Assert.True(Harness.Run(() => Global.PlayerInfo.UserInfoData.Gold == gold + 150), Harness.Last());
         Assert.Equal(crystal + 5, Global.PlayerInfo.UserInfoData.Crystal);
@@ -124,6 +126,9 @@ public class LobbyTests
         Assert.Empty(Harness.Acc().Mail);
         Assert.Equal(crystal + 5, Harness.Acc().User.Crystal);
         Assert.False(Obj<Transform>("SceneLobbyCommon/MailCountObject").gameObject.activeSelf);
+
+        GameNetSendWrapperManager.Get.SendMessageAccept(taken, false);
+        Assert.True(Harness.Run(() => Harness.Box() == "611"), Harness.Last());
     }
 
     // Jobs 13, 14, 23: back from a game on an event day (the tick tells which), the finish reward shows first,
@@ -139,12 +144,14 @@ public class LobbyTests
             Assert.True(Harness.Run(() => Global.DailyEvent == DailyEvent.Type_DailyEvent.GoldDay), Harness.Last());
         }
         finally { Harness.Server.DailyEvent = DailyEvent.Type_DailyEvent.NONE; }
+        // a reward whose item the design rows lack is passed over
+        Harness.Acc().EventRewards.Add(new RewardData { ItemID = 99999, ItemCount = 1 });
         Harness.Acc().EventRewards.Add(new RewardData { ItemID = 3001, ItemCount = 300, DailyEvent = DailyEvent.Type_DailyEvent.GoldDay });
         Global.FinishRewards = new List<RewardItem> { new RewardItem { RewardGold = 500 } };
         Global.InitRewardUI(lobby.RewardPanel);
         Assert.True(lobby.RewardPanel.activeSelf);
         Assert.Empty(Global.FinishRewards);
-        Assert.True(Harness.Run(() => Global.EventRewards != null && Global.EventRewards.Count == 1), Harness.Last());
+        Assert.True(Harness.Run(() => Global.EventRewards != null && Global.EventRewards.Count == 2), Harness.Last());
         Assert.Null(Harness.Box());
 
         UICamera.Notify(lobby.RewardPanel, "OnClick", null);
