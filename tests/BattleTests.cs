@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 31-44, 63-68: a stage from the ready store to the result, and the rules it rests on.
+// A stage from the ready store to the result, and the rules it rests on.
 public class BattleTests
 {
     // Harness.ToLobby (unless the lobby is given), then the lobby's stage click, the ready store and its start button, then the stage scene with "UIScene".
@@ -84,7 +84,7 @@ public class BattleTests
         return "actors: " + (m == null ? "null" : string.Join(",", m.GetAllActors().Select(a => a.name + ":" + a.GetCurrentState() + ":" + a.CurrentHP + ":" + a.IsEnd() + ":" + a.transform.position))) + "\n" + Harness.Last(20);
     }
 
-    // Jobs 31, 32, 37, 39 (kill score), 43, 67: stage 10001's spawn rows bring their monsters through the doors
+    // Stage 10001's spawn rows bring their monsters through the doors
     // (hidden while knocking, shown from the appearance on), touch and shots kill them, and the clear is reported and
     // lands in PlayerInfo and on the server; the result's OK goes back to the lobby.
     [Fact]
@@ -99,7 +99,7 @@ public class BattleTests
         Assert.True(Harness.Run(() => first.GetCurrentState() == eState.MOVE, 300), Dump());
         Assert.True(first.IsRender());
 
-        // job 32: a touch on the monster starts the player's shot (a critical one may kill it: the figure before the touch)
+        // a touch on the monster starts the player's shot (a critical one may kill it: the figure before the touch)
         int hp = first.CurrentHP;
         EasyTouch.RaiseTouchStart(new Gesture { fingerIndex = 0, pickObject = first.GetComponentInChildren<ActorPart>().gameObject });
         Assert.Equal((int)PlayerActor.State.ATTACK, Global.PlayerActor().GetComponent<Animator>().GetInteger("State"));
@@ -138,7 +138,7 @@ public class BattleTests
         Assert.True(Harness.Run(() => Global.GetLobbyScene().RewardPanel.activeSelf), Harness.Last());
     }
 
-    // Jobs 38, 40: once stage 10003's monsters are gone, its BossKill condition (5) brings the boss through the alarm;
+    // Once stage 10003's monsters are gone, its BossKill condition (5) brings the boss through the alarm;
     // monster kills leave the condition unmet, a stun holds the boss and gives it back its state, its attack (the clip's
     // shot) hurts the player, and the boss kill meets the condition.
     [Fact]
@@ -185,7 +185,7 @@ public class BattleTests
         Assert.DoesNotContain(Global.PlayerInfo.StageList, d => d.StageID == 10007);
     }
 
-    // Job 64: a protected score changed behind GameResult's back is caught.
+    // A protected score changed behind GameResult's back is caught.
     [Fact]
     public void AScoreChangedBehindTheResultIsCaught()
     {
@@ -207,7 +207,7 @@ public class BattleTests
         lock (EngineHost.Log) return EngineHost.Log.Any(l => l.Contains(s));
     }
 
-    // Job 33: the special gauge bought for 10 crystals (refused without them), then fired; job 41: pause, give up, lobby.
+    // The special gauge bought for 10 crystals (refused without them), then fired; then a pause, given up, back to the lobby.
     [Fact]
     public void TheSpecialGaugeIsBoughtForTenCrystalsAndGivingUpGoesBackToTheLobby()
     {
@@ -237,8 +237,8 @@ public class BattleTests
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // Job 42: the player falls, the game-over panel's continue button offers the paid revive, which the unpaid store refuses;
-    // its end button then gives up, time runs again and the failed stage is reported (job 43's failure branch): a heart spent, no stage cleared.
+    // The player falls, the game-over panel's continue button offers the paid revive, which the unpaid store refuses;
+    // its end button then gives up, time runs again and the failed stage is reported (the finish's failure branch): a heart spent, no stage cleared.
     [Fact]
     public void AFallenPlayersReviveIsRefusedUnpaidAndTheFailureIsReported()
     {
@@ -280,7 +280,7 @@ public class BattleTests
         Assert.False(Global.PlayerActor().AutoAttack);
     }
 
-    // Job 63: a finish lost on the way is kept in PlayerPrefs and sent again from the network box.
+    // A finish lost on the way is kept in PlayerPrefs and sent again from the network box.
     [Fact]
     public void AFinishLostOnTheNetworkIsSavedAndSentAgain()
     {
@@ -304,7 +304,7 @@ public class BattleTests
         Assert.False(GameDataSerializeManager.GetBoolUserID("SaveResult", false));
     }
 
-    // Job 35: a friend call owned before the start is offered when the wave starts; called, the helper fights
+    // A friend call owned before the start is offered when the wave starts; called, the helper fights
     // the nearest monster until its store-item time runs out.
     [Fact]
     public void ACalledFriendFightsForItsTimeAndIsRecordedInTheResult()
@@ -325,7 +325,7 @@ public class BattleTests
         Assert.Equal(Global.PlayerInfo.UserID, typeof(GameResult).GetField("CallFriendID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Global.Result));
     }
 
-    // Job 44: a key-carrying monster of stage 10001 drops the key bubble (item 21); taken, it turns the clear into the
+    // A key-carrying monster of stage 10001 drops the key bubble (item 21); taken, it turns the clear into the
     // key-card summon instead of the plain result, and the box opened brings its card to the player.
     [Fact]
     public void AKeyFoundInTheStageOpensTheSummonAfterTheClear()
@@ -350,7 +350,7 @@ public class BattleTests
         else Assert.Equal(gold + won.Gold, Global.PlayerInfo.UserInfoData.Gold);
     }
 
-    // Job 36: the equipped pet comes into the stage and its state machine runs (stand, then move to find a target); a monster come
+    // The equipped pet comes into the stage and its state machine runs (stand, then move to find a target); a monster come
     // forward from its door is its target, and the pet's attack lowers its HP with no touch.
     [Fact]
     public void TheEquippedPetJoinsTheStageAndGoesForTheMonsters()
@@ -398,7 +398,7 @@ public class BattleTests
         Assert.Equal(string.Format(Global.GetUITableString(Type_UIText.UI_TEXT_207), 500), talk.Find("Label").GetComponent<UILabel>().text);
     }
 
-    // Job 66 and the start: a first run goes through the CG frame into tutorial stage 11000; the step buttons lead MoveTutorial's
+    // The start: a first run goes through the CG frame into tutorial stage 11000; the step buttons lead MoveTutorial's
     // steps (greeting, move, fight, special skill, clear bonus, end talk), whose last sets "tutorialOver" and logs in again, into the lobby.
     [Fact]
     public void AFirstRunLeadsThroughTheTutorialToTheLobby()
@@ -448,7 +448,7 @@ public class BattleTests
         Assert.True(GameDataSerializeManager.GetBool("tutorialOver", false));
     }
 
-    // Job 39: a monster killed by touches drops from the item pool; the drop flies to the player, whose collider its
+    // A monster killed by touches drops from the item pool; the drop flies to the player, whose collider its
     // trigger meets, and each gold item lands in GameResult's gold, each score item and rune in its score, and each rune
     // in its rune count.
     [Fact]
@@ -483,7 +483,7 @@ public class BattleTests
         Assert.False(flare.collider.enabled);
     }
 
-    // Job 32: a touch on a monster's head hurts more than the player's damage; the clip's last shot starts the reload,
+    // A touch on a monster's head hurts more than the player's damage; the clip's last shot starts the reload,
     // during which touches do not shoot; the joystick moves the player as far as its start position, a long finger drag on the move area moves it
     // that way, the camera following, both within their ranges.
     [Fact]

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Job 59: the design tables, loaded the way the login scene does it.
+// The design tables, loaded the way the login scene does it.
 public class DesignTableTests
 {
     [Fact]

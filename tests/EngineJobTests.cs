@@ -3,10 +3,10 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 68: profile images fetched for the friend lists, and the 16:9 letterbox of the cameras.
+// Profile images fetched for the friend lists, and the 16:9 letterbox of the cameras.
 public class EngineJobTests
 {
-    // Job 68: a friend's profile image is fetched through WWW and kept; once the lists let go of it, it is unloaded after 20 s.
+    // A friend's profile image is fetched through WWW and kept; once the lists let go of it, it is unloaded after 20 s.
     [Fact]
     public void AFriendsProfileImageIsFetchedKeptAndUnloadedWhenLetGo()
     {
@@ -27,7 +27,7 @@ public class EngineJobTests
         Assert.Equal(PlayerInfo.eImageDownloadState.Start, pal.eImgDownState);
     }
 
-    // Job 68: on a 4:3 screen the cameras keep 16:9 with bars above and below; the setup's full-screen option drops them.
+    // On a 4:3 screen the cameras keep 16:9 with bars above and below; the setup's full-screen option drops them.
     [Fact]
     public void ANonWideScreenIsLetterboxedUntilFullScreenIsChosen()
     {

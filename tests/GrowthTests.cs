@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 25-30 and 45-56: the lobby's mode hub, stage select, ready store, and the growth screens, driven through their own members.
+// The lobby's mode hub, stage select, ready store, and the growth screens, driven through their own members.
 public class GrowthTests
 {
     // The server account and the client both hold the gold, as after an init that gave it.
@@ -34,7 +34,7 @@ public class GrowthTests
         return lobby;
     }
 
-    // Jobs 25, 26, 30: story button → treasureboxstates → stage map → stage 1 → ready store, buy the magnet → start → RecvStart → FRAME_GAME.
+    // Story button → treasureboxstates → stage map → stage 1 → ready store, buy the magnet → start → RecvStart → FRAME_GAME.
     [Fact]
     public void AStoryStagePickStartsTheGame()
     {
@@ -56,7 +56,7 @@ public class GrowthTests
         Assert.Contains(Global.AttributeInfo.EquipStoreItems, e => e.Attribute.ID == 2);
     }
 
-    // Job 50: the weapon tab's normal summon (price 7: gold) → buy_new_weapon → RecvBuyNewWeapon → OnServerResultNewWeaponRecall.
+    // The weapon tab's normal summon (price 7: gold) → buy_new_weapon → RecvBuyNewWeapon → OnServerResultNewWeaponRecall.
     [Fact]
     public void AWeaponSummonPaysGoldAndComesBackThroughTheRecallResult()
     {
@@ -75,7 +75,7 @@ public class GrowthTests
         Assert.Equal(string.Format("'{0}'", DBC_Type_Weapon.GetById(got.WeaponSort).Name), Global.FindChild(lobby.WeaponRecallResultDlg, "ItemNameLabel").GetComponent<UILabel>().text);
     }
 
-    // Job 27: box 1 counts its story stages' stars as the client does; at 5 its first star is taken through treasureboxopen/treasureget, the second (10) is not ready.
+    // Box 1 counts its story stages' stars as the client does; at 5 its first star is taken through treasureboxopen/treasureget, the second (10) is not ready.
     [Fact]
     public void TheFirstStageChestGivesItsFirstStarRewardOnly()
     {
@@ -101,7 +101,7 @@ public class GrowthTests
         Assert.Equal(500, Harness.Acc().User.Gold);
     }
 
-    // Jobs 28, 29: with no stage cleared the weekday dungeon (4) and endless mode (6) stay shut.
+    // With no stage cleared the weekday dungeon (4) and endless mode (6) stay shut.
     [Fact]
     public void WeekdayAndEndlessModesStayShutUntilEnoughStagesAreCleared()
     {
@@ -117,7 +117,7 @@ public class GrowthTests
         Assert.False(lobby.ReadyStorePanel.activeSelf);
     }
 
-    // Job 28: today's weekday dungeon opens from the hub and its first stage goes to the ready store.
+    // Today's weekday dungeon opens from the hub and its first stage goes to the ready store.
     [Fact]
     public void TodaysWeekdayDungeonStageOpensTheReadyStore()
     {
@@ -133,7 +133,7 @@ public class GrowthTests
         Assert.Equal(Global.GetWeekDay(), DBC_Attribute_Stage.GetById(Global.PlayerInfo.CurrentStageID).StageTableName);
     }
 
-    // Job 29: endless mode (world type 5) starts from the hub through the ready store, which fetches the rank list; the
+    // Endless mode (world type 5) starts from the hub through the ready store, which fetches the rank list; the
     // first drawn stage cleared, its bonus leads to the next one; the player's fall ends the run: the finish is sent, the
     // special result shows, and the rank orders list the friend above and the player by nickname, score (as the list had it) and order.
     [Fact]
@@ -183,7 +183,7 @@ public class GrowthTests
         return new[] { "NickName", "Score", "Order" }.Select(n => Global.GetChild(row.gameObject, n).GetComponent<UILabel>().text).ToArray();
     }
 
-    // Jobs 47, 46: Kael refused without gold, bought for gold through UCharBuyDlg (buy_character), then picked on the stage map's owned-character button.
+    // Kael refused without gold, bought for gold through UCharBuyDlg (buy_character), then picked on the stage map's owned-character button.
     [Fact]
     public void AGoldCharacterIsBoughtThenSelectedOnTheStageMap()
     {
@@ -207,7 +207,7 @@ public class GrowthTests
         Assert.Equal(2101, Harness.Acc().Chars.EquipCharacterID);
     }
 
-    // Job 48: the gold level-up of VanHelsing (upgrade_character type 0) is refused by the server without gold, then moves 1101 to 1102.
+    // The gold level-up of VanHelsing (upgrade_character type 0) is refused by the server without gold, then moves 1101 to 1102.
     [Fact]
     public void ACharacterLevelUpPaysGoldAndReplacesTheCharacter()
     {
@@ -230,7 +230,7 @@ public class GrowthTests
         Assert.DoesNotContain("Exception", Harness.Last(60));
     }
 
-    // Job 53: the symbol tab's normal summon spends a normal ticket first (price 2), then gold (price 1), each coming back through OnServerResultSymbolRecall.
+    // The symbol tab's normal summon spends a normal ticket first (price 2), then gold (price 1), each coming back through OnServerResultSymbolRecall.
     [Fact]
     public void ASymbolSummonSpendsATicketThenGold()
     {
@@ -251,7 +251,7 @@ public class GrowthTests
         Assert.True(lobby.SymbolRecallResultDlg.activeSelf);
     }
 
-    // Job 54: the second symbol slot (index 1) costs crystals: refused without them, then artifact_slot_open adds it to SlotList.
+    // The second symbol slot (index 1) costs crystals: refused without them, then artifact_slot_open adds it to SlotList.
     [Fact]
     public void ASymbolSlotIsBoughtWithCrystals()
     {
@@ -271,7 +271,7 @@ public class GrowthTests
         Assert.Equal(0, Harness.Acc().User.Crystal);
     }
 
-    // Job 49: the pet dialog buys the level-1 monkey for gold after the confirm box (buy_pet), and the lobby then selects it (select_pet).
+    // The pet dialog buys the level-1 monkey for gold after the confirm box (buy_pet), and the lobby then selects it (select_pet).
     [Fact]
     public void APetIsBoughtForGoldAndSelected()
     {
@@ -332,7 +332,7 @@ public class GrowthTests
         return tab.WeaponDetailScript;
     }
 
-    // Job 45: the character tab lists the classes (VanHelsing owned and in use, Kael for sale), the pet tab the monkey for sale; the weapon and symbol tabs' inventories the rifle and a granted symbol
+    // The character tab lists the classes (VanHelsing owned and in use, Kael for sale), the pet tab the monkey for sale; the weapon and symbol tabs' inventories the rifle and a granted symbol
     // (the starting symbol has Count 0 on the client, and the inventory hides such rows).
     [Fact]
     public void TheCharacterPanelTabsShowTheOwnedRows()
@@ -366,7 +366,7 @@ public class GrowthTests
         Assert.Equal(symbol, page.CurrentPageData.ArtifactInvenDataList[page.SymbolInvenList.FindIndex(o => o.activeSelf)]);
     }
 
-    // Job 51: a second rifle picked in the inventory is equipped (new_weapon_equip); equipping it again is refused on the client.
+    // A second rifle picked in the inventory is equipped (new_weapon_equip); equipping it again is refused on the client.
     [Fact]
     public void AnInventoryWeaponIsEquippedOnTheCharacter()
     {
@@ -381,7 +381,7 @@ public class GrowthTests
         Assert.Equal(Global.GetUITableString(Type_UIText.WEAPONMESSAGE_TEXT_50), Harness.Box());
     }
 
-    // Job 52: enchant the rifle with a second one (one-key select): refused without the gold, then paid, the material gone and its exp on the rifle.
+    // Enchant the rifle with a second one (one-key select): refused without the gold, then paid, the material gone and its exp on the rifle.
     [Fact]
     public void AWeaponIsEnchantedWithAnotherForGold()
     {
@@ -403,7 +403,7 @@ public class GrowthTests
         Assert.Equal(0, Harness.Acc().User.Gold);
     }
 
-    // Job 55: a granted symbol picked in the inventory is "moldered" with the starting one (one-key select, symbol_enchant): refused without gold, then paid.
+    // A granted symbol picked in the inventory is "moldered" with the starting one (one-key select, symbol_enchant): refused without gold, then paid.
     [Fact]
     public void ASymbolIsEnchantedWithAnotherForGold()
     {
@@ -429,7 +429,7 @@ public class GrowthTests
         Assert.Equal(0, Harness.Acc().User.Gold);
     }
 
-    // Job 56: the rune hold's summon button opens the rune box showing the starting key (price 6), which opens it after the confirm box, one rune won, shown on the result panel; with no key the box costs price 5's crystals: refused with none.
+    // The rune hold's summon button opens the rune box showing the starting key (price 6), which opens it after the confirm box, one rune won, shown on the result panel; with no key the box costs price 5's crystals: refused with none.
     [Fact]
     public void TheRuneKeyOpensTheRuneBoxThenCrystalsAreAsked()
     {

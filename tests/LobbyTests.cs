@@ -6,7 +6,7 @@ using Protocol;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7-24: the lobby's top bar, hearts, settings, coupon, check-in, post-game popups, tasks, mail, broadcast ticker.
+// The lobby's top bar, hearts, settings, coupon, check-in, post-game popups, tasks, mail, broadcast ticker.
 public class LobbyTests
 {
     static T Obj<T>(string path) where T : Component
@@ -20,7 +20,6 @@ public class LobbyTests
         return new MessageData { Id = Guid.NewGuid().ToString("N"), title = "gift", SendTime = DateTime.Now, Items = new List<Annex> { new Annex { ItemID = itemID, ItemCount = count } } };
     }
 
-    // Jobs 7, 8.
     [Fact]
     public void TopBarFollowsTickAndMailCountAndHeartsRegenerate()
     {
@@ -37,7 +36,7 @@ public class LobbyTests
         Assert.Equal("2", Obj<UILabel>("SceneLobbyCommon/MailCountLabel").text);
         Assert.Matches(@"^(8:19|8:20)$", Obj<UILabel>("SceneLobbyCommon/HeartCountTimeLabel").text);
 
-        // job 8: the timer runs out: one heart more, the next one 600 s away; a full bar shows no timer
+        // the timer runs out: one heart more, the next one 600 s away; a full bar shows no timer
         Global.GetLobbyCommonScene().TopInfoScript.SetHeartRemainTime(0);
         EngineHost.RunFrames(5);
         Assert.Equal(8, Global.PlayerInfo.UserInfoData.Heart);
@@ -48,7 +47,6 @@ public class LobbyTests
         Assert.Equal("", Obj<UILabel>("SceneLobbyCommon/HeartCountTimeLabel").text);
     }
 
-    // Job 9.
     [Fact]
     public void SettingsSaveTheOptionsResetTheTutorialAndUnregisterLogsOut()
     {
@@ -79,7 +77,7 @@ public class LobbyTests
         Assert.False(PlayerPrefs.HasKey("SendAuth"));
     }
 
-    // Job 10: a wrong-length code is refused on the spot, a used one by the server.
+    // A wrong-length code is refused on the spot, a used one by the server.
     [Fact]
     public void ACouponCodeIsSentOnceAndItsRewardComesAsMail()
     {
@@ -105,7 +103,7 @@ public class LobbyTests
         Assert.True(Harness.Run(() => Harness.Box() != null && Harness.Box().StartsWith(GameServerHost.ErrInvalid.ToString())), Harness.Last());
     }
 
-    // Job 16: the mail list shows the server's mails, and "receive all" takes their attachments; a mail no longer there
+    // The mail list shows the server's mails, and "receive all" takes their attachments; a mail no longer there
     // is refused with the server's error code.
     [Fact]
     public void ReceiveAllMailGrantsTheAttachedItems()
@@ -131,7 +129,7 @@ public class LobbyTests
         Assert.True(Harness.Run(() => Harness.Box() == "611"), Harness.Last());
     }
 
-    // Jobs 13, 14, 23: back from a game on an event day (the tick tells which), the finish reward shows first,
+    // Back from a game on an event day (the tick tells which), the finish reward shows first,
     // then the event reward the check brings, with the day's event panel.
     [Fact]
     public void AfterAGameTheFinishRewardThenTheEventDayRewardPopUp()
@@ -164,7 +162,7 @@ public class LobbyTests
         Assert.Null(Harness.Box());
     }
 
-    // Job 23: the operator's daily_event line sets today's event: the tick brings it to the lobby's character panel, the stage's
+    // The operator's daily_event line sets today's event: the tick brings it to the lobby's character panel, the stage's
     // wave start shows its panel, and a cleared stage's gold counts twice on a gold day, the bonus in the finish and its result line.
     [Fact]
     public void TheWeekdayEventOfTheSettingsShowsInTheLobbyAndTheStageAndAGoldDayDoublesTheGold()
@@ -199,7 +197,7 @@ public class LobbyTests
         finally { Harness.Server.DailyEvent = DailyEvent.Type_DailyEvent.NONE; System.IO.File.Delete(settings); }
     }
 
-    // Job 13: on a day with no event the event reward still pops up, without the day's event panel.
+    // On a day with no event the event reward still pops up, without the day's event panel.
     [Fact]
     public void AnEventRewardOnADayWithoutEventShowsNoEventPanel()
     {
@@ -210,7 +208,7 @@ public class LobbyTests
         Assert.False(lobby.DailyEventPanel.activeSelf);
     }
 
-    // Job 15: a weapon summon in the weapon tab does the day's summon task; the task list shows it done, its reward is collected once.
+    // A weapon summon in the weapon tab does the day's summon task; the task list shows it done, its reward is collected once.
     [Fact]
     public void AFinishedDailyTaskCountsItsPointsAndItsRewardIsCollected()
     {
@@ -233,7 +231,7 @@ public class LobbyTests
         Assert.True(Harness.Acc().Activities[0].HasGet);
     }
 
-    // Job 12: entering the lobby checks in once a day; the card panel shows the consecutive days, a picked card opens the result, the reward arrives as mail.
+    // Entering the lobby checks in once a day; the card panel shows the consecutive days, a picked card opens the result, the reward arrives as mail.
     [Fact]
     public void CheckInOnceADayShowsTheCardAndMailsTheReward()
     {
@@ -253,7 +251,7 @@ public class LobbyTests
         Assert.Equal(1, Global.PlayerInfo.UserInfoData.CheckInKeep);
     }
 
-    // Job 20: a world broadcast (rare weapon) from another player runs in the ticker and joins the list.
+    // A world broadcast (rare weapon) from another player runs in the ticker and joins the list.
     [Fact]
     public void ABroadcastOfARareWeaponShowsInTheTickerAndTheList()
     {
@@ -268,7 +266,7 @@ public class LobbyTests
         Assert.True(ticker.IsTweenPlay());
     }
 
-    // Job 21: the rank-dungeon reward goes by the place among all players' high scores, once.
+    // The rank-dungeon reward goes by the place among all players' high scores, once.
     [Fact]
     public void TheRankRewardFollowsThePlaceAndIsTakenOnce()
     {

@@ -4,7 +4,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// Job 60 (and issue 4): a request goes out through GameNetSendWrapperManager and comes back through its Recv handler,
+// A request goes out through GameNetSendWrapperManager and comes back through its Recv handler,
 // or, refused or unanswered, through NetRevcFailManager.
 public class NetworkTests
 {

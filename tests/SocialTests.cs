@@ -6,7 +6,7 @@ using Protocol;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5, 11, 17, 18, 19, 21, 22: friends (as the Kakao SDK handed them over), sign-in, rankings, Thanksgiving.
+// Friends (as the Kakao SDK handed them over), sign-in, rankings, Thanksgiving.
 public class SocialTests
 {
     // A Kakao friend as the SDK put it into the player's lists, with a server account of its own.
@@ -34,7 +34,7 @@ public class SocialTests
 
     static string Label(Component item, string name) { return Global.GetChild(item.gameObject, name).GetComponent<UILabel>().text; }
 
-    // Job 5: a new Kakao friend is sent with REQ_Friend and remembered; one gone is sent as removed.
+    // A new Kakao friend is sent with REQ_Friend and remembered; one gone is sent as removed.
     [Fact]
     public void TheFriendListIsSyncedWithTheServerWhenItChanges()
     {
@@ -49,7 +49,7 @@ public class SocialTests
         Assert.True(Harness.Run(() => Harness.Acc().Friends.Count == 0 && GameDataSerializeManager.GetIntUserID("FriendkakaoIDCount", 1) == 0), Harness.Last());
     }
 
-    // Job 19: a friend's profile comes from the server; a tease is sent, a second one within a minute is refused on the spot.
+    // A friend's profile comes from the server; a tease is sent, a second one within a minute is refused on the spot.
     [Fact]
     public void AFriendsProfileShowsTheServersScoreAndTeasesOnlyOnceAMinute()
     {
@@ -76,7 +76,7 @@ public class SocialTests
         Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_112), Harness.Box());
     }
 
-    // Job 21: the rank-dungeon list holds the player and the friends by high score (no stranger), with the player's place.
+    // The rank-dungeon list holds the player and the friends by high score (no stranger), with the player's place.
     [Fact]
     public void TheRankDungeonListRanksThePlayerAmongFriends()
     {
@@ -101,7 +101,7 @@ public class SocialTests
         Assert.Equal("我的排名：2", Label(lobby.RankDungeonScript, "ThisweekGroupLabel"));
     }
 
-    // Job 17: the heart-gift list shows the friend; a heart sent from it lands in the friend's mail, and with a send delay
+    // The heart-gift list shows the friend; a heart sent from it lands in the friend's mail, and with a send delay
     // the friend's button stays hidden until it is over.
     [Fact]
     public void AHeartFromTheGiftListReachesTheFriendAndWaitsOutTheDelay()
@@ -124,7 +124,7 @@ public class SocialTests
         Assert.False(item.SendHeartButtonObject.activeSelf);
     }
 
-    // Job 18: the invite list shows the count so far; the fifth invite brings the Invitation_Reward notice and its mail.
+    // The invite list shows the count so far; the fifth invite brings the Invitation_Reward notice and its mail.
     [Fact]
     public void TheFifthInviteBringsTheInviteReward()
     {
@@ -147,7 +147,7 @@ public class SocialTests
         Assert.True(newbie.InvitedTime > DateTime.Now.AddMinutes(-1));
     }
 
-    // Job 22: during the Thanksgiving event the cakes picked up in a game are added to the server's total; reaching the last
+    // During the Thanksgiving event the cakes picked up in a game are added to the server's total; reaching the last
     // ThanksGiving_EventReward count mails its reward and ends the cake drops (IsThankgivingFinish).
     [Fact]
     public void CakesOfAGameCountTowardsTheThanksgivingRewardAndTheLastOneEndsTheEvent()
@@ -171,7 +171,7 @@ public class SocialTests
         Assert.Equal(last.Reward_Count, reward.ItemCount);
     }
 
-    // Job 11: the first lobby of a run opens the sign-in; the 7-day count's first day is taken once, its Continuous_Check reward
+    // The first lobby of a run opens the sign-in; the 7-day count's first day is taken once, its Continuous_Check reward
     // (gold) granted and shown in the top bar; a second day on the same day is refused by the server.
     [Fact]
     public void TheFirstLobbyOpensTheSignInAndADayIsTakenOnce()
@@ -200,7 +200,7 @@ public class SocialTests
         Assert.False(count.lingquok3.gameObject.activeSelf);
     }
 
-    // Job 11: the first lobby also fills the 30-day calendar from the server's answer; today's day is taken once, its reward shown.
+    // The first lobby also fills the 30-day calendar from the server's answer; today's day is taken once, its reward shown.
     [Fact]
     public void TheCalendarFillsAndTodaysRewardIsTaken()
     {
@@ -213,7 +213,7 @@ public class SocialTests
         Assert.Equal("x" + DBC_DailyCheck.GetById(1).Item_Num, calendar.takePanel.GetComponent<EveryDayLoginTake>().NumberLabel.GetComponent<UILabel>().text);
     }
 
-    // Job 22: the Thanksgiving panel shows the cakes so far and the first reward's count.
+    // The Thanksgiving panel shows the cakes so far and the first reward's count.
     [Fact]
     public void TheThanksgivingPanelShowsTheCakesAndRewards()
     {

@@ -4,7 +4,7 @@ using Protocol;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 2, 4, 5, 6, 61, 62 and the frame rules (issue 7): from the login scene through ver, auth (601, join), init and friend,
+// The start and the frame rules: from the login scene through ver, auth (601, join), init and friend,
 // to the lobby, a stage and back (the first run's CG/tutorial branch: BattleTests.AFirstRunLeadsThroughTheTutorialToTheLobby).
 public class StartTests
 {

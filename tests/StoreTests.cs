@@ -3,10 +3,10 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// Job 57: the ruby/gold stores through GameBillingManager and the app-store stand-in (unpaid unless the test pays).
+// The ruby/gold stores through GameBillingManager and the app-store stand-in (unpaid unless the test pays).
 public class StoreTests
 {
-    // Job 57: a ruby row bought as URubyStoreItem.OnBuy does: refused while the store is unpaid, then paid → RecvBuyCrystal.
+    // A ruby row bought as URubyStoreItem.OnBuy does: refused while the store is unpaid, then paid → RecvBuyCrystal.
     [Fact]
     public void ARubyPurchaseIsRefusedUnpaidAndAddsTheRowsCrystalsWhenPaid()
     {
@@ -36,7 +36,7 @@ public class StoreTests
     // Both the client and the server account hold the crystals, as after a reward that gave them.
     static void Crystal(int crystal) { Harness.Acc().User.Crystal = crystal; Global.PlayerInfo.UserInfoData.Crystal = crystal; }
 
-    // Job 57: a gold row priced in crystals goes straight to buy_gold, no app store; with too few crystals the client refuses.
+    // A gold row priced in crystals goes straight to buy_gold, no app store; with too few crystals the client refuses.
     [Fact]
     public void AGoldRowIsPaidInCrystalsAndRefusedWithTooFew()
     {
@@ -60,7 +60,7 @@ public class StoreTests
         Assert.DoesNotContain("AppStore purchase", Harness.Last());
     }
 
-    // Job 57: a heart row priced in crystals goes to buy_heart and adds its hearts.
+    // A heart row priced in crystals goes to buy_heart and adds its hearts.
     [Fact]
     public void AHeartRowIsPaidInCrystals()
     {
@@ -76,7 +76,7 @@ public class StoreTests
         Assert.Equal(0, Global.PlayerInfo.UserInfoData.Crystal);
     }
 
-    // Job 47: 但丁 is bought with real money (SceneLobby.toPay): unpaid nothing is granted; paid, cash_buy brings the character.
+    // 但丁 is bought with real money (SceneLobby.toPay): unpaid nothing is granted; paid, cash_buy brings the character.
     [Fact]
     public void ARealMoneyCharacterIsGrantedOnlyWhenTheAppStorePays()
     {
@@ -102,7 +102,7 @@ public class StoreTests
         Assert.True(lobby.CharacterBuyResult.activeSelf);
     }
 
-    // Job 57: each store tab lists its rows from the store list (name of the first row shown).
+    // Each store tab lists its rows from the store list (name of the first row shown).
     [Fact]
     public void EachStoreTabListsItsRows()
     {
