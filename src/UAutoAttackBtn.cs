@@ -13,8 +13,6 @@ public class UAutoAttackBtn : MonoBehaviour {
     // 게임시작;
     public void Init()
     {
-        Type_Class e = Global.PlayerActor() != null ? (Type_Class)Global.PlayerActor().Attribute.Class : default(Type_Class);
-
         NGUITools.SetActive(this.gameObject, true);
         IsInit = false;
 
