@@ -327,9 +327,8 @@ public class NetPlayManager : MonoBehaviour
         string logQueryUrl = NetConnetUrl.QueryUrl;
         string logCommand = attr.Command;
 
-        string logToken = "sdsfdfdgffgfhghgjfds00d0d00sd00dfs0";
+        string logToken = Token;
 
-        Token = logToken;
         UnityEngine.Debug.Log((string.Format(logFormat, logQueryUrl, logCommand, logToken)));
 
 
@@ -338,9 +337,8 @@ public class NetPlayManager : MonoBehaviour
         string command = attr.Command;
 
 
-        string token = "sdsfdfdgffgfhghgjfds00d0d00sd00dfs0";
+        string token = Token;
 
-        Token = token;    
         
 
         return string.Format(urlFormat, queryUrl, command, token);

@@ -15,7 +15,7 @@ namespace GameServer
         const int ChargePowerPrice = 10; // the crystals USpecialGauge asks for a full special gauge
         const int NextHeartSec = 600, MaxHeart = 10; // as UTopInfo counts them
         const int RankGroup = 1; // every player ranks in the first Ranking_Reward group
-        string token;
+        string token; // the session the request names; Join and Auth issue a new one
 
         // What the operator sets: the current client version (null: any client is current), the notices, a maintenance message and its end.
         public string ClientVersion;
@@ -29,11 +29,12 @@ namespace GameServer
         {
             // account
             On<REQ_Ver>((a, r) => new RES_Ver { ClientVersion = ClientVersion ?? r.ClientVersion, DataVersion = r.DataVersion, ServerVersion = "1.0", PatchUrl = string.Empty, Notices = Notices }, false);
-            On<REQ_Join>((a, r) => { Account acc = GetAccount(r.KakaoID); sessions[token] = acc; return new RES_Join { KakaoID = acc.KakaoID, Token = token }; }, false);
+            On<REQ_Join>((a, r) => { Account acc = GetAccount(r.KakaoID); token = Guid.NewGuid().ToString("N"); sessions[token] = acc; return new RES_Join { KakaoID = acc.KakaoID, Token = token }; }, false);
             On<REQ_Auth>((a, r) =>
             {
                 Account acc;
                 if (string.IsNullOrEmpty(r.KakaoID) || !Accounts.TryGetValue(r.KakaoID, out acc)) throw new Refusal(ErrUnknownAccount, "Unknown account");
+                token = Guid.NewGuid().ToString("N");
                 sessions[token] = acc;
                 return new RES_Auth { Token = token };
             }, false);
