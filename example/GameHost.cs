@@ -188,7 +188,7 @@ public static class GameHost
             " SceneLobby/SymbolRecallResultDlg ./ResultDelayObject ./ResultDelayObject/DelayMessageLabel:UILabel ./ResultSuccesObject ./ResultSuccesObject/ResultItemSprite:UISprite,TweenAlpha" +
             " ./ResultSuccesObject/BoxSprite:TweenAlpha ./ResultSuccesObject/ItemNameLabel:UILabel ./ResultSuccesObject/RatingLabel:UILabel ./UIEffectObject! SceneLobby/PetUpgradeDlg ./RightRuneLabel:UILabel" +
             // character tab list, weapon equip/detail/inventory pages, symbol detail/inventory pages, weapon enchant dialog and its material list, rune box summon
-            " SceneLobby/CharacterListPanel/CharacterListSelectPanel:UCharacterListSelect ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid ./ListBoxItem!:UCharacterListSelectItem" +
+            " SceneLobby/CharacterListPanel/CharacterListSelectPanel:UCharacterListSelect ./CharStarCountLabel:UILabel ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid ./ListBoxItem!:UCharacterListSelectItem" +
             string.Concat("NameLabel:UILabel BackGround:UISprite BuyItemSprite:UISprite BuyPriceLabel:UILabel LoopSpriteObject BuyButtonObject SelectButtonObject ChoiceCharacterObject UnLockCharacterObject".Split(' ').Select(n => " ./ListBoxItem/" + n)) +
             " SceneLobby/CharacterListPanel/PetListSelectPanel!:UPetListSelect ./ScrollRangePanel:UIPanel ./ScrollGrid:UIGrid ./Highlight_Center ./ListBoxItem!:UPetListSelectItem" +
             string.Concat(("NameLabel:UILabel PetSprite:UISprite BuyItemSprite:UISprite BuyPriceLabel:UILabel BuyPriceLabel2:UILabel LevelLabel:UILabel AttackLabel:UILabel BuyButton BuyButton2 " +

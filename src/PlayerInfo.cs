@@ -836,7 +836,7 @@ public class PlayerInfo
 			{
 				if (tempStage.StageTableName == (int)Type_StageSection.Rift)
 				{
-					count += GetHPStar(Global.AttributeInfo.HP_Max, Global.AttributeInfo.HP);
+					count += GetStarCount(StageList[i].Score, tempStage.PerfectScore);
 				}
 			}
 		}
@@ -904,7 +904,7 @@ public class PlayerInfo
 			{
 				if (tempStage.WorldID == worldID)
 				{
-					count += GetHPStar(Global.AttributeInfo.HP_Max, Global.AttributeInfo.HP);
+					count += GetStarCount(StageList[i].Score, tempStage.PerfectScore);
 				}
 			}
 		}

@@ -332,15 +332,19 @@ public class GrowthTests
         return tab.WeaponDetailScript;
     }
 
-    // The character tab lists the classes (VanHelsing owned and in use, Kael for sale), the pet tab the monkey for sale; the weapon and symbol tabs' inventories the rifle and a granted symbol
+    // The character tab lists the classes (VanHelsing owned and in use, Kael for sale) and the stars of the cleared stories, each by its own score;
+    // the pet tab the monkey for sale; the weapon and symbol tabs' inventories the rifle and a granted symbol
     // (the starting symbol has Count 0 on the client, and the inventory hides such rows).
     [Fact]
     public void TheCharacterPanelTabsShowTheOwnedRows()
     {
         SceneLobby lobby = Harness.ToLobby();
         ulong symbol = Symbol(7101);
+        Global.PlayerInfo.StageList.Add(new Protocol.StageData { StageID = 10001, Score = 1000 });   // 1000 of 3000: one star
+        Global.PlayerInfo.StageList.Add(new Protocol.StageData { StageID = 10002, Score = 6000 });   // perfect: three
         lobby.OnCharacterListOpen();
         EngineHost.RunFrames(2);
+        Assert.Equal("4", Global.GetChild(lobby.CharacterListPanelScript.CharacterListSelectPanel, "CharStarCountLabel").GetComponent<UILabel>().text);
         UCharacterListSelectItem[] rows = lobby.CharacterListPanel.GetComponentsInChildren<UCharacterListSelectItem>();
         Assert.Equal(DBC_Attribute_Char.GetById(1101).Name, rows[0].CurrentCharData.AttributeChar.Name);
         Assert.True(rows[0].LoopSpriteObject.activeSelf);
