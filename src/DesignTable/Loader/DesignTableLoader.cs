@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Reflection;
 using SQLite;
 using UnityEngine;
 
@@ -29,6 +31,13 @@ namespace DesignTable.Loader
             {
                 Instance.connection.Close();
                 Instance.connection = null;
+                // 각 테이블이 GetById 로 모아 둔 행도 버린다.
+                foreach (Type type in typeof(DesignTableLoader).Assembly.GetTypes())
+                {
+                    FieldInfo cache = type.GetField("DBCTable", BindingFlags.Static | BindingFlags.NonPublic);
+                    if (null != cache)
+                        ((IDictionary)cache.GetValue(null)).Clear();
+                }
             }
             string path = Path.Combine(folder, name + ".db");
             File.WriteAllBytes(path, bytes);
